@@ -1,0 +1,207 @@
+using System;
+using System.Drawing;
+using System.ComponentModel;
+using System.Windows.Forms;
+using System.Data;
+
+namespace Common
+{
+	/// <summary> 
+	/// DataTableGrid 绑定控件
+	/// </summary>
+	public class DataTableGrid : System.Windows.Forms.DataGrid
+	{
+		private System.Data.DataView m_DataView;
+		private System.Windows.Forms.DataGridTableStyle m_TableStyle;
+		private int m_nLastRow=-1;
+		/// <summary> 
+		/// Required designer variable.
+		/// </summary>
+		private System.ComponentModel.Container components = null;
+
+		public DataTableGrid()
+		{
+			// This call is required by the Windows.Forms Designer.
+			InitializeComponent();
+		}
+
+		/// <summary>
+		/// Clean up any resources being used.
+		/// </summary>
+		protected override void Dispose( bool disposing )
+		{
+			if( disposing )
+			{
+				if(components != null)
+				{
+					components.Dispose();
+				}
+			}
+			base.Dispose( disposing );
+		}
+
+		#region Component Designer generated code
+
+		/// <summary>
+		/// Required method for Designer support - do not modify 
+		/// the contents of this method with the code editor.
+		/// </summary>
+		private void InitializeComponent()
+		{
+            // 
+            // DataTableGrid
+            // 
+            this.Name = "DataTableGrid";
+            this.Size = new System.Drawing.Size(232, 208);
+
+		}
+		#endregion
+
+		public void OnEnter()
+		{
+			OnEnter(null);
+		}
+
+		public void OnLeave()
+		{
+			OnLeave(null);
+		}
+
+		protected override void OnEnter(EventArgs e)
+		{
+			Tag = true;
+			// Tag records whether the grid holds focus: true on enter, false on leave.
+			if(CurrentRowIndex>=0)
+			{
+				Select(CurrentRowIndex);
+				Rectangle rc=GetCurrentCellBounds();
+				// Widen the current cell's bounds to span the whole row so the full row repaints
+				// with the highlight.
+				rc.X=0;rc.Width=10000;
+				Invalidate(rc,true);
+			}
+		}
+
+		protected override void OnLeave(EventArgs e)
+		{
+			Tag = false;
+			if(CurrentRowIndex>=0)
+			{
+				// Clear the row highlight on leave so it only shows while the grid has focus.
+				UnSelect(CurrentRowIndex);
+				Rectangle rc=GetCurrentCellBounds();
+				rc.X=0;rc.Width=10000;
+				Invalidate(rc,true);
+			}
+		}
+		protected override void OnCurrentCellChanged(EventArgs e)
+		{
+			try
+			{
+				// Check against the view's count because rows may have been removed since the last
+				// selection.
+				if(m_nLastRow>=0 && m_nLastRow<m_DataView.Count)
+					UnSelect(m_nLastRow);
+				m_nLastRow=CurrentRowIndex;
+				Select(CurrentRowIndex);
+			}
+			catch {}// CurrentRowIndex may = -1
+		}
+
+		public int LastRow
+		{
+			get {return m_nLastRow;}
+			set {m_nLastRow=value;}
+		}
+
+		public new System.Data.DataView DataSource
+		{
+			get 
+			{
+				return m_DataView;
+			}
+			set 
+			{ 
+				m_DataView=value;
+				// A null view is stored but not bound, so the previous binding stays on the base
+				// grid.
+				if(value==null)
+					return;
+				// A table style is built only once; later views reuse the first style, which maps
+				// by table name.
+				if(TableStyle==null)
+					TableStyle=CreateDataGridTableStyle(m_DataView.Table);
+				
+				//*disable the edit
+				m_DataView.AllowEdit=false;
+				m_DataView.AllowNew=false;
+				// Bind only after editing and new rows are disabled so the grid never shows an add
+				// row.
+				base.DataSource=m_DataView;
+			}
+		}
+
+		private static System.Windows.Forms.DataGridTableStyle CreateDataGridTableStyle(System.Data.DataTable dt)
+		{
+			System.Windows.Forms.DataGridTableStyle TableStyle = new System.Windows.Forms.DataGridTableStyle();
+			TableStyle.MappingName=dt.TableName;
+			//*generate columns by DataColumn
+			foreach(System.Data.DataColumn dc in dt.Columns)
+			{
+				System.Windows.Forms.DataGridColumnStyle cst;
+				if(dc.DataType==typeof(Boolean))
+					cst=new System.Windows.Forms.DataGridBoolColumn();
+				else if (dc.DataType == typeof(DateTime))
+				{
+					cst = new DataGridColumnLabelStyle();
+					((DataGridColumnLabelStyle)cst).FormatString = "yyyy-MM-dd";
+				}
+				else
+					cst=new DataGridColumnLabelStyle();
+				
+				cst.MappingName=dc.ColumnName;
+				// A width of -1 leaves the column at the grid's default width.
+				cst.Width=-1;
+				cst.NullText="";
+				cst.HeaderText=dc.ColumnName;
+				
+				// Only Decimal and Int32 are right-aligned; other numeric types stay left.
+				if(dc.DataType==typeof(System.Decimal) || dc.DataType==typeof(System.Int32))
+					cst.Alignment=System.Windows.Forms.HorizontalAlignment.Right;
+				TableStyle.GridColumnStyles.Add(cst);
+			}
+			return TableStyle;
+		}
+
+		public System.Windows.Forms.DataGridTableStyle TableStyle
+		{
+			get 
+			{
+				return m_TableStyle;
+			}
+			set
+			{
+				m_TableStyle=value;
+				if(value==null)
+					return;
+				// Clear first so the grid never holds more than one table style.
+				this.TableStyles.Clear();
+				this.TableStyles.Add(m_TableStyle);
+			}
+		}
+
+		protected override bool ProcessDialogKey(System.Windows.Forms.Keys keyData)
+		{
+			try
+			{
+				return base.ProcessDialogKey(keyData);
+			}
+			catch
+			{
+				// Exceptions thrown while handling navigation keys are swallowed and the key is
+				// reported as handled.
+				return true;
+			}
+		}
+	}
+}
