@@ -7,7 +7,6 @@ using System.IO;
 
 namespace 模板设计器
 {
-	public delegate void EditItemEvent(object sender);
 
 	public class FormEdit : System.Windows.Forms.Form
 	{
