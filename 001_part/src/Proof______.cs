@@ -4,7 +4,6 @@ using System.Collections;
 using System.ComponentModel;
 using System.Windows.Forms;
 using System.Resources;
-using XTGControl;
 using System.Xml.Serialization;
 
 namespace 人员培训

@@ -983,7 +983,7 @@ namespace 会员管理
 
             // An existing card number is detected by any row coming back from the same query used
             // to load a member.
-            DataSet ds = Common.Global.Request.QueryList("修改会员信息", ref ProcName, this.会员卡编号.Text);
+            DataSet ds = Common.Global.Request.QueryList("修改会员信息", out ProcName, this.会员卡编号.Text);
 
 
             if (ds != null && ds.Tables[0].Rows.Count > 0)
@@ -1032,7 +1032,7 @@ namespace 会员管理
 
             // This lookup runs the same query as the duplicate check, this time keyed by the old
             // card number.
-            DataSet ds = Common.Global.Request.QueryList("修改会员信息", ref ProcName, this.原卡号.Text);
+            DataSet ds = Common.Global.Request.QueryList("修改会员信息", out ProcName, this.原卡号.Text);
             if (ds.Tables[0].Rows.Count <= 0)
             {
                 MessageBox.Show("无此会员编号,请重新输入!");

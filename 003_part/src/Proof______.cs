@@ -967,7 +967,7 @@ namespace 会员管理
 			string myError = null;
 			// The query is keyed on the trimmed card number, which is why the box is rewritten
 			// first. Only the first returned row is used.
-			DataSet ds = Global.Request.QueryList("修改会员信息", ref myError, this.会员卡编号.Text);
+			DataSet ds = Global.Request.QueryList("修改会员信息", out myError, this.会员卡编号.Text);
 			// When no member matches, focus goes back to the card box and the form keeps whatever
 			// values it already shows.
 			if( ds.Tables[0].Rows.Count <= 0 )

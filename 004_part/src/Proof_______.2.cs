@@ -3,7 +3,6 @@ using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
 using System.Security.Cryptography;
-using Const;
 
 namespace 台帐人事其它管理记录
 {

@@ -1172,7 +1172,7 @@ namespace 基础信息
 		private void AddJXClass()
 		{
 			string strResult = "";
-			DataSet objDataSet = Global.Request.ExecuteSQLQuery("select 剂型 from 商品信息 group by 剂型 order by 剂型",ref strResult);
+			DataSet objDataSet = Global.Request.ExecuteSQLQuery("select 剂型 from 商品信息 group by 剂型 order by 剂型",out strResult);
 			if( objDataSet == null )
 				return;
 			DataTable objDatables = objDataSet.Tables[0];
@@ -1186,7 +1186,7 @@ namespace 基础信息
 			// The first stored value becomes the default, not a blank entry.
 			this.剂型.SelectedIndex = 0;
 			// 验收入库分类标识
-			objDataSet = Global.Request.ExecuteSQLQuery("select 验收入库分类标识 from 商品信息 group by 验收入库分类标识 order by 验收入库分类标识",ref strResult);
+			objDataSet = Global.Request.ExecuteSQLQuery("select 验收入库分类标识 from 商品信息 group by 验收入库分类标识 order by 验收入库分类标识",out strResult);
 			if( objDataSet == null )
 				return;
 			objDatables = objDataSet.Tables[0];
@@ -1199,7 +1199,7 @@ namespace 基础信息
 			}
 			this.验收入库分类标识.SelectedIndex = 0;
 			// 商品类别属性
-			objDataSet = Global.Request.ExecuteSQLQuery("select 商品类别属性 from 商品信息 group by 商品类别属性 order by 商品类别属性",ref strResult);
+			objDataSet = Global.Request.ExecuteSQLQuery("select 商品类别属性 from 商品信息 group by 商品类别属性 order by 商品类别属性",out strResult);
 			if( objDataSet == null )
 				return;
 			objDatables = objDataSet.Tables[0];
@@ -1215,7 +1215,7 @@ namespace 基础信息
 			this.商品类别属性.SelectedIndex = 0;
 			
 			// 处方药
-			objDataSet = Global.Request.ExecuteSQLQuery("select 处方药 from 商品信息 group by 处方药 order by 处方药",ref strResult);
+			objDataSet = Global.Request.ExecuteSQLQuery("select 处方药 from 商品信息 group by 处方药 order by 处方药",out strResult);
 			if( objDataSet == null )
 				return;
 			objDatables = objDataSet.Tables[0];
@@ -1240,7 +1240,7 @@ namespace 基础信息
 			string strResult = "";
 			// Single quotes are doubled so a quote in the barcode cannot end the SQL string
 			// literal.
-			DataSet objDataSet = Global.Request.ExecuteSQLQuery("select 条形码 from 商品信息 where 条形码='"+条形码.Text.ToString().Replace("'","''")+"'",ref strResult);
+			DataSet objDataSet = Global.Request.ExecuteSQLQuery("select 条形码 from 商品信息 where 条形码='"+条形码.Text.ToString().Replace("'","''")+"'",out strResult);
 			// A missing result or zero matching rows means the barcode is free; it is remembered
 			// in 原条形码 so the next Leave with the same text returns early.
 			if (objDataSet==null || objDataSet.Tables[0].Rows.Count==0)

@@ -657,7 +657,7 @@ namespace 基础信息
             string strSql = "select 门店类别 from 门店信息 group by 门店类别 order by 门店类别";
             string strError = null;
             
-            DataSet ds = Global.Request.ExecuteSQLQuery(strSql, ref strError);
+            DataSet ds = Global.Request.ExecuteSQLQuery(strSql, out strError);
             // On a failed query or no rows the drop-down keeps whatever items it had and no item
             // is selected.
             if (ds == null) return;

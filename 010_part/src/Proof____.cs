@@ -95,7 +95,7 @@ namespace 结算单据
 		{
 			明细.SrcTable.Clear();
 			string sUri = "";
-			DataSet ds = Global.Request.QueryList("商户应收应付账款目录Ex",ref sUri,SourceNo);
+			DataSet ds = Global.Request.QueryList("商户应收应付账款目录Ex",out sUri,SourceNo);
 			if (ds == null)
 				return;
 			ArrayList alNo = new ArrayList(ds.Tables[0].Rows.Count);
@@ -117,7 +117,7 @@ namespace 结算单据
 		private decimal CalcPayAsProof(string sQueryName,string sProofNo,decimal balanceAmount)
 		{
 			string sUri="";
-			DataSet ds = Global.Request.QueryList(sQueryName,ref sUri,sProofNo);
+			DataSet ds = Global.Request.QueryList(sQueryName,out sUri,sProofNo);
 			if (ds==null) return 0;
 			DataTable dt = ds.Tables[0];
 			dt.Columns.Add("单据编号");
@@ -175,7 +175,7 @@ namespace 结算单据
 		private void PayAsProof(string sQueryName,string sProofNo)
 		{
 			string sUri="";
-			DataSet ds = Global.Request.QueryList(sQueryName,ref sUri,sProofNo);
+			DataSet ds = Global.Request.QueryList(sQueryName,out sUri,sProofNo);
 			if (ds==null) return;
 			DataTable dt = ds.Tables[0];
 			dt.Columns.Add("单据编号");
@@ -186,7 +186,7 @@ namespace 结算单据
 		private void PayAsArticle(string sQueryName,string sClientNo,string sArticleNo)
 		{										
 			string sUri="";
-			DataSet ds = Global.Request.QueryList(sQueryName,ref sUri,sClientNo,sArticleNo);
+			DataSet ds = Global.Request.QueryList(sQueryName,out sUri,sClientNo,sArticleNo);
 			if (ds!=null)  base.LoadSource(ds.Tables[0]); 			
 		}
 		private void ShowSourceForm()

@@ -117,7 +117,7 @@ namespace 结算单据
             this.明细.DesTable.Clear();
             this.结算方式.Value = "按金额结算";
             string outInformations = null;
-            DataSet ds = Global.Request.QueryList("商户应收账款目录", ref outInformations, base.SourceNo );
+            DataSet ds = Global.Request.QueryList("商户应收账款目录", out outInformations, base.SourceNo );
             if (ds == null) 
                 return;
             ArrayList a = new ArrayList(ds.Tables[0].Rows.Count);
@@ -138,7 +138,7 @@ namespace 结算单据
         private decimal CalcPayAsProof(string sQueryName, string sProofNo,decimal balanceAmount)
         {
             string outInformations = null;
-            DataSet ds = Global.Request.QueryList( sQueryName, ref outInformations, sProofNo ); 
+            DataSet ds = Global.Request.QueryList( sQueryName, out outInformations, sProofNo ); 
             if (ds == null)
                 return 0;
             DataTable dt = ds.Tables[0];
@@ -228,7 +228,7 @@ namespace 结算单据
         private void PayAsProof(string sQueryName,string sProofNo)
         {
             string outInformations = null;
-            DataSet ds = Global.Request.QueryList( sQueryName, ref outInformations, sProofNo ); 
+            DataSet ds = Global.Request.QueryList( sQueryName, out outInformations, sProofNo ); 
             if (ds == null) return;
             DataTable dt = ds.Tables[0];
             dt.Columns.Add("单据编号");
@@ -240,7 +240,7 @@ namespace 结算单据
         private void PayAsArticle(string sQueryName, string sClientNo,string sArticleNo)
         {
             string outInformations = null;
-            DataSet ds = Global.Request.QueryList(sQueryName, ref outInformations, sClientNo, sArticleNo);
+            DataSet ds = Global.Request.QueryList(sQueryName, out outInformations, sClientNo, sArticleNo);
             if (ds != null)
                 base.LoadSource(ds.Tables[0]);
         }
@@ -770,7 +770,7 @@ namespace 结算单据
             this.商户.ChangeValue(base.SourceNo);
             //Set 预付总额
             string sErrInfo = null;
-            decimal decReval = Global.Request.QueryDecimal("客商预收款", this.商户.Text, ref sErrInfo);
+            decimal decReval = Global.Request.QueryDecimal("客商预收款", this.商户.Text, out sErrInfo);
             // MinValue marks a failed query and is treated as no advance.
             if(decReval == decimal.MinValue) decReval = 0;
             this.预付总额.Value = decReval;

@@ -542,7 +542,7 @@ namespace 结算单据
             明细.SrcTable.Clear();
             结算方式.Value = "按金额结算";
             string sQueryUri = "";
-            DataSet ds = Global.Request.QueryList( "商户应付账款目录", ref sQueryUri, SourceNo );
+            DataSet ds = Global.Request.QueryList( "商户应付账款目录", out sQueryUri, SourceNo );
             if ( ds == null ) return;
             // Each payable document is consumed in the order the query returns it; once the
             // remaining balance reaches zero, later documents are not loaded at all.
@@ -566,7 +566,7 @@ namespace 结算单据
         private decimal CalcPayAsProof( string sQueryName, string sProofNo, decimal balanceAmount )
         {
             string sQueryUri = "";
-            DataSet ds = Global.Request.QueryList( sQueryName, ref sQueryUri, sProofNo );
+            DataSet ds = Global.Request.QueryList( sQueryName, out sQueryUri, sProofNo );
             if ( ds == null ) return 0;
             DataTable dt = ds.Tables[ 0 ];
             dt.Columns.Add( "单据编号" );
@@ -668,7 +668,7 @@ namespace 结算单据
         private void PayAsProof(string sQueryName, string sProofNo)
         {
             string sQueryUri = "";
-            DataSet ds = Global.Request.QueryList(sQueryName, ref sQueryUri, sProofNo);
+            DataSet ds = Global.Request.QueryList(sQueryName, out sQueryUri, sProofNo);
             if (ds == null) return;
             DataTable dt = ds.Tables[0];
             dt.Columns.Add("单据编号");
@@ -689,7 +689,7 @@ namespace 结算单据
         {
             string sQueryUri = "";
             DataSet ds = Global.Request.QueryList(
-                sQueryName, ref sQueryUri, sClientNo, sArticleNo);
+                sQueryName, out sQueryUri, sClientNo, sArticleNo);
             if (ds == null) return;
             DataTable dt = ds.Tables[0];
             dt.Columns.Add("合同");
@@ -803,7 +803,7 @@ namespace 结算单据
 			if ( !m_bNewProof ) return;
 			商户.ChangeValue( SourceNo );
             string sQueryUri = "";
-            decimal yfje = Global.Request.QueryDecimal("供应商预付款", 商户.Text, ref sQueryUri );
+            decimal yfje = Global.Request.QueryDecimal("供应商预付款", 商户.Text, out sQueryUri );
             // The query returns -1 when there is no prepayment result, which is shown as 0.
             if (yfje == -1) yfje = 0;
             预付总额.Value = yfje;

@@ -151,7 +151,7 @@ namespace 设备养护质量投诉管理记录
 		{
 			string str=null;
 			DataSet ds=Global.Request.QueryList("按条件养护",
-                ref str,养护日期.Value.ToString(),"片剂,胶囊剂,滴丸剂");
+                out str,养护日期.Value.ToString(),"片剂,胶囊剂,滴丸剂");
 
 			// A null result or an empty table leaves the grid unchanged.
 			if(ds==null) return;

@@ -148,7 +148,7 @@ namespace 设备养护质量投诉管理记录
         private void CalcStoreMedical()
         {
             string message = null;
-            System.Data.DataSet dataSet = Common.Global.Request.QueryList("按条件养护", ref message, this.养护日期.Value.ToString(), "注射剂,滴眼剂");
+            System.Data.DataSet dataSet = Common.Global.Request.QueryList("按条件养护", out message, this.养护日期.Value.ToString(), "注射剂,滴眼剂");
 
             if (dataSet == null)
                 return;

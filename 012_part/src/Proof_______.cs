@@ -98,7 +98,7 @@ namespace 采购单据
 			this.Cursor = Cursors.WaitCursor;
 
 			string			strErrInfo = null;
-			DataSet			ds = Global.Request.QueryList(tblName,ref strErrInfo);
+			DataSet			ds = Global.Request.QueryList(tblName,out strErrInfo);
 			if(ds == null)
 			{
 				this.Cursor = Cursors.Default;
@@ -155,7 +155,7 @@ namespace 采购单据
 		private void calcArticle_Vender_buyPrice(string ArticleNo , string unit, out string VenderNo, out string VendorName, out decimal buyPrice)
 		{
 			string		strErrInfo = null;
-			DataSet		ds = Global.Request.QueryList("智能采购商品查供应商", ref strErrInfo, ArticleNo, unit);
+			DataSet		ds = Global.Request.QueryList("智能采购商品查供应商", out strErrInfo, ArticleNo, unit);
 			if(ds == null)
 			{
 				VenderNo	= "";
@@ -286,7 +286,7 @@ namespace 采购单据
 			string	strErrInfo = null;
 			// m_sProofNo is the number of this suggestion form. The error text is stored as the
 			// errorInfo attribute on the root of its saved 内容 XML.
-			DataSet	ds = Global.Request.ExecuteSQLQuery("select 内容 from 单据 where 编号 ='"+ChangeDoubleApos(m_sProofNo)+"'" ,ref strErrInfo);
+			DataSet	ds = Global.Request.ExecuteSQLQuery("select 内容 from 单据 where 编号 ='"+ChangeDoubleApos(m_sProofNo)+"'" ,out strErrInfo);
 			if(ds == null)
 				return;
 			if(ds.Tables[0].Rows.Count == 0)
@@ -298,7 +298,7 @@ namespace 采购单据
 			xml = new XmlDocument();
 			xml.LoadXml(contents);
 			((XmlElement)xml.DocumentElement).SetAttribute("errorInfo", errorInfo);			
-			Global.Request.QueryList("通用查询", ref strErrInfo,"update 单据 set 内容 ='" + ChangeDoubleApos(xml.OuterXml) + "' where 编号 ='"+ChangeDoubleApos(m_sProofNo)+"'");			
+			Global.Request.QueryList("通用查询", out strErrInfo,"update 单据 set 内容 ='" + ChangeDoubleApos(xml.OuterXml) + "' where 编号 ='"+ChangeDoubleApos(m_sProofNo)+"'");			
 		}
 
 		/// <summary>
@@ -446,12 +446,12 @@ namespace 采购单据
 			sError = null;
 			// On success ProofNew returns the new order XML through sError, and its 项/@编号 gives
 			// the order number. saveProofNo must be set before AuditString is read.
-			if(Global.Request.ProofNew("<单据组>" + sXml + "</单据组>", ref sError)) 
+			if(Global.Request.ProofNew("<单据组>" + sXml + "</单据组>", out sError)) 
 			{	
 				xmldoc.LoadXml(sError);
 				XmlNode node=xmldoc.DocumentElement.SelectSingleNode("项/@编号");
 				this.saveProofNo = node.Value;
-				if(!Global.Request.ProofAudit(AuditString, ref sError))
+				if(!Global.Request.ProofAudit(AuditString, out sError))
 				{
 					MessageBox.Show(this, sError, "错误", MessageBoxButtons.OK, MessageBoxIcon.Error);
 					return false;

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using System.ComponentModel;
 using System.Drawing.Drawing2D;
 using FirstManage;
-using Common.Service;
 using XControls;
 
 

@@ -658,13 +658,13 @@ namespace 销售单据
 				decimal dStore;
 				string strFlag = null;
 				dStore = Global.Request.QueryDecimal("销售单数量汇总",el.GetAttribute("编号"), 
-					el.GetAttribute("批号"),el.GetAttribute("货位"), ref strFlag);
+					el.GetAttribute("批号"),el.GetAttribute("货位"), out strFlag);
 				decimal StandQuantity = Global.Request.QueryDecimal("通用查询",
 					"SELECT dbo.货位商品.数量 FROM dbo.基本信息 INNER JOIN dbo.货位商品 ON " + 
 					"dbo.基本信息.ID = dbo.货位商品.商品ID WHERE (dbo.基本信息.编号 = '" + 
 					el.GetAttribute("编号").Replace("'", "''") + "') AND (dbo.货位商品.批号 = '" +
 					el.GetAttribute("批号").Replace("'", "''") + "') AND (dbo.货位商品.货位 = '" +
-					el.GetAttribute("货位").Replace("'", "''") + "')",ref strFlag);
+					el.GetAttribute("货位").Replace("'", "''") + "')",out strFlag);
 				decimal DeQuantity =  Common.Customer.Invoke.GetArticleUnitRate(el.GetAttribute("编号"),  
 					el.GetAttribute("单位") );
 				if(StandQuantity == -1)

@@ -439,7 +439,7 @@ namespace 销售单据
                 sSQl=sSQl+" and B.名称 like '%"+SqlQuote(ArticleName)+"%'";
             if(Batch!="")
                 sSQl=sSQl+" and A.批号 like '%"+SqlQuote(Batch)+"%'";
-            DataSet MyDataSet = Global.Request.QueryList("通用查询", ref sError,sSQl);
+            DataSet MyDataSet = Global.Request.QueryList("通用查询", out sError,sSQl);
             if(MyDataSet==null)
                 return;
             DataTable dt=MyDataSet.Tables[0];
@@ -508,7 +508,7 @@ namespace 销售单据
             string Query=" select 内容 from 单据 where 编号='"+SqlQuote(ProofNo)+"'";
             string sError=null;
             XmlDocument xmlDoc_detail=new XmlDocument();
-            xmlDoc_detail.LoadXml(Global.Request.QueryString("通用查询",Query,ref sError));
+            xmlDoc_detail.LoadXml(Global.Request.QueryString("通用查询",Query,out sError));
             if(xmlDoc_detail==null)
                 return;
             XmlNodeList myList=xmlDoc_detail.DocumentElement.SelectNodes("明细/行");

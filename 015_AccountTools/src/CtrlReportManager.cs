@@ -36,7 +36,7 @@ namespace AccountTools
 		private System.Windows.Forms.Label labelClassTitle;
 		private System.Windows.Forms.ToolBar toolBar;
 		private System.Windows.Forms.Label label1;
-		private Common.Line line1;
+		private XControls.Line line1;
 		private System.Windows.Forms.OpenFileDialog openFileDialog;
 		private System.Windows.Forms.SaveFileDialog saveFileDialog;
 		private System.Windows.Forms.ToolBarButton toolBarButtonFile;
@@ -98,7 +98,7 @@ namespace AccountTools
 			this.treeView = new System.Windows.Forms.TreeView();
 			this.panelClassTitle = new System.Windows.Forms.Panel();
 			this.labelClassTitle = new System.Windows.Forms.Label();
-			this.line1 = new Common.Line();
+			this.line1 = new XControls.Line();
 			this.toolBar = new System.Windows.Forms.ToolBar();
 			this.toolBarButton2 = new System.Windows.Forms.ToolBarButton();
 			this.toolBarButton1 = new System.Windows.Forms.ToolBarButton();

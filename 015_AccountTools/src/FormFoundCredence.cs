@@ -15,7 +15,7 @@ namespace AccountTools
 		/// and reads the same properties back, which read and write the controls directly.
 		/// </summary>
 		private System.Windows.Forms.Label label1;
-		private Common.Line line1;
+		private XControls.Line line1;
 		private System.Windows.Forms.Button buttonClose;
 		private System.Windows.Forms.Button buttonOK;
 		private System.Windows.Forms.Label labelFoundType;
@@ -63,7 +63,7 @@ namespace AccountTools
 		private void InitializeComponent()
 		{
 			this.label1 = new System.Windows.Forms.Label();
-			this.line1 = new Common.Line();
+			this.line1 = new XControls.Line();
 			this.buttonOK = new System.Windows.Forms.Button();
 			this.buttonClose = new System.Windows.Forms.Button();
 			this.labelFoundType = new System.Windows.Forms.Label();

@@ -219,7 +219,7 @@ namespace AccountTools
 			// Quotes are doubled so the post number stays one SQL literal; a null post number is
 			// sent as an empty string.
 			string sPostNo = (m_sPostNo == null) ? "" : m_sPostNo.Replace("'", "''");
-			seSet = Common.Global.Request.ExecuteSQLQuery(sQuery + " Where 编号='" + sPostNo + "'",ref sErr);
+			seSet = Common.Global.Request.ExecuteSQLQuery(sQuery + " Where 编号='" + sPostNo + "'",out sErr);
 			// A failed query leaves the rows as loaded, with every right cleared.
 			if (seSet == null)
 			{
@@ -262,7 +262,7 @@ namespace AccountTools
 		private void LoadListCredence(string sType,string sListName)
 		{
 			string sErr = null;
-			string sXmlValue = Common.Global.Request.LoadSvrXmlFuncFileContent(sListName,ref sErr);
+			string sXmlValue = Common.Global.Request.LoadSvrXmlFuncFileContent(sListName,out sErr);
 			// An empty or missing list adds no rows for this type.
 			if (sXmlValue == "" || sXmlValue == null)
 			{
@@ -444,10 +444,10 @@ namespace AccountTools
                 }
 			}
 			
-			Common.Global.Request.SavePostFoundCredence(m_sPostNo,seDocument1.DocumentElement,ref sErr);
-			Common.Global.Request.SavePostProofCredence(m_sPostNo,seDocument2.DocumentElement,ref sErr);
-			Common.Global.Request.SavePostQueryCredence(m_sPostNo,seDocument4.DocumentElement,ref sErr);
-			Common.Global.Request.SavePostReportCredence(m_sPostNo,seDocument3.DocumentElement,ref sErr);
+			Common.Global.Request.SavePostFoundCredence(m_sPostNo,seDocument1.DocumentElement,out sErr);
+			Common.Global.Request.SavePostProofCredence(m_sPostNo,seDocument2.DocumentElement,out sErr);
+			Common.Global.Request.SavePostQueryCredence(m_sPostNo,seDocument4.DocumentElement,out sErr);
+			Common.Global.Request.SavePostReportCredence(m_sPostNo,seDocument3.DocumentElement,out sErr);
 		}
 
 		private void dataGridCredence_DoubleClick(object sender, System.EventArgs e)

@@ -1779,7 +1779,7 @@ namespace Design
                 // are not yet saved.
                 TemplateToXml();
 
-                sResult = Common.Global.Request.QueryString("首张单据查询", sTmpName, ref sSql);
+                sResult = Common.Global.Request.QueryString("首张单据查询", sTmpName, out sSql);
                 // With no query result, made-up sample data from GetExampleDoc is previewed
                 // instead.
                 if (sResult == null || sResult == "")
@@ -1811,7 +1811,7 @@ namespace Design
         private void timer1_Tick(object sender, System.EventArgs e)
         {
             string sResult = null;
-            Common.Global.Request.Hello(ref sResult);
+            Common.Global.Request.Hello(out sResult);
         }
 
         private void Form2_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e)

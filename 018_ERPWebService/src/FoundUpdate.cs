@@ -179,7 +179,7 @@ namespace ERPWebService
 			}
 			else
 			{
-				string strClassNo = item.GetAttribute("级别");
+				string strClassNo = item.GetAttribute("级别编号");
 				if (strClassNo == "")
 				{
 					dr["CID"] = 0;

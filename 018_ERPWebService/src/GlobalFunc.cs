@@ -282,6 +282,8 @@ namespace ERPWebService
 			return true;
 		}
 
+		public const decimal Dec0 = 0M;
+
 		public static decimal Cent(decimal d)
 		{
 			d *= 100;

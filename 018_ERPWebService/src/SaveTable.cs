@@ -206,8 +206,8 @@ namespace ERPWebService
 			sqlComm.CommandText					= "select * from [表信息下载更新时间] where [名称] = @name";
 			sqlComm.Parameters.Clear();
 			sqlComm.Parameters.AddWithValue("@name", strTableName);
-			System.Data.SqlClient.SqlDataAdapter da	= new System.Data.SqlClient.SqlDataAdapter(sqlComm);
-			System.Data.SqlClient.SqlCommandBuilder cb	= new System.Data.SqlClient.SqlCommandBuilder(da);
+			SqlDataAdapter da	= new SqlDataAdapter(sqlComm);
+			SqlCommandBuilder cb	= new SqlCommandBuilder(da);
 			da.Fill(ds, "t1");
 
 			System.Data.DataTable dt	= ds.Tables[0];

@@ -31,25 +31,25 @@ namespace FirstManage
         /// </summary>
         public static bool IsFirstBusiness(string sQueryName, string strParam1, string sMessageInfo)
         {
-            DataSet ds = Common.Global.Request.QueryList(sQueryName, ref sError, strParam1);
+            DataSet ds = Common.Global.Request.QueryList(sQueryName, out sError, strParam1);
             return (IsValidData(ds, sMessageInfo));
         }
 
         public static bool IsFirstBusiness(string sQueryName, string strParam1, string strParam2, string sMessageInfo)
         {
-            DataSet ds = Common.Global.Request.QueryList(sQueryName, ref sError, strParam1, strParam2);
+            DataSet ds = Common.Global.Request.QueryList(sQueryName, out sError, strParam1, strParam2);
             return (IsValidData(ds, sMessageInfo));
         }
 
         public static bool IsFirstBusiness(string sQueryName, string strParam1, string strParam2, string strParam3, string sMessageInfo)
         {
-            DataSet ds = Common.Global.Request.QueryList(sQueryName, ref sError, strParam1, strParam2, strParam3);
+            DataSet ds = Common.Global.Request.QueryList(sQueryName, out sError, strParam1, strParam2, strParam3);
             return (IsValidData(ds, sMessageInfo));
         }
 
         public static bool IsFirstBusiness(string sQueryName, string strParam1, string strParam2, string strParam3, string strParam4, string sMessageInfo)
         {
-            DataSet ds = Common.Global.Request.QueryList(sQueryName, ref sError, strParam1, strParam2, strParam3, strParam4);
+            DataSet ds = Common.Global.Request.QueryList(sQueryName, out sError, strParam1, strParam2, strParam3, strParam4);
             return (IsValidData(ds, sMessageInfo));
         }
 
@@ -102,19 +102,19 @@ namespace FirstManage
         /// </summary>
         public static bool IsTureValue(string sQueryName, string strParam1, string sMessageInfo)
         {
-            DataSet ds = Common.Global.Request.QueryList(sQueryName, ref sError, strParam1);
+            DataSet ds = Common.Global.Request.QueryList(sQueryName, out sError, strParam1);
             return (IsTrueData(ds, sMessageInfo));
         }
 
         public static bool IsTureValue(string sQueryName, string strParam1, string strParam2, string sMessageInfo)
         {
-            DataSet ds = Common.Global.Request.QueryList(sQueryName, ref sError, strParam1, strParam2);
+            DataSet ds = Common.Global.Request.QueryList(sQueryName, out sError, strParam1, strParam2);
             return (IsTrueData(ds, sMessageInfo));
         }
 
         public static bool IsTureValue(string sQueryName, string strParam1, string strParam2, string strParam3, string sMessageInfo)
         {
-            DataSet ds = Common.Global.Request.QueryList(sQueryName, ref sError, strParam1, strParam2, strParam3);
+            DataSet ds = Common.Global.Request.QueryList(sQueryName, out sError, strParam1, strParam2, strParam3);
             return (IsTrueData(ds, sMessageInfo));
         }
 
@@ -124,25 +124,25 @@ namespace FirstManage
         /// </summary>
         public static decimal GetDecimal(string sQueryName, string strParam1)
         {
-            decimal dResult = Common.Global.Request.QueryDecimal(sQueryName, strParam1, ref sError);
+            decimal dResult = Common.Global.Request.QueryDecimal(sQueryName, strParam1, out sError);
             return TransactResult(dResult);
         }
 
         public static decimal GetDecimal(string sQueryName, string strParam1, string strParam2)
         {
-            decimal dResult = Common.Global.Request.QueryDecimal(sQueryName, strParam1, strParam2, ref sError);
+            decimal dResult = Common.Global.Request.QueryDecimal(sQueryName, strParam1, strParam2, out sError);
             return TransactResult(dResult);
         }
 
         public static decimal GetDecimal(string sQueryName, string strParam1, string strParam2, string strParam3)
         {
-            decimal dResult = Common.Global.Request.QueryDecimal(sQueryName, strParam1, strParam2, strParam3, ref sError);
+            decimal dResult = Common.Global.Request.QueryDecimal(sQueryName, strParam1, strParam2, strParam3, out sError);
             return TransactResult(dResult);
         }
 
         public static decimal GetDecimal(string sQueryName, string strParam1, string strParam2, string strParam3, string strParam4)
         {
-            decimal dResult = Common.Global.Request.QueryDecimal(sQueryName, strParam1, strParam2, strParam3, strParam4, ref sError);
+            decimal dResult = Common.Global.Request.QueryDecimal(sQueryName, strParam1, strParam2, strParam3, strParam4, out sError);
             return TransactResult(dResult);
         }
 
@@ -152,7 +152,7 @@ namespace FirstManage
         /// </summary>
         public static DataRow GetDataRow(string sQueryName, string strParam1)
         {
-            DataSet ds = Common.Global.Request.QueryList(sQueryName, ref sError, strParam1);
+            DataSet ds = Common.Global.Request.QueryList(sQueryName, out sError, strParam1);
             if (ds == null)
                 return null;
 
@@ -165,7 +165,7 @@ namespace FirstManage
 
         public static DataRow GetDataRow(string sQueryName, string strParam1, string strParam2)
         {
-            DataSet ds = Common.Global.Request.QueryList(sQueryName, ref sError, strParam1, strParam2);
+            DataSet ds = Common.Global.Request.QueryList(sQueryName, out sError, strParam1, strParam2);
             if (ds == null)
                 return null;
 
@@ -178,7 +178,7 @@ namespace FirstManage
 
         public static DataRow GetDataRow(string sQueryName, string strParam1, string strParam2, string strParam3)
         {
-            DataSet ds = Common.Global.Request.QueryList(sQueryName, ref sError, strParam1, strParam2, strParam3);
+            DataSet ds = Common.Global.Request.QueryList(sQueryName, out sError, strParam1, strParam2, strParam3);
             if (ds == null)
                 return null;
 
@@ -191,7 +191,7 @@ namespace FirstManage
 
         public static DataRow GetDataRow(string sQueryName, string strParam1, string strParam2, string strParam3, string strParam4)
         {
-            DataSet ds = Common.Global.Request.QueryList(sQueryName, ref sError, strParam1, strParam2, strParam3, strParam4);
+            DataSet ds = Common.Global.Request.QueryList(sQueryName, out sError, strParam1, strParam2, strParam3, strParam4);
             if (ds == null)
                 return null;
 
@@ -208,7 +208,7 @@ namespace FirstManage
         /// </summary>
         public static DataTable GetDataTable(string sQueryName, string strParam1)
         {
-            DataSet ds = Common.Global.Request.QueryList(sQueryName, ref sError, strParam1);
+            DataSet ds = Common.Global.Request.QueryList(sQueryName, out sError, strParam1);
             if (ds == null)
                 return null;
 
@@ -218,7 +218,7 @@ namespace FirstManage
 
         public static DataTable GetDataTable(string sQueryName, string strParam1, string strParam2)
         {
-            DataSet ds = Common.Global.Request.QueryList(sQueryName, ref sError, strParam1, strParam2);
+            DataSet ds = Common.Global.Request.QueryList(sQueryName, out sError, strParam1, strParam2);
             if (ds == null)
                 return null;
 
@@ -228,7 +228,7 @@ namespace FirstManage
 
         public static DataTable GetDataTable(string sQueryName, string strParam1, string strParam2, string strParam3)
         {
-            DataSet ds = Common.Global.Request.QueryList(sQueryName, ref sError, strParam1, strParam2, strParam3);
+            DataSet ds = Common.Global.Request.QueryList(sQueryName, out sError, strParam1, strParam2, strParam3);
             if (ds == null)
                 return null;
 
@@ -238,7 +238,7 @@ namespace FirstManage
 
         public static DataTable GetDataTable(string sQueryName, string strParam1, string strParam2, string strParam3, string strParam4)
         {
-            DataSet ds = Common.Global.Request.QueryList(sQueryName, ref sError, strParam1, strParam2, strParam3, strParam4);
+            DataSet ds = Common.Global.Request.QueryList(sQueryName, out sError, strParam1, strParam2, strParam3, strParam4);
             if (ds == null)
                 return null;
 

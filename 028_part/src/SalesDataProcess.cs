@@ -429,7 +429,7 @@ namespace 零售退货台
             // 查找当前款台该日的最后单编号
             sTag = (m_sCashDeskNo ?? "").Replace("'", "''") + Global.LogDate.Month.ToString("00") + Global.LogDate.Day.ToString("00");  
             DataSet ds = Global.Request.ExecuteSQLQuery("Select Top 1 ID, 编号 From 零售单据 Where 编号 Like '" + sTag
-                    + "%' Order By ID Desc", ref sResult);
+                    + "%' Order By ID Desc", out sResult);
             if (ds != null && ds.Tables[0].Rows.Count > 0)
             {
                 sTag = ds.Tables[0].Rows[0]["编号"].ToString();
@@ -451,7 +451,7 @@ namespace 零售退货台
             string sResult = null;
             // The slip is printed only when the server accepts it. Either way the server's message
             // is returned, and the number already used is not reused.
-            bool bFlag = Global.Request.ProofNewAudit(xml.OuterXml, ref sResult);
+            bool bFlag = Global.Request.ProofNewAudit(xml.OuterXml, out sResult);
             if (bFlag)
             {
                 Print.ShowPrintDialog(m_sPrintXml, xml);

@@ -2,7 +2,6 @@ using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
 using System.Data.OleDb;
-using Print;
 using CrystalDecisions.Shared;
 using CrystalDecisions.Windows.Forms;
 

@@ -4,7 +4,6 @@ using System.Data.OleDb;
 using System.Resources;
 using System.Xml;
 using Common;
-using Print;
 using System.Windows.Forms;
 namespace XControls
 {
@@ -430,7 +429,8 @@ namespace XControls
 			if (QueryClose())
 			{
 				FrmMainClose();
-
+				// Application.Exit raises Closing on the main window: already asked and saved here.
+				Global.SystemFlag = false;
 				Application.Exit();
 			}
 		}

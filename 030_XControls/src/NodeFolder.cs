@@ -1,7 +1,6 @@
 using System.Windows.Forms;
 using System.Drawing;
 using System.Xml;
-using Print;
 
 namespace XControls
 {

@@ -4,7 +4,6 @@ using System.Runtime;
 using System.Runtime.CompilerServices;
 using System.Data.SqlClient;
 using Common;
-using Common.Service;
 
 namespace XControls
 {

@@ -4,7 +4,6 @@ using System.Collections;
 using System.ComponentModel;
 using System.Windows.Forms;
 using System.Xml;
-using Print;
 using Common;
 using CrystalDecisions.Windows.Forms;
 using CrystalDecisions.Shared;

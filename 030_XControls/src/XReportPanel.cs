@@ -6,7 +6,6 @@ using System.Xml;
 using System.Collections;
 using System.Globalization;
 using Common;
-using Print;
 using CrystalDecisions.Shared;
 
 namespace XControls

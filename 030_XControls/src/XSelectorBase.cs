@@ -239,6 +239,16 @@ namespace XControls
 			CalcButtonRect();
 		}
 
+		// 选择按钮占据边框内的右端, 文本框右侧留出的位置
+		private void CalcButtonRect()
+		{
+			int nWidth = SystemInformation.VerticalScrollBarWidth;
+			m_ButtonRect = new Rectangle(ClientSize.Width - 2 - nWidth, 2, nWidth, ClientSize.Height - 4);
+			if (m_ButtonRect.Width <= 0 || m_ButtonRect.Height <= 0 || m_ButtonRect.Left < 0)
+				m_ButtonRect = Rectangle.Empty;
+			Invalidate();
+		}
+
 		public virtual void Reset()
 		{
 			// Value is set before Locked is cleared and Modified is cleared last, because the

@@ -210,7 +210,7 @@ namespace UserInterfaceTools
 
             string sSQL=null;
             // A null DataSet leaves the grid unbound and m_srcDataTable null.
-            DataSet ds = Global.Request.QueryList("商品供应商价格对应",ref sSQL,m_sArticleNo);
+            DataSet ds = Global.Request.QueryList("商品供应商价格对应",out sSQL,m_sArticleNo);
             if(ds==null)
                 return;
             m_srcDataTable = ds.Tables[0];

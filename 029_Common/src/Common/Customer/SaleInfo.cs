@@ -4,8 +4,6 @@ using System.Windows.Forms;
 using System.Data ;
 using XControls ;
 using System.Xml ;
-using Global.Control;
-using Global;
 namespace Common.Customer
 {
 	/// <summary>
@@ -586,7 +584,7 @@ namespace Common.Customer
             // 编号
             // 
             this.编号.CanEdit = true;
-            this.编号.ChainStyle = XControls.ChainStyle.None;
+            this.编号.ChainStyle = Common.ChainStyle.None;
             this.编号.FoundationType = "商品";
             this.编号.IsDataField = true;
             this.编号.Location = new System.Drawing.Point(96, 32);

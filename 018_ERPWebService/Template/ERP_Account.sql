@@ -1,0 +1,373 @@
+-- 账套数据库脚本: DataMaintenance.CreateAccount 在新建的账套数据库中运行.
+-- 为 MariaDB (sql_mode=MSSQL) 所写: SqlClient 替身把它交给 MariaDB.
+-- GlobalFunc.RunScript 按 "GO"+CRLF 分批执行: 本文件须保持 CRLF 行尾, 每批一个语句.
+
+-- 系统信息: 按位置插入 (ID, 版本, GUID, 账套类型, 建账日期, 禁止写入)
+CREATE TABLE [系统信息] (
+	[ID] int NOT NULL PRIMARY KEY,
+	[版本] varchar(20) NOT NULL DEFAULT '',
+	[GUID] char(36) NOT NULL,
+	[账套类型] varchar(50) NOT NULL DEFAULT '',
+	[建账日期] datetime NULL,
+	[禁止写入] int NOT NULL DEFAULT 0
+)
+GO
+CREATE TABLE [系统状态] (
+	[ID] int NOT NULL PRIMARY KEY,
+	[月结日期] int NOT NULL DEFAULT 1,
+	[年结月份] int NOT NULL DEFAULT 1,
+	[结账锁定] int NOT NULL DEFAULT 0,
+	[最近结账日] datetime NULL,
+	[月编号周期] datetime NULL,
+	[年编号周期] datetime NULL,
+	[最近月结日] datetime NULL,
+	[最近年结日] datetime NULL
+)
+GO
+CREATE TABLE [用户] (
+	[ID] int NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	[职员ID] int NOT NULL DEFAULT 0,
+	[用户名] varchar(50) NOT NULL,
+	[密码] varchar(50) NOT NULL DEFAULT ''
+)
+GO
+-- 基础信息. [更新时间] 由触发器写入 (分店下载更新用)
+CREATE TABLE [基本信息] (
+	[ID] int NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	[类型] varchar(20) NOT NULL,
+	[编号] varchar(50) NOT NULL,
+	[名称] varchar(100) NOT NULL DEFAULT '',
+	[子类] varchar(50) NOT NULL DEFAULT '',
+	[内容] longtext NULL,
+	[删除] char(1) NOT NULL DEFAULT 'N',
+	[更新时间] decimal(20,0) NULL,
+	KEY [IX_基本信息] ([类型], [编号])
+)
+GO
+CREATE TABLE [信息级别] (
+	[ID] int NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	[PID] int NOT NULL DEFAULT 0,
+	[类型] varchar(20) NOT NULL,
+	[编号] varchar(50) NOT NULL,
+	[名称] varchar(100) NOT NULL DEFAULT '',
+	[备注] varchar(255) NOT NULL DEFAULT '',
+	[连锁] char(1) NOT NULL DEFAULT '0',
+	[删除] char(1) NOT NULL DEFAULT 'N',
+	[更新时间] decimal(20,0) NULL,
+	KEY [IX_信息级别] ([类型], [编号])
+)
+GO
+-- [ID] = [基本信息].[ID], [CID] = [信息级别].[ID]
+CREATE TABLE [信息级别对应] (
+	[ID] int NOT NULL PRIMARY KEY,
+	[CID] int NOT NULL DEFAULT 0,
+	[类型] varchar(20) NOT NULL,
+	[删除] char(1) NOT NULL DEFAULT 'N',
+	[更新时间] decimal(20,0) NULL
+)
+GO
+-- 级别的祖先表: 按位置写入 [0]=ID, [1]=PID, [2]=类型
+CREATE TABLE [信息级别N] (
+	[ID] int NOT NULL,
+	[PID] int NOT NULL,
+	[类型] varchar(20) NOT NULL,
+	KEY [IX_信息级别N] ([类型], [ID])
+)
+GO
+CREATE TRIGGER [基本信息_新增] BEFORE INSERT ON [基本信息] FOR EACH ROW SET NEW.[更新时间] = UNIX_TIMESTAMP(NOW(6)) * 1000000
+GO
+CREATE TRIGGER [基本信息_修改] BEFORE UPDATE ON [基本信息] FOR EACH ROW SET NEW.[更新时间] = UNIX_TIMESTAMP(NOW(6)) * 1000000
+GO
+CREATE TRIGGER [信息级别_新增] BEFORE INSERT ON [信息级别] FOR EACH ROW SET NEW.[更新时间] = UNIX_TIMESTAMP(NOW(6)) * 1000000
+GO
+CREATE TRIGGER [信息级别_修改] BEFORE UPDATE ON [信息级别] FOR EACH ROW SET NEW.[更新时间] = UNIX_TIMESTAMP(NOW(6)) * 1000000
+GO
+CREATE TRIGGER [信息级别对应_新增] BEFORE INSERT ON [信息级别对应] FOR EACH ROW SET NEW.[更新时间] = UNIX_TIMESTAMP(NOW(6)) * 1000000
+GO
+CREATE TRIGGER [信息级别对应_修改] BEFORE UPDATE ON [信息级别对应] FOR EACH ROW SET NEW.[更新时间] = UNIX_TIMESTAMP(NOW(6)) * 1000000
+GO
+-- 门店登录账号: [ID] = [基本信息].[ID]
+CREATE TABLE [分店] (
+	[ID] int NOT NULL PRIMARY KEY,
+	[密码] varchar(50) NOT NULL DEFAULT '',
+	[GUID] varchar(50) NOT NULL DEFAULT ''
+)
+GO
+CREATE TABLE [门店信息] (
+	[ID] int NOT NULL PRIMARY KEY,
+	[门店类别] varchar(50) NOT NULL DEFAULT ''
+)
+GO
+-- 单据. 模板 基本单据模板/单据索引 的字段加在本表上
+CREATE TABLE [单据] (
+	[ID] int NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	[编号] varchar(50) NOT NULL,
+	[类型] varchar(20) NOT NULL,
+	[状态] varchar(2) NOT NULL DEFAULT '普',
+	[日期] datetime NULL,
+	[内容] longtext NULL,
+	[目录] longtext NULL,
+	[红冲原单] int NOT NULL DEFAULT 0,
+	KEY [IX_单据] ([编号])
+)
+GO
+-- 按位置插入 (类型, 名称, 编号)
+CREATE TABLE [单据名称] (
+	[类型] varchar(20) NOT NULL PRIMARY KEY,
+	[名称] varchar(50) NOT NULL DEFAULT '',
+	[编号] varchar(20) NOT NULL DEFAULT ''
+)
+GO
+CREATE TABLE [单据流水号] (
+	[编号] varchar(20) NOT NULL,
+	[周期] varchar(20) NOT NULL,
+	[流水号] decimal(18,0) NOT NULL DEFAULT 0,
+	PRIMARY KEY ([编号], [周期])
+)
+GO
+CREATE TABLE [单据审核] (
+	[ID] int NOT NULL PRIMARY KEY,
+	[审核员ID] int NOT NULL DEFAULT 0,
+	[日期] datetime NULL,
+	[实际时间] datetime NULL
+)
+GO
+-- 零售单据. 模板 基本单据模板/零售单据索引 的字段加在本表上
+CREATE TABLE [零售单据] (
+	[ID] int NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	[编号] varchar(50) NOT NULL,
+	[日期] datetime NULL,
+	[内容] longtext NULL,
+	[周期] varchar(20) NOT NULL DEFAULT '',
+	[流水号] int NOT NULL DEFAULT 0,
+	KEY [IX_零售单据] ([编号])
+)
+GO
+CREATE TABLE [分店上传单据目录] (
+	[分店ID] int NOT NULL,
+	[原编号] varchar(50) NOT NULL,
+	[新编号] varchar(50) NOT NULL,
+	PRIMARY KEY ([分店ID], [原编号])
+)
+GO
+CREATE TABLE [下载单据目录] (
+	[原编号] varchar(50) NOT NULL PRIMARY KEY,
+	[新编号] varchar(50) NOT NULL
+)
+GO
+CREATE TABLE [待上传单据目录] (
+	[编号] varchar(50) NOT NULL PRIMARY KEY,
+	[下载] int NOT NULL DEFAULT 0
+)
+GO
+-- [分店ID] = 0: 发给所有门店; [分店类别] = '**++**': 所有类别
+CREATE TABLE [待下载单据目录] (
+	[ID] int NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	[编号] varchar(50) NOT NULL,
+	[分店ID] int NOT NULL DEFAULT 0,
+	[分店类别] varchar(50) NOT NULL DEFAULT '',
+	[下载] int NOT NULL DEFAULT 0
+)
+GO
+CREATE TABLE [结账日志] (
+	[ID] int NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	[结账日期] datetime NOT NULL,
+	[名称] varchar(50) NOT NULL
+)
+GO
+-- 按位置读取: T1, T2, T3 须是前三列
+CREATE TABLE [下载更新时间] (
+	[T1] decimal(20,0) NOT NULL DEFAULT 0,
+	[T2] decimal(20,0) NOT NULL DEFAULT 0,
+	[T3] decimal(20,0) NOT NULL DEFAULT 0,
+	[ID] int NOT NULL PRIMARY KEY
+)
+GO
+CREATE TABLE [表信息下载更新时间] (
+	[名称] varchar(50) NOT NULL PRIMARY KEY,
+	[更新时间] decimal(20,6) NOT NULL DEFAULT 0
+)
+GO
+CREATE TABLE [信息上传更新时间] (
+	[名称] varchar(50) NOT NULL PRIMARY KEY,
+	[更新] decimal(20,6) NOT NULL DEFAULT 0
+)
+GO
+CREATE TABLE [商品单位] (
+	[ID] int NOT NULL,
+	[量级] varchar(2) NOT NULL,
+	[名称] varchar(20) NOT NULL,
+	[类型] varchar(20) NOT NULL DEFAULT '',
+	[相对换算率] decimal(28,14) NOT NULL DEFAULT 1,
+	[绝对换算率] decimal(28,14) NOT NULL DEFAULT 1,
+	KEY [IX_商品单位] ([ID])
+)
+GO
+CREATE TABLE [商品单位换算] (
+	[ID] int NOT NULL,
+	[单位] varchar(20) NOT NULL,
+	[换算单位] varchar(20) NOT NULL,
+	[换算率] decimal(28,14) NOT NULL DEFAULT 1,
+	KEY [IX_商品单位换算] ([ID])
+)
+GO
+-- 名称权限: [UID] = 职员ID (用户) 或 级别ID (用户组), -1 = 所有职员; 模板 权限模板/名称权限 的字段加在表上
+CREATE TABLE [权限_名称用户] (
+	[类型] varchar(20) NOT NULL DEFAULT '',
+	[名称] varchar(50) NOT NULL,
+	[UID] int NOT NULL,
+	[权限] text NULL
+)
+GO
+CREATE TABLE [权限_名称用户组] (
+	[类型] varchar(20) NOT NULL DEFAULT '',
+	[名称] varchar(50) NOT NULL,
+	[UID] int NOT NULL,
+	[权限] text NULL
+)
+GO
+-- '##001##' 单据, '##002##' 报表, '##003##' 查询
+CREATE TABLE [名称内容表] (
+	[名称] varchar(20) NOT NULL PRIMARY KEY,
+	[内容] longtext NULL
+)
+GO
+-- 岗位. 模板 基本信息模板/岗位信息 的字段加在本表上
+CREATE TABLE [岗位] (
+	[编号] varchar(20) NOT NULL PRIMARY KEY,
+	[名称] varchar(50) NOT NULL DEFAULT ''
+)
+GO
+CREATE TABLE [岗位权限_单据] (
+	[编号] varchar(20) NOT NULL,
+	[名称] varchar(50) NOT NULL,
+	[权限] varchar(50) NOT NULL DEFAULT ''
+)
+GO
+CREATE TABLE [岗位权限_报表] (
+	[编号] varchar(20) NOT NULL,
+	[名称] varchar(50) NOT NULL,
+	[权限] varchar(50) NOT NULL DEFAULT ''
+)
+GO
+CREATE TABLE [岗位权限_查询] (
+	[编号] varchar(20) NOT NULL,
+	[名称] varchar(50) NOT NULL,
+	[权限] varchar(50) NOT NULL DEFAULT ''
+)
+GO
+CREATE TABLE [岗位权限_基础信息] (
+	[编号] varchar(20) NOT NULL,
+	[名称] varchar(50) NOT NULL,
+	[CID] int NOT NULL DEFAULT 0,
+	[权限] varchar(50) NOT NULL DEFAULT ''
+)
+GO
+CREATE TABLE [会员信息] (
+	[会员卡编号] varchar(50) NOT NULL PRIMARY KEY,
+	[积分] decimal(18,4) NOT NULL DEFAULT 0,
+	[本月积分] decimal(18,4) NOT NULL DEFAULT 0,
+	[上级卡编号] varchar(50) NOT NULL DEFAULT '0'
+)
+GO
+CREATE TABLE [零售未出商品] (
+	[ID] int NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	[商品ID] int NOT NULL,
+	[单位] varchar(20) NOT NULL,
+	[数量] decimal(18,4) NOT NULL DEFAULT 0
+)
+GO
+CREATE TABLE [货位商品] (
+	[ID] int NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	[商品ID] int NOT NULL,
+	[单位] varchar(20) NOT NULL,
+	[货位] varchar(50) NOT NULL DEFAULT '',
+	[批号] varchar(50) NOT NULL DEFAULT '',
+	[失效期] datetime NULL,
+	[数量] decimal(18,4) NOT NULL DEFAULT 0
+)
+GO
+CREATE VIEW [视图_单据] AS
+SELECT A.*, B.[名称] FROM [单据] A LEFT JOIN [单据名称] B ON A.[类型] = B.[类型]
+GO
+CREATE VIEW [视图_信息级别对应] AS
+SELECT [ID], [CID], [类型] FROM [信息级别对应] WHERE [删除] <> 'Y'
+GO
+-- 分店下载更新的视图: 视图_查询更新<级别类型>, <级别类型>级别, <级别类型>级别对应 (Foundations.GetUpdate)
+CREATE VIEW [视图_查询更新商品] AS
+SELECT B.[ID], B.[编号], B.[名称], B.[子类], B.[内容], B.[删除], B.[更新时间] FROM [基本信息] B WHERE B.[类型] = '商品'
+GO
+CREATE VIEW [视图_查询更新商品级别] AS
+SELECT A.[ID], A.[编号], COALESCE(P.[编号], '') AS [父编号], A.[名称], A.[备注], A.[连锁], A.[删除], A.[更新时间]
+FROM [信息级别] A LEFT JOIN [信息级别] P ON A.[PID] = P.[ID] WHERE A.[类型] = '商品'
+GO
+CREATE VIEW [视图_查询更新商品级别对应] AS
+SELECT R.[ID], B.[编号], COALESCE(C.[编号], '') AS [级别编号], R.[删除], R.[更新时间]
+FROM [信息级别对应] R INNER JOIN [基本信息] B ON R.[ID] = B.[ID] LEFT JOIN [信息级别] C ON R.[CID] = C.[ID] WHERE R.[类型] = '商品'
+GO
+CREATE VIEW [视图_查询更新门店] AS
+SELECT B.[ID], B.[编号], B.[名称], B.[子类], B.[内容], B.[删除], B.[更新时间] FROM [基本信息] B WHERE B.[类型] = '门店'
+GO
+CREATE VIEW [视图_查询更新门店级别] AS
+SELECT A.[ID], A.[编号], COALESCE(P.[编号], '') AS [父编号], A.[名称], A.[备注], A.[连锁], A.[删除], A.[更新时间]
+FROM [信息级别] A LEFT JOIN [信息级别] P ON A.[PID] = P.[ID] WHERE A.[类型] = '门店'
+GO
+CREATE VIEW [视图_查询更新门店级别对应] AS
+SELECT R.[ID], B.[编号], COALESCE(C.[编号], '') AS [级别编号], R.[删除], R.[更新时间]
+FROM [信息级别对应] R INNER JOIN [基本信息] B ON R.[ID] = B.[ID] LEFT JOIN [信息级别] C ON R.[CID] = C.[ID] WHERE R.[类型] = '门店'
+GO
+CREATE VIEW [视图_查询更新客商] AS
+SELECT B.[ID], B.[编号], B.[名称], B.[子类], B.[内容], B.[删除], B.[更新时间] FROM [基本信息] B WHERE B.[类型] = '客商'
+GO
+CREATE VIEW [视图_查询更新客商级别] AS
+SELECT A.[ID], A.[编号], COALESCE(P.[编号], '') AS [父编号], A.[名称], A.[备注], A.[连锁], A.[删除], A.[更新时间]
+FROM [信息级别] A LEFT JOIN [信息级别] P ON A.[PID] = P.[ID] WHERE A.[类型] = '客商'
+GO
+CREATE VIEW [视图_查询更新客商级别对应] AS
+SELECT R.[ID], B.[编号], COALESCE(C.[编号], '') AS [级别编号], R.[删除], R.[更新时间]
+FROM [信息级别对应] R INNER JOIN [基本信息] B ON R.[ID] = B.[ID] LEFT JOIN [信息级别] C ON R.[CID] = C.[ID] WHERE R.[类型] = '客商'
+GO
+CREATE VIEW [视图_查询更新职员] AS
+SELECT B.[ID], B.[编号], B.[名称], B.[子类], B.[内容], B.[删除], B.[更新时间] FROM [基本信息] B WHERE B.[类型] = '职员'
+GO
+CREATE VIEW [视图_查询更新职员级别] AS
+SELECT A.[ID], A.[编号], COALESCE(P.[编号], '') AS [父编号], A.[名称], A.[备注], A.[连锁], A.[删除], A.[更新时间]
+FROM [信息级别] A LEFT JOIN [信息级别] P ON A.[PID] = P.[ID] WHERE A.[类型] = '职员'
+GO
+CREATE VIEW [视图_查询更新职员级别对应] AS
+SELECT R.[ID], B.[编号], COALESCE(C.[编号], '') AS [级别编号], R.[删除], R.[更新时间]
+FROM [信息级别对应] R INNER JOIN [基本信息] B ON R.[ID] = B.[ID] LEFT JOIN [信息级别] C ON R.[CID] = C.[ID] WHERE R.[类型] = '职员'
+GO
+CREATE VIEW [视图_查询更新药理] AS
+SELECT B.[ID], B.[编号], B.[名称], B.[子类], B.[内容], B.[删除], B.[更新时间] FROM [基本信息] B WHERE B.[类型] = '药理'
+GO
+CREATE VIEW [视图_查询更新药理级别] AS
+SELECT A.[ID], A.[编号], COALESCE(P.[编号], '') AS [父编号], A.[名称], A.[备注], A.[连锁], A.[删除], A.[更新时间]
+FROM [信息级别] A LEFT JOIN [信息级别] P ON A.[PID] = P.[ID] WHERE A.[类型] = '药理'
+GO
+CREATE VIEW [视图_查询更新药理级别对应] AS
+SELECT R.[ID], B.[编号], COALESCE(C.[编号], '') AS [级别编号], R.[删除], R.[更新时间]
+FROM [信息级别对应] R INNER JOIN [基本信息] B ON R.[ID] = B.[ID] LEFT JOIN [信息级别] C ON R.[CID] = C.[ID] WHERE R.[类型] = '药理'
+GO
+CREATE VIEW [视图_查询更新货架] AS
+SELECT B.[ID], B.[编号], B.[名称], B.[子类], B.[内容], B.[删除], B.[更新时间] FROM [基本信息] B WHERE B.[类型] = '货架'
+GO
+CREATE VIEW [视图_查询更新货架级别] AS
+SELECT A.[ID], A.[编号], COALESCE(P.[编号], '') AS [父编号], A.[名称], A.[备注], A.[连锁], A.[删除], A.[更新时间]
+FROM [信息级别] A LEFT JOIN [信息级别] P ON A.[PID] = P.[ID] WHERE A.[类型] = '货架'
+GO
+CREATE VIEW [视图_查询更新货架级别对应] AS
+SELECT R.[ID], B.[编号], COALESCE(C.[编号], '') AS [级别编号], R.[删除], R.[更新时间]
+FROM [信息级别对应] R INNER JOIN [基本信息] B ON R.[ID] = B.[ID] LEFT JOIN [信息级别] C ON R.[CID] = C.[ID] WHERE R.[类型] = '货架'
+GO
+-- 连锁商品: 属于 [连锁] = '1' 的商品级别的商品
+CREATE VIEW [视图_查询更新连锁商品] AS
+SELECT B.[ID], B.[编号], B.[名称], B.[子类], B.[内容], B.[删除], B.[更新时间] FROM [基本信息] B INNER JOIN [信息级别对应] R ON R.[ID] = B.[ID] INNER JOIN [信息级别] C ON R.[CID] = C.[ID] WHERE B.[类型] = '商品' AND C.[连锁] = '1'
+GO
+CREATE VIEW [视图_查询更新连锁商品级别] AS
+SELECT A.[ID], A.[编号], COALESCE(P.[编号], '') AS [父编号], A.[名称], A.[备注], A.[连锁], A.[删除], A.[更新时间]
+FROM [信息级别] A LEFT JOIN [信息级别] P ON A.[PID] = P.[ID] WHERE A.[类型] = '商品' AND A.[连锁] = '1'
+GO
+CREATE VIEW [视图_查询更新连锁商品级别对应] AS
+SELECT R.[ID], B.[编号], COALESCE(C.[编号], '') AS [级别编号], R.[删除], R.[更新时间]
+FROM [信息级别对应] R INNER JOIN [基本信息] B ON R.[ID] = B.[ID] LEFT JOIN [信息级别] C ON R.[CID] = C.[ID] WHERE R.[类型] = '商品' AND C.[连锁] = '1'

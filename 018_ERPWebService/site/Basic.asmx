@@ -1,0 +1,1 @@
+<%@ WebService Language="C#" Codebehind="Basic.cs" Class="ERPWebService.Basic" %>

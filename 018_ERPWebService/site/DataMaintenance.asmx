@@ -1,0 +1,1 @@
+<%@ WebService Language="C#" Codebehind="DataMaintenance.cs" Class="ERPWebService.DataMaintenance" %>

@@ -1,0 +1,1 @@
+<%@ WebService Language="C#" Codebehind="Order.asmx.cs" Class="ERPWebService.Order" %>

@@ -1,0 +1,1 @@
+<%@ WebService Language="C#" Codebehind="Purview.asmx.cs" Class="ERPWebService.Purview" %>

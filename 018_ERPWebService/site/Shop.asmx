@@ -1,0 +1,1 @@
+<%@ WebService Language="C#" Codebehind="Shop.asmx.cs" Class="ERPWebService.Shop" %>

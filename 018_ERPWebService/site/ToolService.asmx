@@ -1,0 +1,1 @@
+<%@ WebService Language="C#" Codebehind="ToolService.cs" Class="ERPWebService.ToolService" %>

@@ -1,0 +1,1 @@
+<%@ WebService Language="C#" Codebehind="UserManager.cs" Class="ERPWebService.UserManager" %>

@@ -1,0 +1,7 @@
+#!/bin/bash
+# Starts Jalrerix.exe, the client (build first: dotnet build ERP.sln; start the server with
+# scripts/server-start.sh). Its login dialog asks for the server URL: the local server is
+# $ERP_SERVER_URL from settings.sh. The client's data folder is 023_Jalrerix/bin/Debug/Data/.
+. "$(dirname "${BASH_SOURCE[0]}")/settings.sh"
+echo "server URL: $ERP_SERVER_URL"
+cd "$ROOT/023_Jalrerix/bin/Debug" && MONO_IOMAP=all exec mono Jalrerix.exe "$@"
