@@ -1,14 +1,14 @@
 #!/usr/bin/env bash
 # Builds ERP.sln and runs every test project under tests/, one after another, under a virtual X
 # display; the server side (scripts/server-start.sh) runs for the duration of the tests.
-set -eu
+set -euo pipefail
 cd "$(dirname "$0")/.."
 export MONO_IOMAP=all
+. scripts/settings.sh
+export ERP_SERVER_URL
 dotnet build ERP.sln
-if [ -f scripts/server-start.sh ]; then
-	bash scripts/server-start.sh
-	trap 'bash scripts/server-stop.sh' EXIT
-fi
+bash scripts/server-start.sh
+trap 'bash scripts/server-stop.sh' EXIT
 rc=0
 passed=0
 failed=0

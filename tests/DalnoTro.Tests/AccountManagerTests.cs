@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -9,8 +8,8 @@ using System.Windows.Forms;
 using Xunit;
 using DalnoTro;
 
-// A1–A4: DalnoTro.exe's own code paths against the running server (SERVER_URL, by default
-// ERP_SERVER_URL of scripts/settings.sh). Its dialogs are answered by a timer on the test thread.
+// A1–A4: DalnoTro.exe's own code paths against the running server (ERP_SERVER_URL, set by
+// tests/run.sh from scripts/settings.sh). Its dialogs are answered by a timer on the test thread.
 public class AccountManagerTests
 {
 	const BindingFlags Any = BindingFlags.Instance | BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public;
@@ -33,18 +32,7 @@ public class AccountManagerTests
 
 	static string ServerUrl()
 	{
-		string url = Environment.GetEnvironmentVariable("SERVER_URL");
-		if (!string.IsNullOrEmpty(url))
-			return url;
-		string dir = AppDomain.CurrentDomain.BaseDirectory;
-		while (!File.Exists(Path.Combine(dir, "scripts/settings.sh")))
-			dir = Path.GetDirectoryName(dir.TrimEnd('/'));
-		ProcessStartInfo psi = new ProcessStartInfo("bash", "-c '. scripts/settings.sh; echo -n $ERP_SERVER_URL'");
-		psi.WorkingDirectory = dir;
-		psi.UseShellExecute = false;
-		psi.RedirectStandardOutput = true;
-		using (Process p = Process.Start(psi))
-			return p.StandardOutput.ReadToEnd();
+		return Environment.GetEnvironmentVariable("ERP_SERVER_URL") ?? "http://127.0.0.1:8080/ERPWebService/";
 	}
 
 	/// <summary>Answers the program's dialogs in order; message boxes are recorded in Messages.</summary>
