@@ -78,7 +78,7 @@ namespace 设备养护质量投诉管理记录
             this.明细.SplitterPos = 50;
             this.明细.TabIndex = 10002;
             this.明细.Value = null;
-            this.明细.BeforeRowInput += new XControls.DelegateBeforeRowInput(this.明细_BeforeRowInput);
+            this.明细.BeforeRowInput += new DelegateBeforeRowInput(this.明细_BeforeRowInput);
             // 
             // label3
             // 
