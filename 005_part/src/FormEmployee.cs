@@ -50,6 +50,8 @@ namespace 基础信息
 		private System.Windows.Forms.Label label19;
 		private System.Windows.Forms.Label label25;
 		private XControls.XTextBox 零售最低折扣;
+		private System.Windows.Forms.Label label岗位;
+		private XControls.XFoundation 岗位编号;
 
 		// 构造函数
 		public FormEmployee()
@@ -183,6 +185,8 @@ namespace 基础信息
 			this.label19 = new System.Windows.Forms.Label();
 			this.label25 = new System.Windows.Forms.Label();
 			this.零售最低折扣 = new XControls.XTextBox();
+			this.label岗位 = new System.Windows.Forms.Label();
+			this.岗位编号 = new XControls.XFoundation();
 			this.SuspendLayout();
 			// 
 			// labelTitle
@@ -607,7 +611,7 @@ namespace 基础信息
 			this.职务.MustFill = false;
 			this.职务.Name = "职务";
 			this.职务.ReadOnly = false;
-			this.职务.Size = new System.Drawing.Size(216, 21);
+			this.职务.Size = new System.Drawing.Size(72, 21);
 			this.职务.SourceUri = "";
 			this.职务.TabIndex = 17;
 			this.职务.Value = "";
@@ -699,12 +703,38 @@ namespace 基础信息
 			this.零售最低折扣.TabIndex = 18;
 			this.零售最低折扣.Value = "";
 			// 
+			// label岗位
+			// 
+			this.label岗位.AutoSize = true;
+			this.label岗位.Location = new System.Drawing.Point(160, 280);
+			this.label岗位.Name = "label岗位";
+			this.label岗位.Size = new System.Drawing.Size(54, 14);
+			this.label岗位.TabIndex = 30;
+			this.label岗位.Text = "岗　　位";
+			// 
+			// 岗位编号
+			// 
+			this.岗位编号.CanEdit = true;
+			this.岗位编号.FoundationType = "岗位";
+			this.岗位编号.IsDataField = true;
+			this.岗位编号.Location = new System.Drawing.Point(216, 280);
+			this.岗位编号.MustFill = false;
+			this.岗位编号.MustSelect = false;
+			this.岗位编号.Name = "岗位编号";
+			this.岗位编号.SelectFilter = " 禁止 = \'N\'";
+			this.岗位编号.Size = new System.Drawing.Size(80, 21);
+			this.岗位编号.SourceUri = "";
+			this.岗位编号.TabIndex = 17;
+			this.岗位编号.Value = "";
+			// 
 			// FormEmployee
 			// 
 			this.AutoScaleBaseSize = new System.Drawing.Size(6, 14);
 			this.ClientSize = new System.Drawing.Size(634, 447);
 			this.Controls.Add(this.label25);
 			this.Controls.Add(this.零售最低折扣);
+			this.Controls.Add(this.label岗位);
+			this.Controls.Add(this.岗位编号);
 			this.Controls.Add(this.label14);
 			this.Controls.Add(this.部门);
 			this.Controls.Add(this.label19);

@@ -57,7 +57,7 @@ namespace 基础信息
 			foreach(DataRow tmpRow in tmpTable.Rows)
 				所处货位.Items.Add(tmpRow["所处货位"]);
 
-			// Preselect the first sorted location, since the field is MustFill and a DropDownList.
+			// Preselect the first sorted location; a new location can be typed in.
 			所处货位.SelectedIndex = 0;
 		}
 
@@ -128,7 +128,7 @@ namespace 基础信息
 			// 
 			// 所处货位
 			// 
-			this.所处货位.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+			this.所处货位.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDown;
 			this.所处货位.IsDataField = true;
 			this.所处货位.Location = new System.Drawing.Point(64, 136);
 			this.所处货位.Modified = false;

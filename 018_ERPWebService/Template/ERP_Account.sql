@@ -40,6 +40,7 @@ CREATE TABLE [基本信息] (
 	[子类] varchar(50) NOT NULL DEFAULT '',
 	[内容] longtext NULL,
 	[删除] char(1) NOT NULL DEFAULT 'N',
+	[禁止] char(1) NOT NULL DEFAULT 'N',
 	[更新时间] decimal(20,0) NULL,
 	KEY [IX_基本信息] ([类型], [编号])
 )
@@ -93,9 +94,163 @@ CREATE TABLE [分店] (
 	[GUID] varchar(50) NOT NULL DEFAULT ''
 )
 GO
+-- 基础信息的明细表: 模板 基本信息模板/基本信息/*/@表名, [ID] = [基本信息].[ID], 每个字段一列
+CREATE TABLE [商品信息] (
+	[ID] int NOT NULL PRIMARY KEY,
+	[名称] varchar(50) NOT NULL DEFAULT '',
+	[简称] varchar(32) NOT NULL DEFAULT '',
+	[助记码] varchar(50) NOT NULL DEFAULT '',
+	[操作员] varchar(20) NOT NULL DEFAULT '',
+	[保留] varchar(255) NOT NULL DEFAULT '',
+	[备注] varchar(200) NOT NULL DEFAULT '',
+	[规格] varchar(50) NOT NULL DEFAULT '',
+	[批准文号] varchar(50) NOT NULL DEFAULT '',
+	[生产厂商] varchar(100) NOT NULL DEFAULT '',
+	[化学名] varchar(32) NOT NULL DEFAULT '',
+	[通用名] varchar(32) NOT NULL DEFAULT '',
+	[注册商标] varchar(50) NOT NULL DEFAULT '',
+	[默认单位] varchar(20) NOT NULL DEFAULT '',
+	[产地] varchar(50) NOT NULL DEFAULT '',
+	[GMP认证] varchar(20) NOT NULL DEFAULT '',
+	[税率] decimal(18,4) NOT NULL DEFAULT 0,
+	[处方药] varchar(20) NOT NULL DEFAULT '',
+	[报销药] varchar(20) NOT NULL DEFAULT '',
+	[合格证] varchar(10) NOT NULL DEFAULT '',
+	[有效期] decimal(18,4) NOT NULL DEFAULT 0,
+	[商品类别属性] varchar(20) NOT NULL DEFAULT '',
+	[GSP商品] varchar(2) NOT NULL DEFAULT '',
+	[旺季开始时间] varchar(20) NOT NULL DEFAULT '',
+	[旺季结束时间] varchar(20) NOT NULL DEFAULT '',
+	[淡季调整系数] decimal(18,4) NOT NULL DEFAULT 0,
+	[旺季调整系数] decimal(18,4) NOT NULL DEFAULT 0,
+	[采购提前期] decimal(18,4) NOT NULL DEFAULT 0,
+	[采购周期] decimal(18,4) NOT NULL DEFAULT 0,
+	[进货价] decimal(18,4) NOT NULL DEFAULT 0,
+	[零售价] decimal(18,4) NOT NULL DEFAULT 0,
+	[条形码] varchar(30) NOT NULL DEFAULT '',
+	[剂型] varchar(20) NOT NULL DEFAULT '',
+	[验收入库分类标识] varchar(20) NOT NULL DEFAULT '',
+	[特殊药品] varchar(2) NOT NULL DEFAULT '',
+	[原条形码] varchar(30) NOT NULL DEFAULT '',
+	[店内码] varchar(10) NOT NULL DEFAULT ''
+)
+GO
 CREATE TABLE [门店信息] (
 	[ID] int NOT NULL PRIMARY KEY,
-	[门店类别] varchar(50) NOT NULL DEFAULT ''
+	[名称] varchar(50) NOT NULL DEFAULT '',
+	[简称] varchar(32) NOT NULL DEFAULT '',
+	[助记码] varchar(50) NOT NULL DEFAULT '',
+	[操作员] varchar(20) NOT NULL DEFAULT '',
+	[保留] varchar(255) NOT NULL DEFAULT '',
+	[备注] varchar(255) NOT NULL DEFAULT '',
+	[电话] varchar(50) NOT NULL DEFAULT '',
+	[送货地] varchar(100) NOT NULL DEFAULT '',
+	[邮编] varchar(10) NOT NULL DEFAULT '',
+	[地址] varchar(100) NOT NULL DEFAULT '',
+	[税号] varchar(50) NOT NULL DEFAULT '',
+	[账号] varchar(50) NOT NULL DEFAULT '',
+	[开户行] varchar(50) NOT NULL DEFAULT '',
+	[门店经理] varchar(20) NOT NULL DEFAULT '',
+	[连锁类别] varchar(20) NOT NULL DEFAULT '',
+	[营业面积] decimal(18,4) NOT NULL DEFAULT 0,
+	[职员人数] decimal(18,4) NOT NULL DEFAULT 0,
+	[核算方式] varchar(10) NOT NULL DEFAULT '',
+	[回款期限] decimal(18,4) NOT NULL DEFAULT 0,
+	[回款限额] decimal(18,4) NOT NULL DEFAULT 0,
+	[门店类别] varchar(50) NOT NULL DEFAULT '',
+	[开业日期] varchar(20) NOT NULL DEFAULT ''
+)
+GO
+CREATE TABLE [客商信息] (
+	[ID] int NOT NULL PRIMARY KEY,
+	[名称] varchar(50) NOT NULL DEFAULT '',
+	[简称] varchar(32) NOT NULL DEFAULT '',
+	[助记码] varchar(50) NOT NULL DEFAULT '',
+	[操作员] varchar(20) NOT NULL DEFAULT '',
+	[保留] varchar(255) NOT NULL DEFAULT '',
+	[备注] varchar(200) NOT NULL DEFAULT '',
+	[电话] varchar(15) NOT NULL DEFAULT '',
+	[业务代表] varchar(10) NOT NULL DEFAULT '',
+	[邮编] varchar(6) NOT NULL DEFAULT '',
+	[地址] varchar(100) NOT NULL DEFAULT '',
+	[税号] varchar(50) NOT NULL DEFAULT '',
+	[账号] varchar(50) NOT NULL DEFAULT '',
+	[开户行] varchar(30) NOT NULL DEFAULT '',
+	[法人代表] varchar(10) NOT NULL DEFAULT '',
+	[信用等级] varchar(20) NOT NULL DEFAULT '',
+	[发货地] varchar(100) NOT NULL DEFAULT '',
+	[认证] varchar(20) NOT NULL DEFAULT '',
+	[经营许可证] varchar(100) NOT NULL DEFAULT '',
+	[卫生许可证] varchar(100) NOT NULL DEFAULT '',
+	[手机号码] varchar(15) NOT NULL DEFAULT '',
+	[折扣率] decimal(18,4) NOT NULL DEFAULT 0,
+	[回款期限] varchar(20) NOT NULL DEFAULT '',
+	[化学药制剂] varchar(2) NOT NULL DEFAULT '',
+	[化学原料药] varchar(2) NOT NULL DEFAULT '',
+	[抗生素] varchar(2) NOT NULL DEFAULT '',
+	[精神药品] varchar(2) NOT NULL DEFAULT '',
+	[生化药品] varchar(2) NOT NULL DEFAULT '',
+	[中药材] varchar(2) NOT NULL DEFAULT '',
+	[生物制品] varchar(2) NOT NULL DEFAULT '',
+	[中药饮片] varchar(2) NOT NULL DEFAULT '',
+	[诊断药品] varchar(2) NOT NULL DEFAULT '',
+	[其他] varchar(2) NOT NULL DEFAULT '',
+	[中成药] varchar(2) NOT NULL DEFAULT '',
+	[毒麻药品] varchar(2) NOT NULL DEFAULT '',
+	[放射性药品] varchar(2) NOT NULL DEFAULT '',
+	[每单开票限额] decimal(18,4) NOT NULL DEFAULT 0,
+	[信用额度] decimal(18,4) NOT NULL DEFAULT 0,
+	[应收限额] decimal(18,4) NOT NULL DEFAULT 0,
+	[默认价格] varchar(20) NOT NULL DEFAULT ''
+)
+GO
+CREATE TABLE [职员信息] (
+	[ID] int NOT NULL PRIMARY KEY,
+	[名称] varchar(50) NOT NULL DEFAULT '',
+	[简称] varchar(32) NOT NULL DEFAULT '',
+	[助记码] varchar(50) NOT NULL DEFAULT '',
+	[操作员] varchar(20) NOT NULL DEFAULT '',
+	[保留] varchar(255) NOT NULL DEFAULT '',
+	[岗位编号] varchar(20) NOT NULL DEFAULT '',
+	[身份证号码] varchar(18) NOT NULL DEFAULT '',
+	[出生] varchar(20) NOT NULL DEFAULT '',
+	[性别] varchar(2) NOT NULL DEFAULT '',
+	[邮编] varchar(6) NOT NULL DEFAULT '',
+	[电话] varchar(50) NOT NULL DEFAULT '',
+	[Call机号] varchar(20) NOT NULL DEFAULT '',
+	[地址] varchar(50) NOT NULL DEFAULT '',
+	[电子邮件] varchar(50) NOT NULL DEFAULT '',
+	[移动电话] varchar(15) NOT NULL DEFAULT '',
+	[文化程度] varchar(20) NOT NULL DEFAULT '',
+	[职称] varchar(50) NOT NULL DEFAULT '',
+	[工作时间] varchar(20) NOT NULL DEFAULT '',
+	[健康状况] varchar(50) NOT NULL DEFAULT '',
+	[工作评价] varchar(100) NOT NULL DEFAULT '',
+	[备注] varchar(200) NOT NULL DEFAULT '',
+	[基本工资] varchar(50) NOT NULL DEFAULT '',
+	[职务] varchar(50) NOT NULL DEFAULT '',
+	[部门] varchar(20) NOT NULL DEFAULT '',
+	[零售最低折扣] varchar(50) NOT NULL DEFAULT ''
+)
+GO
+CREATE TABLE [药理信息] (
+	[ID] int NOT NULL PRIMARY KEY,
+	[名称] varchar(50) NOT NULL DEFAULT '',
+	[简称] varchar(32) NOT NULL DEFAULT '',
+	[助记码] varchar(50) NOT NULL DEFAULT '',
+	[操作员] varchar(20) NOT NULL DEFAULT '',
+	[保留] varchar(255) NOT NULL DEFAULT ''
+)
+GO
+CREATE TABLE [货架信息] (
+	[ID] int NOT NULL PRIMARY KEY,
+	[名称] varchar(50) NOT NULL DEFAULT '',
+	[简称] varchar(32) NOT NULL DEFAULT '',
+	[助记码] varchar(50) NOT NULL DEFAULT '',
+	[操作员] varchar(20) NOT NULL DEFAULT '',
+	[保留] varchar(255) NOT NULL DEFAULT '',
+	[备注] varchar(255) NOT NULL DEFAULT '',
+	[所处货位] varchar(50) NOT NULL DEFAULT ''
 )
 GO
 -- 单据. 模板 基本单据模板/单据索引 的字段加在本表上
@@ -232,10 +387,56 @@ CREATE TABLE [名称内容表] (
 	[内容] longtext NULL
 )
 GO
--- 岗位. 模板 基本信息模板/岗位信息 的字段加在本表上
+-- 用户权限: 模板 权限模板/名称权限/*/@表名, 每个字段一列 (1 = 有权限); [UID] = 职员的[基本信息].[ID]
+CREATE TABLE [权限_基本信息] (
+	[UID] int NOT NULL,
+	[名称] varchar(50) NOT NULL,
+	[查看] tinyint unsigned NOT NULL DEFAULT 0,
+	[编辑] tinyint unsigned NOT NULL DEFAULT 0,
+	KEY [IX_权限_基本信息] ([UID], [名称])
+)
+GO
+CREATE TABLE [权限_单据] (
+	[UID] int NOT NULL,
+	[名称] varchar(50) NOT NULL,
+	[查看] tinyint unsigned NOT NULL DEFAULT 0,
+	[新建] tinyint unsigned NOT NULL DEFAULT 0,
+	[审核] tinyint unsigned NOT NULL DEFAULT 0,
+	[红冲] tinyint unsigned NOT NULL DEFAULT 0,
+	KEY [IX_权限_单据] ([UID], [名称])
+)
+GO
+CREATE TABLE [权限_查询] (
+	[UID] int NOT NULL,
+	[名称] varchar(50) NOT NULL,
+	[查看] tinyint unsigned NOT NULL DEFAULT 0,
+	KEY [IX_权限_查询] ([UID], [名称])
+)
+GO
+CREATE TABLE [权限_报表] (
+	[UID] int NOT NULL,
+	[名称] varchar(50) NOT NULL,
+	[查看] tinyint unsigned NOT NULL DEFAULT 0,
+	KEY [IX_权限_报表] ([UID], [名称])
+)
+GO
+CREATE TABLE [权限_工具] (
+	[UID] int NOT NULL,
+	[名称] varchar(50) NOT NULL,
+	[查看] tinyint unsigned NOT NULL DEFAULT 0,
+	KEY [IX_权限_工具] ([UID], [名称])
+)
+GO
+-- 岗位: 基本信息模板/基本信息/岗位 (按ID) 和 岗位信息 (按编号) 的字段
 CREATE TABLE [岗位] (
 	[编号] varchar(20) NOT NULL PRIMARY KEY,
-	[名称] varchar(50) NOT NULL DEFAULT ''
+	[ID] int NOT NULL DEFAULT 0,
+	[名称] varchar(50) NOT NULL DEFAULT '',
+	[简称] varchar(32) NOT NULL DEFAULT '',
+	[助记码] varchar(50) NOT NULL DEFAULT '',
+	[操作员] varchar(20) NOT NULL DEFAULT '',
+	[保留] varchar(255) NOT NULL DEFAULT '',
+	[备注] varchar(255) NOT NULL DEFAULT ''
 )
 GO
 CREATE TABLE [岗位权限_单据] (
@@ -295,7 +496,7 @@ SELECT [ID], [CID], [类型] FROM [信息级别对应] WHERE [删除] <> 'Y'
 GO
 -- 分店下载更新的视图: 视图_查询更新<级别类型>, <级别类型>级别, <级别类型>级别对应 (Foundations.GetUpdate)
 CREATE VIEW [视图_查询更新商品] AS
-SELECT B.[ID], B.[编号], B.[名称], B.[子类], B.[内容], B.[删除], B.[更新时间] FROM [基本信息] B WHERE B.[类型] = '商品'
+SELECT B.[ID], B.[编号], B.[名称], B.[子类], B.[内容], B.[删除], B.[禁止], B.[更新时间] FROM [基本信息] B WHERE B.[类型] = '商品'
 GO
 CREATE VIEW [视图_查询更新商品级别] AS
 SELECT A.[ID], A.[编号], COALESCE(P.[编号], '') AS [父编号], A.[名称], A.[备注], A.[连锁], A.[删除], A.[更新时间]
@@ -306,7 +507,7 @@ SELECT R.[ID], B.[编号], COALESCE(C.[编号], '') AS [级别编号], R.[删除
 FROM [信息级别对应] R INNER JOIN [基本信息] B ON R.[ID] = B.[ID] LEFT JOIN [信息级别] C ON R.[CID] = C.[ID] WHERE R.[类型] = '商品'
 GO
 CREATE VIEW [视图_查询更新门店] AS
-SELECT B.[ID], B.[编号], B.[名称], B.[子类], B.[内容], B.[删除], B.[更新时间] FROM [基本信息] B WHERE B.[类型] = '门店'
+SELECT B.[ID], B.[编号], B.[名称], B.[子类], B.[内容], B.[删除], B.[禁止], B.[更新时间] FROM [基本信息] B WHERE B.[类型] = '商户' AND B.[子类] = '门店'
 GO
 CREATE VIEW [视图_查询更新门店级别] AS
 SELECT A.[ID], A.[编号], COALESCE(P.[编号], '') AS [父编号], A.[名称], A.[备注], A.[连锁], A.[删除], A.[更新时间]
@@ -317,7 +518,7 @@ SELECT R.[ID], B.[编号], COALESCE(C.[编号], '') AS [级别编号], R.[删除
 FROM [信息级别对应] R INNER JOIN [基本信息] B ON R.[ID] = B.[ID] LEFT JOIN [信息级别] C ON R.[CID] = C.[ID] WHERE R.[类型] = '门店'
 GO
 CREATE VIEW [视图_查询更新客商] AS
-SELECT B.[ID], B.[编号], B.[名称], B.[子类], B.[内容], B.[删除], B.[更新时间] FROM [基本信息] B WHERE B.[类型] = '客商'
+SELECT B.[ID], B.[编号], B.[名称], B.[子类], B.[内容], B.[删除], B.[禁止], B.[更新时间] FROM [基本信息] B WHERE B.[类型] = '商户' AND B.[子类] = '客商'
 GO
 CREATE VIEW [视图_查询更新客商级别] AS
 SELECT A.[ID], A.[编号], COALESCE(P.[编号], '') AS [父编号], A.[名称], A.[备注], A.[连锁], A.[删除], A.[更新时间]
@@ -328,7 +529,7 @@ SELECT R.[ID], B.[编号], COALESCE(C.[编号], '') AS [级别编号], R.[删除
 FROM [信息级别对应] R INNER JOIN [基本信息] B ON R.[ID] = B.[ID] LEFT JOIN [信息级别] C ON R.[CID] = C.[ID] WHERE R.[类型] = '客商'
 GO
 CREATE VIEW [视图_查询更新职员] AS
-SELECT B.[ID], B.[编号], B.[名称], B.[子类], B.[内容], B.[删除], B.[更新时间] FROM [基本信息] B WHERE B.[类型] = '职员'
+SELECT B.[ID], B.[编号], B.[名称], B.[子类], B.[内容], B.[删除], B.[禁止], B.[更新时间] FROM [基本信息] B WHERE B.[类型] = '职员'
 GO
 CREATE VIEW [视图_查询更新职员级别] AS
 SELECT A.[ID], A.[编号], COALESCE(P.[编号], '') AS [父编号], A.[名称], A.[备注], A.[连锁], A.[删除], A.[更新时间]
@@ -339,7 +540,7 @@ SELECT R.[ID], B.[编号], COALESCE(C.[编号], '') AS [级别编号], R.[删除
 FROM [信息级别对应] R INNER JOIN [基本信息] B ON R.[ID] = B.[ID] LEFT JOIN [信息级别] C ON R.[CID] = C.[ID] WHERE R.[类型] = '职员'
 GO
 CREATE VIEW [视图_查询更新药理] AS
-SELECT B.[ID], B.[编号], B.[名称], B.[子类], B.[内容], B.[删除], B.[更新时间] FROM [基本信息] B WHERE B.[类型] = '药理'
+SELECT B.[ID], B.[编号], B.[名称], B.[子类], B.[内容], B.[删除], B.[禁止], B.[更新时间] FROM [基本信息] B WHERE B.[类型] = '药理'
 GO
 CREATE VIEW [视图_查询更新药理级别] AS
 SELECT A.[ID], A.[编号], COALESCE(P.[编号], '') AS [父编号], A.[名称], A.[备注], A.[连锁], A.[删除], A.[更新时间]
@@ -350,7 +551,7 @@ SELECT R.[ID], B.[编号], COALESCE(C.[编号], '') AS [级别编号], R.[删除
 FROM [信息级别对应] R INNER JOIN [基本信息] B ON R.[ID] = B.[ID] LEFT JOIN [信息级别] C ON R.[CID] = C.[ID] WHERE R.[类型] = '药理'
 GO
 CREATE VIEW [视图_查询更新货架] AS
-SELECT B.[ID], B.[编号], B.[名称], B.[子类], B.[内容], B.[删除], B.[更新时间] FROM [基本信息] B WHERE B.[类型] = '货架'
+SELECT B.[ID], B.[编号], B.[名称], B.[子类], B.[内容], B.[删除], B.[禁止], B.[更新时间] FROM [基本信息] B WHERE B.[类型] = '货架'
 GO
 CREATE VIEW [视图_查询更新货架级别] AS
 SELECT A.[ID], A.[编号], COALESCE(P.[编号], '') AS [父编号], A.[名称], A.[备注], A.[连锁], A.[删除], A.[更新时间]
@@ -360,9 +561,20 @@ CREATE VIEW [视图_查询更新货架级别对应] AS
 SELECT R.[ID], B.[编号], COALESCE(C.[编号], '') AS [级别编号], R.[删除], R.[更新时间]
 FROM [信息级别对应] R INNER JOIN [基本信息] B ON R.[ID] = B.[ID] LEFT JOIN [信息级别] C ON R.[CID] = C.[ID] WHERE R.[类型] = '货架'
 GO
+CREATE VIEW [视图_查询更新岗位] AS
+SELECT B.[ID], B.[编号], B.[名称], B.[子类], B.[内容], B.[删除], B.[禁止], B.[更新时间] FROM [基本信息] B WHERE B.[类型] = '岗位'
+GO
+CREATE VIEW [视图_查询更新岗位级别] AS
+SELECT A.[ID], A.[编号], COALESCE(P.[编号], '') AS [父编号], A.[名称], A.[备注], A.[连锁], A.[删除], A.[更新时间]
+FROM [信息级别] A LEFT JOIN [信息级别] P ON A.[PID] = P.[ID] WHERE A.[类型] = '岗位'
+GO
+CREATE VIEW [视图_查询更新岗位级别对应] AS
+SELECT R.[ID], B.[编号], COALESCE(C.[编号], '') AS [级别编号], R.[删除], R.[更新时间]
+FROM [信息级别对应] R INNER JOIN [基本信息] B ON R.[ID] = B.[ID] LEFT JOIN [信息级别] C ON R.[CID] = C.[ID] WHERE R.[类型] = '岗位'
+GO
 -- 连锁商品: 属于 [连锁] = '1' 的商品级别的商品
 CREATE VIEW [视图_查询更新连锁商品] AS
-SELECT B.[ID], B.[编号], B.[名称], B.[子类], B.[内容], B.[删除], B.[更新时间] FROM [基本信息] B INNER JOIN [信息级别对应] R ON R.[ID] = B.[ID] INNER JOIN [信息级别] C ON R.[CID] = C.[ID] WHERE B.[类型] = '商品' AND C.[连锁] = '1'
+SELECT B.[ID], B.[编号], B.[名称], B.[子类], B.[内容], B.[删除], B.[禁止], B.[更新时间] FROM [基本信息] B INNER JOIN [信息级别对应] R ON R.[ID] = B.[ID] INNER JOIN [信息级别] C ON R.[CID] = C.[ID] WHERE B.[类型] = '商品' AND C.[连锁] = '1'
 GO
 CREATE VIEW [视图_查询更新连锁商品级别] AS
 SELECT A.[ID], A.[编号], COALESCE(P.[编号], '') AS [父编号], A.[名称], A.[备注], A.[连锁], A.[删除], A.[更新时间]
@@ -371,3 +583,8 @@ GO
 CREATE VIEW [视图_查询更新连锁商品级别对应] AS
 SELECT R.[ID], B.[编号], COALESCE(C.[编号], '') AS [级别编号], R.[删除], R.[更新时间]
 FROM [信息级别对应] R INNER JOIN [基本信息] B ON R.[ID] = B.[ID] LEFT JOIN [信息级别] C ON R.[CID] = C.[ID] WHERE R.[类型] = '商品' AND C.[连锁] = '1'
+GO
+-- 新记录的编号 (XFormFoundation.NewQueryReset): 记录的类型, 子类和所在级别的编号
+CREATE VIEW [视图_基本信息级别] AS
+SELECT B.[ID], B.[类型], B.[子类], B.[编号], B.[名称], COALESCE(C.[编号], '') AS [级别]
+FROM [基本信息] B LEFT JOIN [信息级别对应] R ON R.[ID] = B.[ID] LEFT JOIN [信息级别] C ON R.[CID] = C.[ID] WHERE B.[删除] <> 'Y'

@@ -78,6 +78,8 @@ namespace Common
 			data.Items.Columns.Add("编号", typeof(string));
 			data.Items.Columns.Add("级别编号", typeof(string));
 			data.Items.Columns.Add("内容", typeof(string));
+			// 选择窗口只列出没有禁止的记录 (SelectFilter " 禁止 = 'N'")
+			data.Items.Columns.Add("禁止", typeof(string)).DefaultValue = "N";
 			data.Items.PrimaryKey = new DataColumn[] { data.Items.Columns["编号"] };
 			data.Tree = new DataTable(sType + "级别");
 			data.Tree.Columns.Add("编号", typeof(string));
@@ -105,7 +107,11 @@ namespace Common
 					{
 						bool bDelete = row.Table.Columns.Contains("删除") && row["删除"].ToString() == "Y";
 						if (i == 0)
+						{
 							UpdateItem(data, bDelete, row["编号"].ToString(), row["内容"].ToString(), null);
+							if (!bDelete && row.Table.Columns.Contains("禁止"))
+								data.Items.Rows.Find(row["编号"].ToString())["禁止"] = row["禁止"];
+						}
 						else if (i == 1)
 							UpdateClass(data, bDelete, row["编号"].ToString(), row["名称"].ToString(), row["备注"].ToString(), row["父编号"].ToString());
 						else

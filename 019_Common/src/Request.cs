@@ -695,6 +695,22 @@ namespace Common
 			}
 		}
 
+		public bool AddBranch(string sBranchNo, string sPassword, out string sError)
+		{
+			sError = null;
+			try
+			{
+				IAsyncResult ar = m_Basic.BeginAddBranch(sBranchNo, sPassword, null, null);
+				if (!new Waitting(ar).Loop(out sError)) return false;
+				return m_Basic.EndAddBranch(ar, out sError);
+			}
+			catch (Exception e)
+			{
+				sError = e.Message;
+				return false;
+			}
+		}
+
 		public bool ProofNew(string sXml, out string sError)
 		{
 			sError = null;
@@ -915,6 +931,22 @@ namespace Common
 			{
 				sError = e.Message;
 				return false;
+			}
+		}
+
+		public string GetNameCredence(string sType, string sName, out string sError)
+		{
+			sError = null;
+			try
+			{
+				IAsyncResult ar = m_Purview.BeginGetNameCredence(sType, sName, null, null);
+				if (!new Waitting(ar).Loop(out sError)) return null;
+				return m_Purview.EndGetNameCredence(ar, out sError);
+			}
+			catch (Exception e)
+			{
+				sError = e.Message;
+				return null;
 			}
 		}
 

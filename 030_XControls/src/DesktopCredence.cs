@@ -23,7 +23,8 @@ namespace XControls
 				{
 					case "基础信息":
 						credence = Global.FoundationCredence;
-						name = ele.GetAttribute("类别");
+						// 权限按标题保存 (用户权限设置, 岗位权限), XDirFoundation 也按标题查
+						name = ele.GetAttribute("标题");
 						// With an empty operator number the entry is kept without a permission
 						// lookup.
 						if(Global.OperatorNo == "") name = null;

@@ -38,6 +38,27 @@ namespace Common.localhostPurview {
             return ((bool)(results[0]));
         }
         
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://www.ERPWebService.com/Service/GetNameCredence", RequestNamespace="http://www.ERPWebService.com/Service/", ResponseNamespace="http://www.ERPWebService.com/Service/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        public string GetNameCredence(string strType, string strName, out string strError) {
+            object[] results = this.Invoke("GetNameCredence", new object[] {
+                        strType,
+                        strName});
+            strError = ((string)(results[1]));
+            return ((string)(results[0]));
+        }
+        
+        public System.IAsyncResult BeginGetNameCredence(string strType, string strName, System.AsyncCallback callback, object asyncState) {
+            return this.BeginInvoke("GetNameCredence", new object[] {
+                        strType,
+                        strName}, callback, asyncState);
+        }
+        
+        public string EndGetNameCredence(System.IAsyncResult asyncResult, out string strError) {
+            object[] results = this.EndInvoke(asyncResult);
+            strError = ((string)(results[1]));
+            return ((string)(results[0]));
+        }
+        
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://www.ERPWebService.com/Service/GetNameUserCredence", RequestNamespace="http://www.ERPWebService.com/Service/", ResponseNamespace="http://www.ERPWebService.com/Service/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public System.Data.DataSet GetNameUserCredence(string strType, string strName, string strUserNo, out string strError) {
             object[] results = this.Invoke("GetNameUserCredence", new object[] {

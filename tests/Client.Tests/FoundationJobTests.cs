@@ -1,0 +1,177 @@
+using System;
+using System.Data;
+using System.Linq;
+using System.Windows.Forms;
+using Common;
+using XControls;
+using Xunit;
+
+namespace Client.Tests
+{
+	// C2: the 基础信息 nodes of the main window, logged in as the account set's 管理员; the record
+	// forms come from the list templates' DLL/Class (基础信息.dll, AccountTools.dll).
+	public class FoundationJobTests
+	{
+		internal const string Account = "foundtest";
+		internal const string Admin = "管理员";
+		internal const string Password = "fpwd";
+
+		internal static void LogInAdmin()
+		{
+			Program.CreateAccount(Account, Admin, Password);
+			Program.LogIn(Account, Admin, Password);
+		}
+
+		// Sets the form's data fields as a user types them.
+		internal static void Fill(Form f, params string[] fieldsAndValues)
+		{
+			for (int i = 0; i < fieldsAndValues.Length; i += 2)
+				((IXControl)Program.Field(f, fieldsAndValues[i])).ChangeValue(fieldsAndValues[i + 1]);
+		}
+
+		// The fields each form must have filled before it saves.
+		static void FillRecord(string type, Form f, string name)
+		{
+			Fill(f, "编号", "01", "名称", name);
+			switch (type)
+			{
+				case "商品":
+					Fill(f, "规格", "10片", "产地", "北京", "条形码", name, "原条形码", name);
+					Unit(f);
+					break;
+				case "门店":
+					Fill(f, "电话", "1", "送货地", "1", "邮编", "1", "地址", "1", "税号", "1", "账号", "1", "开户行", "1", "门店经理", "1", "门店类别", "社区店", "营业面积", "80", "职员人数", "5", "回款期限", "30", "回款限额", "1000");
+					break;
+				case "客商":
+					Fill(f, "电话", "1", "手机号码", "1", "开户行", "1", "法人代表", "1");
+					Tick(f, "cb中成药");
+					break;
+				case "职员":
+					Fill(f, "身份证号码", "1", "电话", "1", "部门", "药房", "零售最低折扣", "90");
+					break;
+				case "货架":
+					Fill(f, "所处货位", "A区");
+					break;
+			}
+		}
+
+		// F3:保存 on the form's tool bar
+		internal static void Save(Form f)
+		{
+			Program.Call(f, "ToolBarClicked", "F3:保存");
+		}
+
+		// 计量单位: the unit dialog with a unit type from Sys\计量单位.xml
+		static void Unit(Form f)
+		{
+			using (Dialogs d = new Dialogs().On("FormUnitEditor", u => { ((IXControl)Program.Field(u, "comboUnitType")).ChangeValue("重量单位"); ((Button)Program.Field(u, "buttonOK")).PerformClick(); }))
+			{
+				((XUnitEditor)Program.Field(f, "单位")).FormSelect(false);
+				d.Done();
+			}
+		}
+
+		// A business-scope box of FormCustomer, clicked
+		internal static void Tick(Form f, string box)
+		{
+			((CheckBox)Program.Field(f, box)).Checked = true;
+			Program.Call(f, "cb精神药品_Click", null, EventArgs.Empty);
+		}
+
+		static DataGrid Grid(XDirFoundation dir)
+		{
+			return (DataGrid)Program.Field(dir, "dataGrid");
+		}
+
+		static string[] Names(XDirFoundation dir)
+		{
+			DataView view = (DataView)Grid(dir).DataSource;
+			return view.Cast<DataRowView>().Select(r => r["名称"].ToString()).ToArray();
+		}
+
+		static TreeNode ClassNode(string type, string name)
+		{
+			TreeNode node = Program.Node("基础信息", type);
+			node.Expand();
+			return node.Nodes.Cast<TreeNode>().FirstOrDefault(n => n.Text == name);
+		}
+
+		[Theory]
+		[InlineData("商品", "FormArticle")]
+		[InlineData("门店", "FormBranch")]
+		[InlineData("客商", "FormCustomer")]
+		[InlineData("职员", "FormEmployee")]
+		[InlineData("药理", "FormMedType")]
+		[InlineData("货架", "FromStore")]
+		[InlineData("岗位", "FormPostEdit")]
+		public void C2_级别和记录的增改删及列表(string type, string form)
+		{
+			LogInAdmin();
+			string run = DateTime.Now.ToString("HHmmss");
+			TreeNode node = Program.Node("基础信息", type);
+			XDirFoundation dir = (XDirFoundation)Program.Select(node);
+			NodeFoundation nf = (NodeFoundation)node.Tag;
+
+			// 新增级别, 编辑级别
+			using (Dialogs d = new Dialogs().On("FormClass", f => { FormClass c = (FormClass)f; c.ClassNo = "T" + run; c.ClassName = "甲" + run; c.DialogResult = DialogResult.OK; }))
+			{
+				nf.AddClass(node);
+				d.Done();
+			}
+			TreeNode cls = ClassNode(type, "甲" + run);
+			Assert.NotNull(cls);
+			using (Dialogs d = new Dialogs().On("FormClass", f => { FormClass c = (FormClass)f; c.ClassName = "乙" + run; c.ClassRemark = "说明"; c.DialogResult = DialogResult.OK; }))
+			{
+				nf.EditClass(cls);
+				d.Done();
+			}
+			Assert.Equal("乙" + run, cls.Text);
+			Assert.Equal("说明", Foundation.GetTreeTable(type).Rows.Find("T" + run)["备注"]);
+
+			// 新建记录 in the class: the list shows it at once
+			Program.Select(cls);
+			Assert.Empty(Names(dir));
+			using (Dialogs d = new Dialogs().On(form, f => { FillRecord(type, f, "记录" + run); Save(f); }).Answer(DialogResult.No))
+			{
+				Program.Call(dir, "NewFoundation");
+				d.Done();
+			}
+			Assert.Equal(new[] { "记录" + run }, Names(dir));
+
+			// 编辑 the record (double click)
+			Grid(dir).CurrentRowIndex = 0;
+			using (Dialogs d = new Dialogs().On(form, f => { Fill(f, "名称", "改" + run); Save(f); }).Answer(DialogResult.No))
+			{
+				Program.Call(dir, "dataGrid_DoubleClick", null, EventArgs.Empty);
+				d.Done();
+			}
+			Assert.Equal(new[] { "改" + run }, Names(dir));
+
+			// 刷新: the same from the server
+			Program.Refresh();
+			cls = ClassNode(type, "乙" + run);
+			dir = (XDirFoundation)Program.Select(cls);
+			Assert.Equal(new[] { "改" + run }, Names(dir));
+
+			// 删除 the record, then the class
+			Grid(dir).CurrentRowIndex = 0;
+			using (Dialogs d = new Dialogs().Answer(DialogResult.Yes))
+			{
+				Program.Call(dir, "DeleteSelectedRows");
+				d.Done();
+			}
+			Assert.Empty(Names(dir));
+			nf = (NodeFoundation)cls.Tag;
+			using (Dialogs d = new Dialogs().Answer(DialogResult.Yes))
+			{
+				nf.DeleteClass(cls);
+				d.Done();
+			}
+			Assert.Null(ClassNode(type, "乙" + run));
+			Program.Refresh();
+			Assert.Null(ClassNode(type, "乙" + run));
+			dir = (XDirFoundation)Program.Select(Program.Node("基础信息", type));
+			Assert.DoesNotContain("改" + run, Names(dir));
+		}
+	}
+}
