@@ -286,7 +286,11 @@ namespace Common
 			else
 				dt = ds.Tables[0];
 			if (dt.Columns.Contains("名称"))
+			{
+				// 个人和职员组的权限可能给了同一名称
+				dt = dt.DefaultView.ToTable(sType, true, "名称");
 				dt.PrimaryKey = new DataColumn[] { dt.Columns["名称"] };
+			}
 			return dt;
 		}
 

@@ -30,9 +30,9 @@ namespace Client.Tests
 		}
 
 		// The fields each form must have filled before it saves.
-		static void FillRecord(string type, Form f, string name)
+		internal static void FillRecord(string type, Form f, string no, string name)
 		{
-			Fill(f, "编号", "01", "名称", name);
+			Fill(f, "编号", no, "名称", name);
 			switch (type)
 			{
 				case "商品":
@@ -44,7 +44,7 @@ namespace Client.Tests
 					break;
 				case "客商":
 					Fill(f, "电话", "1", "手机号码", "1", "开户行", "1", "法人代表", "1");
-					Tick(f, "cb中成药");
+					Tick(f, "cb中成药", true);
 					break;
 				case "职员":
 					Fill(f, "身份证号码", "1", "电话", "1", "部门", "药房", "零售最低折扣", "90");
@@ -71,22 +71,40 @@ namespace Client.Tests
 			}
 		}
 
-		// A business-scope box of FormCustomer, clicked
-		internal static void Tick(Form f, string box)
+		// A business-scope box of FormCustomer, clicked on or off
+		internal static void Tick(Form f, string box, bool on)
 		{
-			((CheckBox)Program.Field(f, box)).Checked = true;
+			((CheckBox)Program.Field(f, box)).Checked = on;
 			Program.Call(f, "cb精神药品_Click", null, EventArgs.Empty);
 		}
 
-		static DataGrid Grid(XDirFoundation dir)
+		internal static DataGrid Grid(XDirFoundation dir)
 		{
 			return (DataGrid)Program.Field(dir, "dataGrid");
 		}
 
-		static string[] Names(XDirFoundation dir)
+		internal static string[] Names(XDirFoundation dir)
 		{
 			DataView view = (DataView)Grid(dir).DataSource;
 			return view.Cast<DataRowView>().Select(r => r["名称"].ToString()).ToArray();
+		}
+
+		// 新增级别 below the type's node
+		internal static TreeNode NewClass(string type, string no, string name)
+		{
+			TreeNode node = Program.Node("基础信息", type);
+			Program.Select(node);
+			using (Dialogs d = new Dialogs().On("FormClass", f => { FormClass c = (FormClass)f; c.ClassNo = no; c.ClassName = name; c.DialogResult = DialogResult.OK; }))
+			{
+				((NodeFoundation)node.Tag).AddClass(node);
+				d.Done();
+			}
+			return ClassNode(type, name);
+		}
+
+		internal static int Row(XDirFoundation dir, string name)
+		{
+			return Array.IndexOf(Names(dir), name);
 		}
 
 		static TreeNode ClassNode(string type, string name)
@@ -113,12 +131,7 @@ namespace Client.Tests
 			NodeFoundation nf = (NodeFoundation)node.Tag;
 
 			// 新增级别, 编辑级别
-			using (Dialogs d = new Dialogs().On("FormClass", f => { FormClass c = (FormClass)f; c.ClassNo = "T" + run; c.ClassName = "甲" + run; c.DialogResult = DialogResult.OK; }))
-			{
-				nf.AddClass(node);
-				d.Done();
-			}
-			TreeNode cls = ClassNode(type, "甲" + run);
+			TreeNode cls = NewClass(type, "T" + run, "甲" + run);
 			Assert.NotNull(cls);
 			using (Dialogs d = new Dialogs().On("FormClass", f => { FormClass c = (FormClass)f; c.ClassName = "乙" + run; c.ClassRemark = "说明"; c.DialogResult = DialogResult.OK; }))
 			{
@@ -131,7 +144,7 @@ namespace Client.Tests
 			// 新建记录 in the class: the list shows it at once
 			Program.Select(cls);
 			Assert.Empty(Names(dir));
-			using (Dialogs d = new Dialogs().On(form, f => { FillRecord(type, f, "记录" + run); Save(f); }).Answer(DialogResult.No))
+			using (Dialogs d = new Dialogs().On(form, f => { FillRecord(type, f, "01", "记录" + run); Save(f); }).Answer(DialogResult.No))
 			{
 				Program.Call(dir, "NewFoundation");
 				d.Done();
@@ -172,6 +185,51 @@ namespace Client.Tests
 			Assert.Null(ClassNode(type, "乙" + run));
 			dir = (XDirFoundation)Program.Select(Program.Node("基础信息", type));
 			Assert.DoesNotContain("改" + run, Names(dir));
+		}
+
+		[Fact]
+		public void 商品改成另一个商品已有的条形码时提示已经存在()
+		{
+			LogInAdmin();
+			string run = DateTime.Now.ToString("HHmmss");
+			XDirFoundation dir = (XDirFoundation)Program.Select(NewClass("商品", "B" + run, "条码" + run));
+			// two articles: 是 after the first goes on with a new one
+			using (Dialogs d = new Dialogs()
+				.On("FormArticle", f => { FillRecord("商品", f, "01", "A" + run); Save(f); }).Answer(DialogResult.Yes)
+				.On("FormArticle", f => { FillRecord("商品", f, "02", "B" + run); Save(f); }).Answer(DialogResult.No))
+			{
+				Program.Call(dir, "NewFoundation");
+				d.Done();
+			}
+			// B's barcode changed to A's: the box says so when it is left; the form is closed unsaved
+			Grid(dir).CurrentRowIndex = Row(dir, "B" + run);
+			using (Dialogs d = new Dialogs()
+				.On("FormArticle", f => { Fill(f, "条形码", "A" + run); Program.Call(f, "条形码_Leave", null, EventArgs.Empty); }).Answer(DialogResult.OK)
+				.On("FormArticle", f => f.Close()).Answer(DialogResult.No))
+			{
+				Program.Call(dir, "dataGrid_DoubleClick", null, EventArgs.Empty);
+				d.Done();
+				Assert.Equal("此条形码 A" + run + " 已经存在!", d.Messages[0]);
+			}
+			Assert.Equal("B" + run, Foundation.Property("商品", "B" + run + "02", "条形码"));
+		}
+
+		[Fact]
+		public void 客商没有勾选经营范围时不保存()
+		{
+			LogInAdmin();
+			string run = DateTime.Now.ToString("HHmmss");
+			XDirFoundation dir = (XDirFoundation)Program.Select(Program.Node("基础信息", "客商"));
+			using (Dialogs d = new Dialogs()
+				.On("FormCustomer", f => { FillRecord("客商", f, "K" + run, "客" + run); Tick(f, "cb中成药", false); Save(f); }).Answer(DialogResult.OK)
+				.On("FormCustomer", f => { Tick(f, "cb中药材", true); Save(f); }).Answer(DialogResult.No))
+			{
+				Program.Call(dir, "NewFoundation");
+				d.Done();
+				Assert.Equal("经营范围中至少选中一个！", d.Messages[0]);
+			}
+			Assert.Equal("Y", Foundation.Property("客商", "K" + run, "中药材"));
+			Assert.Equal("N", Foundation.Property("客商", "K" + run, "中成药"));
 		}
 	}
 }

@@ -35,15 +35,17 @@ namespace Client.Tests
 			throw new MissingMethodException(o.GetType().Name, name);
 		}
 
-		// An account set of the test area's own, made as DalnoTro makes it.
+		// An account set of the test area's own, made as DalnoTro makes it. A 医药总店's operators
+		// read the server's query list itself (a 医药门店 reads B_<QueryFile>).
 		public static void CreateAccount(string account, string admin, string password)
 		{
 			string sError;
-			if (!new Request(Url).CreateAccount(account, "医药门店", account, 25, 12, DateTime.Today, admin, password, out sError))
+			if (!new Request(Url).CreateAccount(account, "医药总店", account, 25, 12, DateTime.Today, admin, password, out sError))
 				Assert.Equal("账套已经存在", sError);
 		}
 
 		static IAppStartupForm m_Main;
+		public static List<string> InitMessages;
 
 		// Logs in as the user and builds the main window's tree (FormStartup.Init), as Entry.Main does.
 		public static IAppStartupForm LogIn(string account, string user, string password)
@@ -58,7 +60,12 @@ namespace Client.Tests
 			}
 			string sError;
 			Assert.True(Global.Login(Url, account, user, password, out sError), sError);
-			Assert.True(m_Main.Init());
+			// The nodes of parts not yet there say so in message boxes: they are answered and kept.
+			using (Dialogs d = new Dialogs().AnswerAny())
+			{
+				Assert.True(m_Main.Init());
+				InitMessages = d.Messages;
+			}
 			// No exit prompt when the test host ends
 			Global.SystemFlag = false;
 			m_Main.Form.Show();
@@ -89,7 +96,7 @@ namespace Client.Tests
 			Tree.SelectedNode = null;
 			Tree.SelectedNode = node;
 			Application.DoEvents();
-			return ((XControls.IXNode)node.Tag).Panel;
+			return (Control)Field(m_Main, "m_Panel");
 		}
 
 		// 刷新 in the main menu.
@@ -110,6 +117,9 @@ namespace Client.Tests
 
 		public Dialogs On(string type, Action<Form> act) { m_Steps.Enqueue(Tuple.Create(type, act)); return this; }
 		public Dialogs Answer(DialogResult r) { return On("MessageBoxForm", f => f.DialogResult = r); }
+		// Any message box with no step of its own is answered OK.
+		public Dialogs AnswerAny() { m_bAnyMessage = true; return this; }
+		bool m_bAnyMessage;
 
 		public Dialogs()
 		{
@@ -133,6 +143,11 @@ namespace Client.Tests
 				// given up: the dialogs are left without saving
 				if (form.GetType().Name == "MessageBoxForm") form.DialogResult = DialogResult.No;
 				else form.Hide();
+				return;
+			}
+			if (m_bAnyMessage && form != null && form.GetType().Name == "MessageBoxForm" && (m_Steps.Count == 0 || m_Steps.Peek().Item1 != "MessageBoxForm"))
+			{
+				form.DialogResult = DialogResult.OK;
 				return;
 			}
 			if (m_Steps.Count == 0)
