@@ -254,9 +254,8 @@ namespace AccountTools
 				return;
 			LoadCredence(listViewFoundation,"基础信息");
 			LoadCredence(listViewProof, "单据");
-			// The report list is filtered by the module "NULL", so it is empty unless items carry
-			// that literal module value.
-			LoadCredence(listViewReport, "NULL");
+			// 报表权限按报表列表的名称 (NodeReport)
+			LoadOtherCredence(listViewReport, "报表列表");
 			LoadOtherCredence(listViewQuery,"QuerysList");
 			LoadOtherCredence(listViewTools,"ToolsList");
 

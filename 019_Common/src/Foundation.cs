@@ -158,6 +158,16 @@ namespace Common
 				if (attr.Name != "编号")
 					row[attr.Name] = attr.Value;
 			}
+			// 选择框(XFoundation)的字段是以字段名为名的下级元素, 值是它的编号
+			foreach (XmlNode node in doc.DocumentElement.ChildNodes)
+			{
+				XmlElement el = node as XmlElement;
+				if (el == null || !el.HasAttribute("编号"))
+					continue;
+				if (!data.Items.Columns.Contains(el.Name))
+					data.Items.Columns.Add(el.Name, typeof(string));
+				row[el.Name] = el.GetAttribute("编号");
+			}
 			if (sClassNo != null)
 				data.Classes[sNo] = sClassNo;
 			if (data.Classes.ContainsKey(sNo))

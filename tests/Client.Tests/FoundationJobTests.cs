@@ -231,5 +231,28 @@ namespace Client.Tests
 			Assert.Equal("Y", Foundation.Property("客商", "K" + run, "中药材"));
 			Assert.Equal("N", Foundation.Property("客商", "K" + run, "中成药"));
 		}
+
+		[Fact]
+		public void 商品的连锁()
+		{
+			LogInAdmin();
+			string run = DateTime.Now.ToString("HHmmss");
+			// The 连锁 toggle is on 商品's tool bar only, pushed
+			ToolBarButton chain = ((XDirFoundation)Program.Select(Program.Node("基础信息", "门店"))).GetToolBar().Buttons.Cast<ToolBarButton>().First(b => b.Text == "连锁");
+			Assert.False(chain.Visible);
+			XDirFoundation dir = (XDirFoundation)Program.Select(NewClass("商品", "L" + run, "连锁" + run));
+			chain = dir.GetToolBar().Buttons.Cast<ToolBarButton>().First(b => b.Text == "连锁");
+			Assert.True(chain.Visible && chain.Pushed);
+			// Classes and articles of 商品 are chained: the list's first column, and the stores' download
+			using (Dialogs d = new Dialogs().On("FormArticle", f => { FillRecord("商品", f, "01", "链" + run); Save(f); }).Answer(DialogResult.No))
+			{
+				Program.Call(dir, "NewFoundation");
+				d.Done();
+			}
+			Assert.Equal("1", ((DataView)Grid(dir).DataSource)[0]["连锁"]);
+			string sError;
+			DataSet ds = Global.Request.ExecuteSQLQuery("select 编号 from 视图_查询更新连锁商品 where 编号 = 'L" + run + "01'", out sError);
+			Assert.Equal(1, ds.Tables[0].Rows.Count);
+		}
 	}
 }

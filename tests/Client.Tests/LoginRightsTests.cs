@@ -119,5 +119,83 @@ namespace Client.Tests
 			Assert.Equal((byte)1, Program.Field(proofs, "proofNew"));
 			Assert.Equal((byte)0, Program.Field(proofs, "proofAudit"));
 		}
+
+		[Fact]
+		public void 门店登录账号保存门店的口令()
+		{
+			FoundationJobTests.LogInAdmin();
+			string no = "M" + DateTime.Now.ToString("HHmmss");
+			XDirFoundation dir = (XDirFoundation)Program.Select(Program.Node("基础信息", "门店"));
+			using (Dialogs d = new Dialogs()
+				.On("FormBranch", f => { FoundationJobTests.FillRecord("门店", f, no, "店" + no); Program.Call(f, "ToolBarClicked", "登录账号"); f.Close(); })
+				.On("FormNewBranchUser", f =>
+				{
+					((TextBox)Program.Field(f, "textBoxPassword")).Text = "bp";
+					((TextBox)Program.Field(f, "textBoxConfirm")).Text = "bp";
+					((Button)Program.Field(f, "buttonOK")).PerformClick();
+				}))
+			{
+				Program.Call(dir, "NewFoundation");
+				d.Done();
+			}
+			// The password the head office checks at the store's login (Account.CheckBranch)
+			string sError;
+			DataSet ds = Global.Request.ExecuteSQLQuery("select A.密码 from 分店 A inner join 基本信息 B on A.ID = B.ID where B.类型 = '商户' and B.编号 = '" + no + "'", out sError);
+			Assert.Equal("bp", ds.Tables[0].Rows[0][0]);
+		}
+
+		static int RowOf(DataTable t, string type, string name)
+		{
+			return t.Rows.IndexOf(t.Select("类型='" + type + "' and 名称='" + name + "'")[0]);
+		}
+
+		[Fact]
+		public void 岗位的权限管理和有这个岗位的职员()
+		{
+			FoundationJobTests.LogInAdmin();
+			string run = DateTime.Now.ToString("HHmmss");
+			string post = "P" + run + "01";
+			XDirFoundation dir = (XDirFoundation)Program.Select(FoundationJobTests.NewClass("岗位", "P" + run, "部门" + run));
+			// FormPostEdit, its 权限管理: a proof's 编辑 (with 查看) toggled in the grid, 商品 through FormFoundCredence
+			using (Dialogs d = new Dialogs()
+				.On("FormPostEdit", f => { FoundationJobTests.FillRecord("岗位", f, "01", "岗" + run); Program.Call(f, "ToolBarClicked", "权限管理"); f.Close(); })
+				.On("FormMakeCredence", f =>
+				{
+					DataGrid grid = (DataGrid)Program.Field(f, "dataGridCredence");
+					DataTable t = (DataTable)Program.Field(f, "m_DataTable");
+					grid.CurrentCell = new DataGridCell(RowOf(t, "单据权限", "员工健康档案"), 3);
+					Program.Call(f, "ChangeDataGridValue");
+					grid.CurrentCell = new DataGridCell(RowOf(t, "基础信息", "商品"), 1);
+					Program.Call(f, "ChangeDataGridValue");
+					((Button)Program.Field(f, "buttonOK")).PerformClick();
+				})
+				.On("FormFoundCredence", f =>
+				{
+					((CheckBox)Program.Field(f, "checkBoxSee")).Checked = true;
+					((Button)Program.Field(f, "buttonOK")).PerformClick();
+				}))
+			{
+				Program.Call(dir, "NewFoundation");
+				d.Done();
+			}
+			// Saved (Purview.SavePost*Credence): the screen shows them when opened again
+			FormMakeCredence again = new FormMakeCredence();
+			again.PostNo = post;
+			again.Init();
+			DataTable rights = (DataTable)Program.Field(again, "m_DataTable");
+			DataRow proof = rights.Rows[RowOf(rights, "单据权限", "员工健康档案")];
+			Assert.Equal("√√ⅩⅩ", proof["查看权限"].ToString() + proof["编辑权限"] + proof["审核权限"] + proof["红冲权限"]);
+			DataRow article = rights.Rows[RowOf(rights, "基础信息", "商品")];
+			Assert.Equal("√Ⅹ", article["查看权限"].ToString() + article["编辑权限"]);
+			Assert.Equal("Ⅹ", rights.Rows[RowOf(rights, "基础信息", "门店")]["查看权限"]);
+			again.Dispose();
+
+			// An employee with that post logs in with it
+			string no = "Z" + run;
+			NewOperator(no, "乙" + run, post, "fop2", "op2");
+			Program.LogIn(Account, "fop2", "op2");
+			Assert.Equal(post, Global.OperatorPostNo);
+			Assert.Equal("P" + run, Global.OperatorPostClassNo);
+		}
 	}
 }
