@@ -472,8 +472,8 @@ namespace XControls
 			// The view's own filter is kept so that clearing a search can restore exactly this
 			// class.
 			m_sClassFilter = m_DirView.RowFilter;
-			dataGrid.SetDataBinding( m_DirView, null );
 			m_TableStyle.MappingName = m_DirView.Table.TableName;
+			dataGrid.SetDataBinding( m_DirView, null );
 			// An empty class number means the root, shown as "(----)".
 			labelNo.Text = sNo==""?"(----)":sNo;
 			labelName.Text = sName;
