@@ -131,7 +131,8 @@ namespace Client.Tests
 			NodeFoundation nf = (NodeFoundation)node.Tag;
 
 			// 新增级别, 编辑级别
-			TreeNode cls = NewClass(type, "T" + run, "甲" + run);
+			// 门店 and 客商 records are both 商户: the class number keeps their numbers apart
+			TreeNode cls = NewClass(type, type + run, "甲" + run);
 			Assert.NotNull(cls);
 			using (Dialogs d = new Dialogs().On("FormClass", f => { FormClass c = (FormClass)f; c.ClassName = "乙" + run; c.ClassRemark = "说明"; c.DialogResult = DialogResult.OK; }))
 			{
@@ -139,7 +140,7 @@ namespace Client.Tests
 				d.Done();
 			}
 			Assert.Equal("乙" + run, cls.Text);
-			Assert.Equal("说明", Foundation.GetTreeTable(type).Rows.Find("T" + run)["备注"]);
+			Assert.Equal("说明", Foundation.GetTreeTable(type).Rows.Find(type + run)["备注"]);
 
 			// 新建记录 in the class: the list shows it at once
 			Program.Select(cls);
