@@ -16,14 +16,14 @@ namespace Client.Tests
 		const string Account = FoundationJobTests.Account;
 
 		// The previous run's login of that name goes first (Basic.DeleteUser).
-		static void DropUser(string user)
+		internal static void DropUser(string user)
 		{
 			string sError;
 			((Common.localhostBasic.Basic)Program.Field(Global.Request, "m_Basic")).DeleteUser(user, out sError);
 		}
 
 		// 新建 职员 (FormEmployee) and its 登录账号 (FormNewUser → Basic.AddUser).
-		static void NewOperator(string no, string name, string post, string user, string password)
+		internal static void NewOperator(string no, string name, string post, string user, string password)
 		{
 			DropUser(user);
 			XDirFoundation dir = (XDirFoundation)Program.Select(Program.Node("基础信息", "职员"));
@@ -56,7 +56,7 @@ namespace Client.Tests
 
 		// 用户权限设置: the item of the tab activated; in FormCredence the rights ticked for each
 		// user ("职员/<编号>" or "职员组/<级别编号>").
-		static void Give(CtrlUserCredence panel, string list, string item, string rights, params string[] users)
+		internal static void Give(CtrlUserCredence panel, string list, string item, string rights, params string[] users)
 		{
 			ListView lv = (ListView)Program.Field(panel, list);
 			((TabControl)Program.Field(panel, "tabControlCredence")).SelectedTab = (TabPage)lv.Parent;
