@@ -528,6 +528,13 @@ CREATE VIEW [视图_查询更新客商级别对应] AS
 SELECT R.[ID], B.[编号], COALESCE(C.[编号], '') AS [级别编号], R.[删除], R.[更新时间]
 FROM [信息级别对应] R INNER JOIN [基本信息] B ON R.[ID] = B.[ID] LEFT JOIN [信息级别] C ON R.[CID] = C.[ID] WHERE R.[类型] = '客商'
 GO
+-- 供应商: 客商按级别类型 供应商 选取 (004 021 011 的供应商选择器)
+CREATE VIEW [视图_查询更新供应商] AS SELECT * FROM [视图_查询更新客商]
+GO
+CREATE VIEW [视图_查询更新供应商级别] AS SELECT * FROM [视图_查询更新客商级别]
+GO
+CREATE VIEW [视图_查询更新供应商级别对应] AS SELECT * FROM [视图_查询更新客商级别对应]
+GO
 CREATE VIEW [视图_查询更新职员] AS
 SELECT B.[ID], B.[编号], B.[名称], B.[子类], B.[内容], B.[删除], B.[禁止], B.[更新时间] FROM [基本信息] B WHERE B.[类型] = '职员'
 GO
