@@ -22,11 +22,11 @@ for p in 022_IntegralRefresh/bin/Debug/IntegralRefresh.dll 027_RetailCollect/bin
 	if [ -f "$ROOT/$p" ]; then cp -f "$ROOT/$p" "$SITE/BIN/"; fi
 done
 
-# ---- Template/ beside the site folder. The files the server writes (Data_Templ.config, the query
-# and tool lists) are copied only the first time; the rest is refreshed from the repo.
+# ---- Template/ beside the site folder. The files the server writes (Data_Templ.config, the query,
+# report and tool lists) are copied only the first time; the rest is refreshed from the repo.
 (cd "$SRC/Template" && find . -type f) | while read -r f; do
 	case "$f" in
-		./Data_Templ.config|./QuerysList.xml|./ToolsList.xml) [ -f "$WWW/Template/$f" ] && continue ;;
+		./Data_Templ.config|./QuerysList.xml|./B_QuerysList.xml|./ToolsList.xml|./报表列表.xml) [ -f "$WWW/Template/$f" ] && continue ;;
 	esac
 	mkdir -p "$WWW/Template/$(dirname "$f")"
 	cp -f "$SRC/Template/$f" "$WWW/Template/$f"

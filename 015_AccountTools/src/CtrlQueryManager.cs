@@ -586,7 +586,8 @@ namespace AccountTools
 			XmlElement elQuery = (XmlElement)
 				m_XmlDir.SelectSingleNode("//项[@名称='"+item.Text+"']");
 			if (elQuery == null)	return;
-			elQuery.RemoveAll();
+			elQuery.ParentNode.RemoveChild(elQuery);
+			listView.Items.Remove(item);
 
 			m_bModified = true;
 		}
@@ -729,6 +730,7 @@ namespace AccountTools
 			string szError;
 			if ( !Global.Request.SaveSvrXmlFuncFileContent( "QuerysList", m_XmlDir.OuterXml, out szError ) )
 				MessageBox.Show( FindForm(), szError, "错误", MessageBoxButtons.OK, MessageBoxIcon.Error );
+			else m_bModified = false;
 		}
 
 		private void menuItemOpenLocalFile_Click(object sender, System.EventArgs e)
@@ -761,6 +763,7 @@ namespace AccountTools
 			}
 			if (szFileName=="")	return;
 			m_XmlDir.Save(szFileName);
+			m_bModified = false;
 		}
 
 		private void RefreshView()

@@ -94,6 +94,18 @@ namespace ERPWebService
 			set { m_app["ToolFile"] = value; }
 		}
 
+		internal string ReportFile
+		{
+			get { return (string) m_app["ReportFile"]; }
+			set { m_app["ReportFile"] = value; }
+		}
+
+		internal string ReportClassFile
+		{
+			get { return (string) m_app["ReportClassFile"]; }
+			set { m_app["ReportClassFile"] = value; }
+		}
+
 		internal string ConnectString
 		{
 			get {return (string) m_app["ConnectString"]; }
@@ -161,6 +173,8 @@ namespace ERPWebService
 				CyclostyleFile = GlobalFunc.BaseDirectory + node2.GetAttribute("CyclostyleFile");
 				QueryFile = GlobalFunc.BaseDirectory + node2.GetAttribute("QueryFile");
 				ToolFile = GlobalFunc.BaseDirectory + node2.GetAttribute("ToolFile");
+				ReportFile = GlobalFunc.BaseDirectory + node2.GetAttribute("ReportFile");
+				ReportClassFile = GlobalFunc.BaseDirectory + node2.GetAttribute("ReportClassFile");
 			} 
 			else 
 			{

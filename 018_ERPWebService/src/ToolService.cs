@@ -349,15 +349,21 @@ namespace ERPWebService
 				case "ToolsList":
 					strPath = m_gState.ToolFile;
 					break;
+				case "报表列表":
+					strPath = m_gState.ReportFile;
+					break;
+				case "报表级别管理表":
+					strPath = m_gState.ReportClassFile;
+					break;
 				case "QuerysList":
 					strPath = m_gState.QueryFile;
 					if (strCompanyType == "医药门店")
-                        strPath = "B_" + strPath;
+                        strPath = Path.Combine(Path.GetDirectoryName(strPath), "B_" + Path.GetFileName(strPath));
 					break;
 				default:
                     strPath = m_gState.QueryFile;
 					if(strCompanyType == "医药门店")
-                        strPath = "B_" + strPath;
+                        strPath = Path.Combine(Path.GetDirectoryName(strPath), "B_" + Path.GetFileName(strPath));
 					break;
 			}
 
@@ -385,15 +391,21 @@ namespace ERPWebService
 				case "ToolsList":
 					strPath = m_gState.ToolFile;
 					break;
+				case "报表列表":
+					strPath = m_gState.ReportFile;
+					break;
+				case "报表级别管理表":
+					strPath = m_gState.ReportClassFile;
+					break;
 				case "QuerysList":
 					strPath = m_gState.QueryFile;
 					if (strCompanyType == "医药门店")
-                        strPath = "B_" + strPath;
+                        strPath = Path.Combine(Path.GetDirectoryName(strPath), "B_" + Path.GetFileName(strPath));
 					break;
 				default:
 					strPath = m_gState.QueryFile;
 					if(strCompanyType == "医药门店")
-                        strPath = "B_" + strPath;
+                        strPath = Path.Combine(Path.GetDirectoryName(strPath), "B_" + Path.GetFileName(strPath));
 					break;
 			}
 

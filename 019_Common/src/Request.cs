@@ -102,24 +102,32 @@ namespace Common
 		}
 
 		/// <summary>
-		/// 报表列表等客户端文件: 服务器模板目录Clients/<客户端目录>/<名称>.xml
+		/// 服务器模板目录中的列表(QuerysList, ToolsList, 报表列表, 报表级别管理表),
+		/// 其它名称(单个报表)取客户端文件: Clients/<客户端目录>/<名称>.xml
 		/// </summary>
 		public string LoadXmlFromServer(string sName, out string sError)
 		{
+			if (IsServerList(sName))
+				return LoadSvrXmlFuncFileContent(sName, out sError);
 			return LoadClientXmlFileContent(Global.ClientDir, sName + ".xml", out sError);
 		}
 
 		/// <summary>
-		/// 服务器只能保存ToolsList和QuerysList
+		/// 服务器只能保存它的列表文件
 		/// </summary>
 		public bool SaveXmlToServer(string sName, string sXml, out string sError)
 		{
-			if (sName != "QuerysList" && sName != "ToolsList")
+			if (!IsServerList(sName))
 			{
 				sError = "服务器不能保存[" + sName + "]";
 				return false;
 			}
 			return SaveSvrXmlFuncFileContent(sName, sXml, out sError);
+		}
+
+		private static bool IsServerList(string sName)
+		{
+			return sName == "QuerysList" || sName == "ToolsList" || sName == "报表列表" || sName == "报表级别管理表";
 		}
 
 		public string LoadClientXmlFileContent(string sDir, string sFile, out string sError)

@@ -449,7 +449,7 @@ namespace XControls
 
 			XmlElement elParamters = m_xmlQueryTemplate.DocumentElement["参数定义"];
 			if(elParamters == null)
-				elParamters = m_xmlQueryTemplate.CreateElement("参数定义");
+				elParamters = (XmlElement)m_xmlQueryTemplate.DocumentElement.AppendChild(m_xmlQueryTemplate.CreateElement("参数定义"));
 
 			XmlNodeList nlOrder = elOrder.SelectNodes("参数");
 			if(nlOrder.Count==0)

@@ -341,19 +341,43 @@ public sealed class SqlDataAdapter
 	public int Fill(DataSet dataSet, string srcTable)
 	{
 		Prepare();
-		return m_adapter.Fill(dataSet, srcTable);
+		int nRows = m_adapter.Fill(dataSet, srcTable);
+		foreach (DataTable table in dataSet.Tables)
+			IntColumns(table);
+		return nRows;
 	}
 
 	public int Fill(DataSet dataSet)
 	{
-		Prepare();
-		return m_adapter.Fill(dataSet);
+		return Fill(dataSet, "Table");
 	}
 
 	public int Fill(DataTable dataTable)
 	{
 		Prepare();
-		return m_adapter.Fill(dataTable);
+		int nRows = m_adapter.Fill(dataTable);
+		IntColumns(dataTable);
+		return nRows;
+	}
+
+	// count(*) is bigint in MariaDB and int in SQL Server (as in ExecuteScalar); the schema has no
+	// bigint column, so every bigint column of a result becomes int.
+	private static void IntColumns(DataTable table)
+	{
+		foreach (DataColumn column in new ArrayList(table.Columns))
+		{
+			if (column.DataType != typeof(long))
+				continue;
+			DataColumn intColumn = new DataColumn(column.ColumnName + "\u0001", typeof(int));
+			table.Columns.Add(intColumn);
+			foreach (DataRow row in table.Rows)
+				row[intColumn] = row[column] is long ? (object)(int)(long)row[column] : DBNull.Value;
+			int nOrdinal = column.Ordinal;
+			table.Columns.Remove(column);
+			intColumn.ColumnName = column.ColumnName;
+			intColumn.SetOrdinal(nOrdinal);
+			table.AcceptChanges();
+		}
 	}
 
 	public DataTable[] FillSchema(DataSet dataSet, SchemaType schemaType, string srcTable)
@@ -391,7 +415,7 @@ public sealed class SqlCommandBuilder
 /// </summary>
 internal static class SqlText
 {
-	private static readonly Regex s_top = new Regex(@"^(\s*select\s+)top\s+(\d+)\s+", RegexOptions.IgnoreCase);
+	private static readonly Regex s_top = new Regex(@"^(\s*select\s+)top\s+(\d+)\s+(with\s+ties\s+)?", RegexOptions.IgnoreCase);
 	private static readonly Regex s_like = new Regex(@"\blike\s+(@\w+)\s*\+\s*('(?:[^']|'')*')", RegexOptions.IgnoreCase);
 	private static readonly Regex s_numberOrder = new Regex(@"(?<=\d)(?=order\s+by\b)", RegexOptions.IgnoreCase);
 	private static readonly Regex s_delete = new Regex(@"^(\s*delete\s+)(?!from\b)", RegexOptions.IgnoreCase);
@@ -412,11 +436,12 @@ internal static class SqlText
 		{
 			return null;
 		}
-		// select top n … → select … limit n
+		// select top n … → select … limit n; select top n with ties … → select … fetch first n rows with ties
 		Match m = s_top.Match(strText);
 		if (m.Success)
 		{
-			strText = m.Groups[1].Value + strText.Substring(m.Length) + " limit " + m.Groups[2].Value;
+			strText = m.Groups[1].Value + strText.Substring(m.Length) + (m.Groups[3].Success
+				? " fetch first " + m.Groups[2].Value + " rows with ties" : " limit " + m.Groups[2].Value);
 		}
 		// like @q + '%' → like concat(@q, '%'): + adds numbers in MariaDB
 		strText = s_like.Replace(strText, "like concat($1, $2)");
