@@ -175,7 +175,7 @@ namespace AccountTools
 			this.labelParams.Location = new System.Drawing.Point(12, 98);
 			this.labelParams.Name = "labelParams";
 			this.labelParams.TabIndex = 10;
-			this.labelParams.Text = "参数 (名称为\"标题_类型\"时选择基础信息, \"标题_类型类别\"时选择级别; 条件中用{名称}, {名称.L}, {名称.R})";
+			this.labelParams.Text = "参数 (名称\"标题_类型\": 选择基础信息, \"标题_类型类别\": 选择级别; 条件: {名称}, {名称.L}, {名称.R})";
 			// 
 			// dataGridParams
 			// 
@@ -347,7 +347,8 @@ namespace AccountTools
 		internal static XmlElement SetChildText(XmlElement elParent, string sName, string sText)
 		{
 			XmlElement el = elParent.OwnerDocument.CreateElement(sName);
-			el.InnerText = sText;
+			if (sText != "")
+				el.InnerText = sText;
 			XmlNode old = elParent.SelectSingleNode(sName);
 			if (old == null)
 				elParent.AppendChild(el);

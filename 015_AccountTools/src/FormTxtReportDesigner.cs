@@ -200,7 +200,7 @@ namespace AccountTools
 			this.labelParams.Location = new System.Drawing.Point(12, 70);
 			this.labelParams.Name = "labelParams";
 			this.labelParams.TabIndex = 8;
-			this.labelParams.Text = "参数 (名称为\"标题_类型\"时选择基础信息; 语句中用{名称}, 区域值用{名称.L}, {名称.R})";
+			this.labelParams.Text = "参数 (名称\"标题_类型\": 选择基础信息; 语句中: {名称}, 区域值{名称.L}, {名称.R})";
 			// 
 			// dataGridParams
 			// 
@@ -259,6 +259,7 @@ namespace AccountTools
 			this.dataGridWhere.DataMember = "";
 			this.dataGridWhere.Location = new System.Drawing.Point(80, 302);
 			this.dataGridWhere.Name = "dataGridWhere";
+			this.dataGridWhere.PreferredColumnWidth = 150;
 			this.dataGridWhere.Size = new System.Drawing.Size(240, 100);
 			this.dataGridWhere.TabIndex = 15;
 			// 
@@ -443,7 +444,8 @@ namespace AccountTools
 		private static XmlElement AddChild(XmlElement elParent, string sName, string sText)
 		{
 			XmlElement el = (XmlElement)elParent.AppendChild(elParent.OwnerDocument.CreateElement(sName));
-			el.InnerText = sText;
+			if (sText != "")
+				el.InnerText = sText;
 			return el;
 		}
 	}
