@@ -132,7 +132,7 @@ namespace Client.Tests
 
 			// Import: a list file opened and saved to the server over the old list (asked first).
 			string sList = System.IO.Path.GetTempFileName();
-			File.WriteAllText(sList, "<级别 名称='全部查询'><级别 名称='旧查询'><项 名称='旧' 标题='旧' sql='select 1'/></级别></级别>");
+			File.WriteAllText(sList, "<级别 名称='全部查询'><级别 名称='旧查询'><项 名称='旧' 标题='旧'/><项 名称='旧二' 标题='旧二'/></级别></级别>");
 			using (Dialogs d = new Dialogs().On("DialogForm", f => FileName(manager, "openFileDialog", sList)).Answer(DialogResult.Yes))
 			{
 				Click(manager, "menuItemOpenLocalFile_Click");
@@ -165,7 +165,7 @@ namespace Client.Tests
 				Click(manager, "menuItemSaveServerFile_Click");
 				d.Done();
 			}
-			Assert.Empty(Items(manager));
+			Assert.Equal(new[] { "旧二" }, Items(manager));
 			Click(manager, "menuItemSaveLocalFile_Click");
 			XmlDocument exported = new XmlDocument();
 			exported.Load(sList);
@@ -174,7 +174,7 @@ namespace Client.Tests
 			Assert.Null(exported.SelectSingleNode("//项[@名称='旧']"));
 			File.Delete(sList);
 
-			// The operator with the right sees the query, fills its parameters and runs it.
+			// The operator with the right sees the query (not 旧二), fills its parameters and runs it.
 			LogInOperator("listViewQuery", QueryTitle);
 			Assert.Equal(new[] { "商品" }, Names(Program.Node("全部查询")));
 			Control panel = Program.Select(Program.Node("全部查询", "商品", QueryTitle));
