@@ -190,6 +190,17 @@ namespace Common
 			}
 		}
 
+		// Mono's DataGrid does not take in the rows its list got before the grid had a handle
+		// (a form filled before it is shown): the list is bound again when the handle is made.
+		protected override void OnHandleCreated(EventArgs e)
+		{
+			base.OnHandleCreated(e);
+			if(m_DataView==null)
+				return;
+			base.DataSource=null;
+			base.DataSource=m_DataView;
+		}
+
 		protected override bool ProcessDialogKey(System.Windows.Forms.Keys keyData)
 		{
 			try

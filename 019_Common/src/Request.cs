@@ -40,7 +40,9 @@ namespace Common
 
 		private void SetService(System.Web.Services.Protocols.SoapHttpClientProtocol service, string sFile)
 		{
-			service.Url = m_sURL + sFile;
+			// 没有地址(Global.InitRequest(""), 如试用期满)时不能连到服务器, 调用时返回错误
+			if (m_sURL != "")
+				service.Url = m_sURL + sFile;
 			service.CookieContainer = m_Cookies;
 		}
 

@@ -809,8 +809,9 @@ namespace XControls {
 				m_SrcTable.Rows.Clear();
 				m_SrcTable.AcceptChanges();
 				// Reset expects LoadTemplate to have run, since both tables are used here without
-				// null checks.
-				srcGrid.CurrentRowIndex=0;
+				// null checks. Before the form is first shown the grid has no handle (Mono refuses
+				// the current row then) and starts on row 0 anyway.
+				if(srcGrid.IsHandleCreated) srcGrid.CurrentRowIndex=0;
 			}
 			// 清除读入数据表
 			m_DesTable.Rows.Clear();	// 从表中删除所有的内容
@@ -818,7 +819,7 @@ namespace XControls {
 			if(!IsCouple&&!Locked) AppendNullRow(m_DesTable);
 			// 改变颜色
 			Color c=Color.FromKnownColor(KnownColor.Window);
-			desGrid.CurrentRowIndex=0;
+			if(desGrid.IsHandleCreated) desGrid.CurrentRowIndex=0;
 			desGrid.BackgroundColor=c;
 			desGrid.BackColor=c;
 			// 清除修改
