@@ -664,6 +664,7 @@ namespace XControls
 			m_sProofDate = Common.Global.LogDate.ToString("yyyy-MM-dd");
 			m_sProofAuditName = "";
 			m_sSourceNo = "";
+			m_sProofXml = null;
 			操作员.ChangeValue(Common.Global.OperatorNo);
 			panelTitle.Refresh();
 		}
@@ -851,14 +852,13 @@ namespace XControls
 
 			if (!SaveProof()) return;
 
-			// The result of CheckSourceDetail is not passed on, and ProofAdded always receives
-			// true from here. This is raised after every successful save, including one where
-			// nothing was modified.
+			// This is raised after every successful save, including one where nothing was
+			// modified; the source row leaves the list only when all of it is taken (as in AuditProof).
 			bool bLog = CheckSourceDetail();
 
 			// 通知资金事项已经产生
 			if (ProofAdded != null)
-				ProofAdded(m_State.ToString(), m_sProofXml, true);
+				ProofAdded(m_State.ToString(), m_sProofXml, bLog);
 
 		}
 
@@ -1423,6 +1423,8 @@ namespace XControls
 
 			// 由于以上函数会引起单据状态的变化，所以单据内容必须放在这里
 			SetXmlDoc(sProofXml);
+			// 审核/红冲后通知目录的是这张单据, 与保存后的格式相同
+			m_sProofXml = "<单据组>" + sProofXml + "</单据组>";
 
 			AfterShowProof();
 

@@ -39,17 +39,17 @@ namespace Client.Tests
 		}
 
 		/// <summary>
-		/// The jobs of one proof type: the list of a day, 新开单据 with a number from 自动编号, a row
-		/// added (Enter) and edited (double click) in the row form, 保存 (F3), reopened with the same
-		/// header and rows, F12, F10, 审核 (F8) and 红冲 (F9) refused, 删除单据 of an unaudited one; a
-		/// required field left empty is refused with the form's message (sRequired: a header field,
-		/// "行." and a field of the row form).
+		/// The jobs of one proof type: 新开单据, a row added (Enter) and edited (double click) in the
+		/// row form, 保存 (F3) with a number from 自动编号, F2 and the next number; the list of a day;
+		/// reopened with the same header and rows, F12, F10, 审核 (F8), 红冲 (F9) refused; 删除单据 of
+		/// an unaudited one. A required field left empty is refused with the form's message
+		/// (sRequired: a header field, or "行." and a field of the row form).
 		/// </summary>
 		static void Jobs(string sTitle, string sPrefix, string[] header, string[] row, string sRequired, params string[] related)
 		{
 			D.Select("单据", "人员培训", sTitle);
 			string sForm = "Proof" + sTitle, sRow = sForm + "行";
-			string sNo = null, sRefused = null;
+			string sNo = null, sNo2 = null, sRefused = null;
 			string[] edited = { row.First(s => !s.Contains("@")) + "改" };
 			bool bInRow = sRequired.StartsWith("行.");
 			D.New(
@@ -67,6 +67,13 @@ namespace Client.Tests
 					EditRow(f, 0);
 					Key(f, Keys.F3);
 					sNo = (string)Field(f, "m_sProofNo");
+					// F2: the next document in the same window.
+					Key(f, Keys.F2);
+					Assert.Empty(Rows(f));
+					Fill(f, header);
+					Row(f, 0);
+					Key(f, Keys.F3);
+					sNo2 = (string)Field(f, "m_sProofNo");
 					f.Close();
 				}),
 				On(sRow, r =>
@@ -77,8 +84,10 @@ namespace Client.Tests
 					OK(r);
 				}),
 				On("MessageBoxForm", m => { sRefused = (string)Field(m, "msgbox_text"); m.DialogResult = DialogResult.OK; }),
-				On(sRow, r => { Fill(r, edited); OK(r); }));
+				On(sRow, r => { Fill(r, edited); OK(r); }),
+				On(sRow, r => { Fill(r, row); OK(r); }));
 			Assert.Matches("^" + sPrefix + Common.Global.LogDate.ToString("yyMM") + "[0-9]{4}$", sNo);
+			Assert.Equal(long.Parse(sNo.Substring(4)) + 1, long.Parse(sNo2.Substring(4)));
 			Assert.Equal("“" + sRequired.Replace("行.", "") + "”中必须输入有效值。", sRefused);
 
 			// The list of another day does not show it, today's does.
@@ -120,9 +129,6 @@ namespace Client.Tests
 			D.Delete(sNo);
 			Assert.Equal(new[] { "此单据不能删除." }, D.Messages);
 			Assert.NotNull(D.Listed(sNo));
-			string sNo2 = null;
-			D.New(On(sForm, f => { Fill(f, header); Row(f, 0); Key(f, Keys.F3); sNo2 = (string)Field(f, "m_sProofNo"); f.Close(); }),
-				On(sRow, r => { Fill(r, row); OK(r); }));
 			Assert.NotNull(D.Listed(sNo2));
 			D.Delete(sNo2);
 			Assert.Null(D.Listed(sNo2));
@@ -172,6 +178,46 @@ namespace Client.Tests
 			Jobs("员工培训记录表", "PXJL", new[] { "培训主题=GSP培训", "记录人=@P01", "负责人=@P01", "负责人1=@P02" },
 				new[] { "职员=@P02", "培训中表现=积极", "考核结果=合格" }, "负责人1",
 				"职员名称=李四", "部门=营业部", "职务=组长");
+		}
+
+		// The server's rules under the forms (Order: New, LoadHeader, Save, Audit, Red, Dir), for a
+		// template with an 审核 and no 红冲 postings: an audited document is not changed again; 红冲
+		// takes only an audited one, marks it 冲 and adds its 红 counterpart with a new number.
+		[Fact]
+		public void 单据的保存审核红冲规则()
+		{
+			Assert.NotNull(D);
+			Common.Request r = Common.Global.Request;
+			string sError, sXml;
+			string sDate = Common.Global.LogDateString;
+			Assert.True(r.ProofNew("<单据组><项 名称='员工健康档案' 编号='' 日期='" + sDate + "' 档案编号='R-1'><操作员 编号='P01' 名称='张三'/>"
+				+ "<明细 名称='明细'><行 行号='0' 职员='P02'/></明细></项></单据组>", out sXml), sXml);
+			System.Xml.XmlDocument doc = new System.Xml.XmlDocument();
+			doc.LoadXml(sXml);
+			System.Xml.XmlElement el = (System.Xml.XmlElement)doc.DocumentElement.FirstChild;
+			string sNo = el.GetAttribute("编号");
+			Assert.True(r.ProofGetHeader(sNo, out sXml, out sError), sError);
+			Assert.Contains("R-1", sXml);
+			Assert.DoesNotContain("明细", sXml);
+
+			string sAudit = "<单据组><项 名称='员工健康档案' 编号='" + sNo + "' 审核员='张三' 审核员编号='P01'/></单据组>";
+			Assert.False(r.Red(sAudit, out sError));
+			Assert.Equal("单据不能红冲", sError);
+			Assert.True(r.ProofAudit(sAudit, out sError), sError);
+			Assert.False(r.ProofSave(doc.OuterXml, out sError));
+			Assert.Equal("单据不能修改", sError);
+			Assert.False(r.ProofAudit(sAudit, out sError));
+			Assert.True(r.Red(sAudit, out sError), sError);
+
+			int nCount;
+			DataSet ds = r.ProofDir("<单据查询条件><单据类型 名称='员工健康档案'/><日期 开始='" + sDate + "' 结束='"
+				+ Common.Global.LogDate.AddDays(1).ToString("yyyy-MM-dd") + "'/></单据查询条件>", 5000, out nCount, out sError);
+			DataRow[] rows = ds.Tables[0].Select("目录 like '%档案编号=\"R-1\"%'", "编号");
+			DataRow old = rows.First(x => (string)x["编号"] == sNo);
+			DataRow red = rows.First(x => ((string)x["目录"]).Contains("红冲原单=\"" + sNo + "\""));
+			Assert.Equal("冲", old["状态"]);
+			Assert.Equal("红", red["状态"]);
+			Assert.NotEqual(sNo, red["编号"]);
 		}
 	}
 }
