@@ -120,6 +120,7 @@ namespace Client.Tests
 		// Any message box with no step of its own is answered OK.
 		public Dialogs AnswerAny() { m_bAnyMessage = true; return this; }
 		bool m_bAnyMessage;
+		public bool Expired;
 
 		public Dialogs()
 		{
@@ -138,6 +139,14 @@ namespace Client.Tests
 				if (!Messages.Contains((string)Program.Field(f, "msgbox_text")))
 					Messages.Add((string)Program.Field(f, "msgbox_text"));
 			Form form = forms.LastOrDefault(f => f.Modal);
+			// The trial's expiry check (XFormProof.CheckLoginDate) and what fails after it (its
+			// request has no address) are answered OK; the caller logs in again (Expired).
+			if (form != null && form.GetType().Name == "MessageBoxForm" && (Expired || ((string)Program.Field(form, "msgbox_text")).StartsWith("本系统超过了使用期限")))
+			{
+				Expired = true;
+				form.DialogResult = DialogResult.OK;
+				return;
+			}
 			if (form != null && (DateTime.Now > m_End || m_Error != null))
 			{
 				// given up: the dialogs are left without saving

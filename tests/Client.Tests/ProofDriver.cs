@@ -1,9 +1,8 @@
 using System;
-using System.Collections.Generic;
 using System.Data;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
+using AccountTools;
 using Common;
 using XControls;
 using Xunit;
@@ -11,156 +10,122 @@ using Xunit;
 namespace Client.Tests
 {
 	/// <summary>
-	/// Drives proof types as the program joins them: the main window's desktop tree (the 单据 node,
-	/// NodeProof) → XDirProof → the form from the template's DLL/Class → the server. Modal windows
-	/// (the proof form, its row form, pickers, message boxes) are answered by a timer on the test
-	/// thread, one queued step per window; a step may open the next window and go on when it closes.
-	/// The trial version's expiry check (XFormProof.CheckLoginDate) stays in force: when its message
-	/// shows, it is closed, the login is made again and the action is run again.
+	/// Drives proof types as the program joins them: the desktop's 单据 node (NodeProof) → XDirProof
+	/// → the form of the template's DLL/Class → the server, logged in as an operator with 单据
+	/// rights. Modal windows (the proof form, its row form, pickers, message boxes) are answered in
+	/// order by Dialogs steps; a step may open the next window and go on when it closes. The trial's
+	/// expiry check (XFormProof.CheckLoginDate, when a proof form is made or a new one opened) stays
+	/// in force: its message is closed, the login made again and the action run again.
 	/// </summary>
 	class ProofDriver
 	{
-		public static readonly string Url = Environment.GetEnvironmentVariable("ERP_SERVER_URL") ?? "http://127.0.0.1:8080/ERPWebService/";
-		const BindingFlags Any = BindingFlags.Instance | BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public;
-		const string Expiry = "本系统超过了使用期限";
-
 		readonly string m_sAccount, m_sUser, m_sPassword;
-		readonly FormStartup m_Main;
 		TreeNode m_Node;
-		readonly Queue<KeyValuePair<string, Action<Form>>> m_Steps = new Queue<KeyValuePair<string, Action<Form>>>();
 		/// <summary>Texts of the message boxes shown while the last action ran.</summary>
-		public readonly List<string> Messages = new List<string>();
-		bool m_bExpired;
-		Exception m_Error;
-		bool m_bAnswerAll;
+		public System.Collections.Generic.List<string> Messages;
 
-		#region 账套, 职员, 操作员和权限
 		/// <summary>
-		/// The account set of a test area (made as DalnoTro makes it, administrator admin), the 岗位 and
-		/// 职员 records the pickers show, the operator login of the first 职员 and its 单据 rights for
-		/// the given proof names; then the main window, logged in as that operator.
-		/// 职员 records: "编号 名称 部门 岗位编号", e.g. "P01 张三 质管部 01".
+		/// The account set of a test area (管理员's password is the set's name). Made by 管理员 as the
+		/// 基础信息 forms make them, when missing: the posts ("编号 名称") and the employees ("编号 名称
+		/// 部门 岗位编号"; the first is the operator, login its 编号 in lower case); then 用户权限设置
+		/// gives the operator every right on the proofs (desktop titles), and the operator logs in.
 		/// </summary>
 		public ProofDriver(string sAccount, string[] posts, string[] employees, string[] proofs)
 		{
-			ClientFolder.Use();
 			m_sAccount = sAccount;
-			string sError;
-			Request admin = new Request(Url);
-			if (!admin.CreateAccount(sAccount, "医药总店", sAccount, 25, 12, DateTime.Today, "admin", "admin", out sError))
-				Assert.Equal("账套已经存在", sError);
-			Assert.NotNull(admin.Login("admin", "admin", sAccount, out sError));
-			// As the 岗位 and 职员 forms save them (FormPostEdit, FormEmployee); kept across runs.
+			Program.CreateAccount(sAccount, "管理员", sAccount);
+			Program.LogIn(sAccount, "管理员", sAccount);
 			foreach (string s in posts)
 			{
 				string[] v = s.Split(' ');
-				Added(admin.FoundationAdd("岗位", "", "<单据组><项 编号='" + v[0] + "' 子类='' 名称='" + v[1] + "' 禁止='N'/></单据组>", out sError), sError);
+				if (Foundation.Property("岗位", v[0], "名称") == "")
+					NewRecord("岗位", "FormPostEdit", "编号", v[0], "名称", v[1]);
 			}
-			foreach (string s in employees)
+			string[] op = employees[0].Split(' ');
+			m_sUser = op[0].ToLower();
+			m_sPassword = op[0] + "pwd";
+			for (int i = 0; i < employees.Length; i++)
 			{
-				string[] v = s.Split(' ');
-				Added(admin.FoundationAdd("职员", "", "<单据组><项 编号='" + v[0] + "' 子类='' 名称='" + v[1] + "' 部门='" + v[2] + "' 岗位编号='" + v[3]
-					+ "' 性别='男' 出生='1970-01-01' 工作时间='1990-07-01' 职务='组长' 职称='药师' 禁止='N'/></单据组>", out sError), sError);
+				string[] v = employees[i].Split(' ');
+				if (Foundation.Property("职员", v[0], "名称") != "")
+					continue;
+				if (i == 0)
+					LoginRightsTests.NewOperator(v[0], v[1], v[3], m_sUser, m_sPassword);
+				else
+					NewRecord("职员", "FormEmployee", "编号", v[0], "名称", v[1], "身份证号码", "1", "电话", "1", "零售最低折扣", "90",
+						"部门", v[2], "职务", "组长", "职称", "药师", "岗位编号", v[3]);
 			}
-			string sOperator = employees[0].Split(' ')[0];
-			m_sUser = sOperator.ToLower();
-			m_sPassword = sOperator + "pwd";
-			Added(admin.AddUser(sOperator, m_sUser, m_sPassword, out sError), sError);
-			// The 单据 rights XDirProof reads (GetNameUserCredence: 查看 新建 审核 红冲).
-			string sRights = "<权限组>";
+			CtrlUserCredence panel = (CtrlUserCredence)Program.Select(Program.Node("其它", "用户权限设置"));
 			foreach (string sProof in proofs)
-				sRights += "<项 名称='" + sProof + "'><职员 编号='" + sOperator + "' 查看='Y' 新建='Y' 审核='Y' 红冲='Y'/></项>";
-			Assert.True(admin.SaveNameCredence("单据", sRights + "</权限组>", out sError), sError);
+				LoginRightsTests.Give(panel, "listViewProof", sProof, "查看,新建,审核,红冲", "职员/" + op[0]);
+			Program.LogIn(sAccount, m_sUser, m_sPassword);
+		}
 
-			// As Entry.Main: the main window from XControls.dll, the login, Init.
-			Environment.CurrentDirectory = AppDomain.CurrentDomain.BaseDirectory;
-			MethodInfo load = typeof(Jalrerix.Entry).GetMethod("LoadMainForm", Any);
-			m_Main = (FormStartup)((IAppStartupForm)load.Invoke(null, null)).Form;
-			Global.MainForm = m_Main;
-			// The main window's other nodes (查询, 报表) may show their own errors: they are closed.
-			m_bAnswerAll = true;
-			Run(() =>
+		/// <summary>Logs the operator in again when another test area has logged in since.</summary>
+		public void LogIn()
+		{
+			if (Global.AccountName != m_sAccount || Global.UserName != m_sUser)
+				Program.LogIn(m_sAccount, m_sUser, m_sPassword);
+		}
+
+		// 新建 in a foundation node's list, its form filled and saved (no further new one).
+		static void NewRecord(string sType, string sForm, params string[] fields)
+		{
+			XDirFoundation dir = (XDirFoundation)Program.Select(Program.Node("基础信息", sType));
+			using (Dialogs d = new Dialogs().On(sForm, f => { FoundationJobTests.Fill(f, fields); FoundationJobTests.Save(f); }).Answer(DialogResult.No))
 			{
-				Assert.True(Global.Login(Url, sAccount, m_sUser, m_sPassword, out sError), sError);
-				Assert.True(((IAppStartupForm)m_Main).Init());
-			});
-			m_bAnswerAll = false;
-			m_Main.Show();
-			Application.DoEvents();
+				Program.Call(dir, "NewFoundation");
+				d.Done();
+			}
 		}
-
-		static void Added(bool bAdded, string sError)
-		{
-			Assert.True(bAdded || sError.Contains("已经存在"), sError);
-		}
-
-		void LogInAgain()
-		{
-			string sError;
-			Assert.True(Global.Login(Url, m_sAccount, m_sUser, m_sPassword, out sError), sError);
-		}
-		#endregion
 
 		#region 桌面节点和目录
-		/// <summary>Selects the desktop node of a proof type: its XDirProof loads the template and the form.</summary>
-		public void Select(params string[] path)
+		/// <summary>Selects a proof type's desktop node: its XDirProof loads the template and makes the form.</summary>
+		public void Select(params string[] titles)
 		{
-			TreeView tree = (TreeView)Field(m_Main, "treeView");
-			TreeNode node = tree.Nodes[0];
-			foreach (string s in path)
-				node = node.Nodes.Cast<TreeNode>().First(n => n.Text == s);
-			m_Node = node;
-			Run(() =>
-			{
-				tree.SelectedNode = tree.Nodes[0];
-				tree.SelectedNode = m_Node;
-			}, true);
+			m_Node = Program.Node(titles);
+			Assert.NotNull(m_Node);
+			Run(() => Program.Select(m_Node));
 		}
 
 		public XDirProof Dir { get { return (XDirProof)((IXNode)m_Node.Tag).Panel; } }
-		public XFormProof Form { get { return (XFormProof)Field(Dir, "m_Form"); } }
 		/// <summary>The 完成单据 list as shown (the 删 state hidden).</summary>
-		public DataView List { get { return ((DataTable)Field(Dir, "m_DirTable")).DefaultView; } }
+		public DataView List { get { return ((DataTable)Program.Field(Dir, "m_DirTable")).DefaultView; } }
 		public DataRowView Listed(string sNo) { return List.Cast<DataRowView>().FirstOrDefault(r => (string)r["编号"] == sNo); }
 
 		/// <summary>The list of a day (the date picker of 完成单据).</summary>
 		public void ListDate(DateTime date)
 		{
-			Run(() => ((DateTimePicker)Field(Dir, "dateTimePicker1")).Value = date);
+			Run(() => ((DateTimePicker)Program.Field(Dir, "dateTimePicker1")).Value = date);
 		}
 
 		/// <summary>刷新单据: the list read again.</summary>
 		public void RefreshList()
 		{
-			Run(() => ((Button)Field(Dir, "buttonRefresh1")).PerformClick());
+			Run(() => ((Button)Program.Field(Dir, "buttonRefresh1")).PerformClick());
 		}
 
 		/// <summary>新开单据: the form opens with a new document; the steps answer it.</summary>
 		public void New(params Step[] steps)
 		{
-			Run(() => ((Button)Field(Dir, "button1")).PerformClick(), steps);
+			Run(() => ((Button)Program.Field(Dir, "button1")).PerformClick(), steps);
 		}
 
 		/// <summary>Double click on a listed document: the form shows it.</summary>
 		public void Open(string sNo, params Step[] steps)
 		{
-			Run(() =>
-			{
-				DataGrid grid = (DataGrid)Field(Dir, "dataGrid");
-				grid.CurrentRowIndex = List.Cast<DataRowView>().ToList().FindIndex(r => (string)r["编号"] == sNo);
-				Call(grid, "OnDoubleClick", EventArgs.Empty);
-			}, steps);
+			Run(() => { Current(sNo); Program.Call(Program.Field(Dir, "dataGrid"), "OnDoubleClick", EventArgs.Empty); }, steps);
 		}
 
-		/// <summary>删除单据 on a listed document (context menu), answering its question with Yes.</summary>
+		/// <summary>删除单据 (context menu) on a listed document, its question answered Yes.</summary>
 		public void Delete(string sNo)
 		{
-			Run(() =>
-			{
-				DataGrid grid = (DataGrid)Field(Dir, "dataGrid");
-				grid.CurrentRowIndex = List.Cast<DataRowView>().ToList().FindIndex(r => (string)r["编号"] == sNo);
-				((MenuItem)Field(Dir, "menuItemDeleteProof")).PerformClick();
-			}, Answer(DialogResult.Yes));
+			Run(() => { Current(sNo); ((MenuItem)Program.Field(Dir, "menuItemDeleteProof")).PerformClick(); }, Answer(DialogResult.Yes));
+		}
+
+		void Current(string sNo)
+		{
+			((DataGrid)Program.Field(Dir, "dataGrid")).CurrentRowIndex = List.Cast<DataRowView>().ToList().FindIndex(r => (string)r["编号"] == sNo);
 		}
 		#endregion
 
@@ -171,168 +136,80 @@ namespace Client.Tests
 			public Action<Form> Act;
 		}
 
-		/// <summary>A step on the window of type T (matched by class name).</summary>
-		public static Step On<T>(Action<T> act) where T : Form
-		{
-			return new Step { Type = typeof(T).Name, Act = f => act((T)f) };
-		}
-
+		/// <summary>A step on the window of that class name (MessageBoxForm for a message box).</summary>
 		public static Step On(string sType, Action<Form> act)
 		{
 			return new Step { Type = sType, Act = act };
 		}
 
-		/// <summary>Answers a message box (its text is kept in Messages).</summary>
+		public static Step On<T>(Action<T> act) where T : Form
+		{
+			return On(typeof(T).Name, f => act((T)f));
+		}
+
 		public static Step Answer(DialogResult result)
 		{
 			return On("MessageBoxForm", f => f.DialogResult = result);
 		}
 
 		/// <summary>
-		/// Runs an action that opens modal windows, answering them with the steps in order. When the
-		/// expiry check fires, the login is made again and the action (with all its steps) is run again;
-		/// bReselect: the check fired while the form was made, so the node is selected again.
+		/// Runs an action that opens modal windows, answered by the steps in order. After the expiry
+		/// check the login is made again and the action (selecting the node again makes the form
+		/// again) run again.
 		/// </summary>
-		void Run(Action act, bool bReselect, params Step[] steps)
+		void Run(Action act, params Step[] steps)
 		{
-			Messages.Clear();
 			for (int i = 0; ; i++)
 			{
 				Assert.True(i < 20, "expiry check every time");
-				m_Steps.Clear();
-				foreach (Step s in steps)
-					m_Steps.Enqueue(new KeyValuePair<string, Action<Form>>(s.Type, s.Act));
-				m_bExpired = false;
-				m_Error = null;
-				using (Timer timer = new Timer())
+				// Message boxes with no step of their own (other areas' errors, as 查询 nodes' in the
+				// F10 window) are answered OK and kept in Messages.
+				using (Dialogs d = new Dialogs().AnswerAny())
 				{
-					DateTime end = DateTime.Now.AddSeconds(60);
-					timer.Interval = 100;
-					timer.Tick += delegate { Tick(end); };
-					timer.Start();
+					foreach (Step s in steps)
+						d.On(s.Type, s.Act);
 					act();
+					Messages = d.Messages;
+					if (!d.Expired)
+					{
+						d.Done();
+						return;
+					}
 				}
-				if (m_Error != null)
-					throw new Exception(m_Error.ToString() + " (after: " + string.Join(" / ", Messages) + ")", m_Error);
-				if (!m_bExpired)
-					break;
-				LogInAgain();
-				if (!bReselect)
-					continue;
-				// Made again only when the node is selected again.
-				TreeView tree = (TreeView)Field(m_Main, "treeView");
-				tree.SelectedNode = tree.Nodes[0];
+				string sError;
+				Assert.True(Global.Login(Program.Url, m_sAccount, m_sUser, m_sPassword, out sError), sError);
 			}
-			Assert.True(m_Steps.Count == 0, "window not reached: " + (m_Steps.Count > 0 ? m_Steps.Peek().Key : "") + " after " + string.Join(" / ", Messages));
-		}
-
-		public void Run(Action act, params Step[] steps)
-		{
-			Run(act, false, steps);
-		}
-
-		void Tick(DateTime end)
-		{
-			Form[] forms = Application.OpenForms.Cast<Form>().Where(f => f.Visible).ToArray();
-			// Mono's finalizer of an undisposed dialog lays out its disposed owner and kills the test host
-			foreach (Form f in forms)
-				GC.SuppressFinalize(f);
-			Form top = forms.LastOrDefault();
-			if (top == null)
-				return;
-			bool bMessage = top.GetType().Name == "MessageBoxForm";
-			if (bMessage)
-			{
-				string s = (string)Field(top, "msgbox_text");
-				if (Messages.Count == 0 || Messages[Messages.Count - 1] != s)
-					Messages.Add(s);
-				// The expiry check, and what fails after it (its request has no address), are closed.
-				if (s.StartsWith(Expiry))
-					m_bExpired = true;
-			}
-			if ((m_bExpired || m_bAnswerAll) && bMessage)
-			{
-				top.BeginInvoke((Action)(() => top.DialogResult = DialogResult.OK));
-				return;
-			}
-			// After a failed step (or past the time) every window is closed, unsaved.
-			if (m_Error == null && DateTime.Now > end)
-				m_Error = new TimeoutException("no step for " + top.GetType().Name);
-			if (m_Error != null)
-			{
-				top.BeginInvoke((Action)(() => { top.DialogResult = bMessage ? DialogResult.No : DialogResult.Cancel; top.Close(); }));
-				return;
-			}
-			if (m_Steps.Count == 0 || m_Steps.Peek().Key != top.GetType().Name)
-				return;
-			Action<Form> act = m_Steps.Dequeue().Value;
-			// Posted, so that the timer ticks on in a window the step opens.
-			top.BeginInvoke((Action)(() =>
-			{
-				try
-				{
-					act(top);
-				}
-				catch (Exception e)
-				{
-					if (m_Error == null)
-						m_Error = e is TargetInvocationException ? e.InnerException : e;
-				}
-			}));
 		}
 		#endregion
 
 		#region 窗体上的操作
-		public static object Field(object o, string name)
-		{
-			for (Type t = o.GetType(); t != null; t = t.BaseType)
-			{
-				FieldInfo fi = t.GetField(name, Any | BindingFlags.DeclaredOnly);
-				if (fi != null)
-					return fi.GetValue(o);
-			}
-			throw new MissingFieldException(o.GetType().Name, name);
-		}
-
-		public static object Call(object o, string name, params object[] args)
-		{
-			for (Type t = o.GetType(); t != null; t = t.BaseType)
-			{
-				MethodInfo mi = t.GetMethods(Any | BindingFlags.DeclaredOnly).FirstOrDefault(m => m.Name == name && m.GetParameters().Length == args.Length);
-				if (mi != null)
-					return mi.Invoke(o, args);
-			}
-			throw new MissingMethodException(o.GetType().Name, name);
-		}
-
-		/// <summary>A key pressed in a window (its KeyDown handlers: F2…F12 on a proof form, Enter in a row form).</summary>
+		/// <summary>A key pressed in a window (its KeyDown handlers: F2…F12 on a proof form, Enter).</summary>
 		public static void Key(Control c, Keys key)
 		{
-			Call(c, "OnKeyDown", new KeyEventArgs(key));
+			Program.Call(c, "OnKeyDown", new KeyEventArgs(key));
 		}
 
-		/// <summary>Text typed into a field of a form (XTextBox, XDateTimePicker, XFoundation...).</summary>
+		/// <summary>Text typed into a field of a form.</summary>
 		public static void Text(Form f, string sName, string sText)
 		{
-			((Control)Field(f, sName)).Text = sText;
+			((Control)Program.Field(f, sName)).Text = sText;
 		}
 
-		/// <summary>A picker: the code typed into it and Enter, as the row form's Enter handler selects.</summary>
+		/// <summary>A picker (XFoundation): its code typed and Enter, as the forms' Enter handlers select.</summary>
 		public static void Pick(Form f, string sName, string sNo)
 		{
-			Control c = (Control)Field(f, sName);
+			Control c = (Control)Program.Field(f, sName);
 			f.ActiveControl = c;
 			c.Text = sNo;
 			Key(f, Keys.Enter);
 		}
 
-		/// <summary>The detail grid of a proof form.</summary>
 		public static XDetailGrid Grid(Form f)
 		{
-			return (XDetailGrid)Field(f, "明细");
+			return (XDetailGrid)Program.Field(f, "明细");
 		}
 
-		/// <summary>Enter on a row of the detail grid (the last one is the empty input row): the row form opens.</summary>
+		/// <summary>Enter on a row of the detail grid (the last is the empty input row): the row form opens.</summary>
 		public static void Row(Form f, int nRow)
 		{
 			DataGrid grid = Grid(f).DesGrid;
@@ -345,19 +222,20 @@ namespace Client.Tests
 		{
 			DataGrid grid = Grid(f).DesGrid;
 			grid.CurrentRowIndex = nRow;
-			Call(grid, "OnDoubleClick", EventArgs.Empty);
+			Program.Call(grid, "OnDoubleClick", EventArgs.Empty);
 		}
 
-		/// <summary>The row form's 确认 button.</summary>
+		/// <summary>The row form's 确认.</summary>
 		public static void OK(Form f)
 		{
-			((Button)Field(f, "btnOK")).PerformClick();
+			((Button)Program.Field(f, "btnOK")).PerformClick();
 		}
 
-		/// <summary>The rows of the detail grid (without the empty input row).</summary>
+		/// <summary>The rows of the detail grid, without the empty input row (key " ").</summary>
 		public static DataRow[] Rows(Form f)
 		{
-			return Grid(f).DesTable.Rows.Cast<DataRow>().Where(r => (r["行号"] as string) != " ").ToArray();
+			DataTable dt = Grid(f).DesTable;
+			return dt.Rows.Cast<DataRow>().Where(r => !dt.PrimaryKey.All(c => " ".Equals(r[c]))).ToArray();
 		}
 		#endregion
 	}

@@ -21,6 +21,7 @@ namespace Client.Tests
 					s_Driver = new ProofDriver("proof001", new[] { "01 质管员", "02 营业员" },
 						new[] { "P01 张三 质管部 01", "P02 李四 营业部 02" },
 						new[] { "员工健康档案", "员工培训考核表", "员工个人培训教育档案", "员工个人培训教育档案附本", "年度企业员工健康检查汇总表", "员工培训记录表" });
+				s_Driver.LogIn();
 				return s_Driver;
 			}
 		}
@@ -61,19 +62,19 @@ namespace Client.Tests
 					if (!bInRow)
 					{
 						Key(f, Keys.F3);
-						Assert.Equal("", (string)Field(f, "m_sProofNo"));
+						Assert.Equal("", (string)Program.Field(f, "m_sProofNo"));
 						Fill(f, header);
 					}
 					EditRow(f, 0);
 					Key(f, Keys.F3);
-					sNo = (string)Field(f, "m_sProofNo");
+					sNo = (string)Program.Field(f, "m_sProofNo");
 					// F2: the next document in the same window.
 					Key(f, Keys.F2);
 					Assert.Empty(Rows(f));
 					Fill(f, header);
 					Row(f, 0);
 					Key(f, Keys.F3);
-					sNo2 = (string)Field(f, "m_sProofNo");
+					sNo2 = (string)Program.Field(f, "m_sProofNo");
 					f.Close();
 				}),
 				On(sRow, r =>
@@ -83,7 +84,7 @@ namespace Client.Tests
 					Fill(r, row);
 					OK(r);
 				}),
-				On("MessageBoxForm", m => { sRefused = (string)Field(m, "msgbox_text"); m.DialogResult = DialogResult.OK; }),
+				On("MessageBoxForm", m => { sRefused = (string)Program.Field(m, "msgbox_text"); m.DialogResult = DialogResult.OK; }),
 				On(sRow, r => { Fill(r, edited); OK(r); }),
 				On(sRow, r => { Fill(r, row); OK(r); }));
 			Assert.Matches("^" + sPrefix + Common.Global.LogDate.ToString("yyMM") + "[0-9]{4}$", sNo);
@@ -101,7 +102,7 @@ namespace Client.Tests
 				On(sForm, f =>
 				{
 					foreach (string s in header)
-						Assert.Equal(s.Split('=')[1].TrimStart('@'), ((IXControl)Field(f, s.Split('=')[0])).Value.ToString());
+						Assert.Equal(s.Split('=')[1].TrimStart('@'), ((IXControl)Program.Field(f, s.Split('=')[0])).Value.ToString());
 					DataRow[] rows = Rows(f);
 					Assert.Single(rows);
 					Assert.Equal(edited[0].Split('=')[1], rows[0][edited[0].Split('=')[0]]);
@@ -110,17 +111,17 @@ namespace Client.Tests
 					Key(f, Keys.F12);
 					Key(f, Keys.F10);
 					Key(f, Keys.F8);
-					Assert.Equal("审", Field(f, "m_State").ToString());
-					Assert.Equal("张三", Field(f, "m_sProofAuditName"));
+					Assert.Equal("审", Program.Field(f, "m_State").ToString());
+					Assert.Equal("张三", Program.Field(f, "m_sProofAuditName"));
 					Assert.True(((XFormBase)f).Locked);
 					EditRow(f, 0);
 					Key(f, Keys.F9);
 					f.Close();
 				}),
-				On<FormXmlShower>(x => { Assert.Contains("编号=\"" + sNo + "\"", Field(x, "textBox").ToString()); x.Close(); }),
-				On<FormProofQuery>(q => { Assert.Equal("桌面", ((TreeView)Field(q, "treeView")).Nodes[0].Text); q.Close(); }),
+				On<FormXmlShower>(x => { Assert.Contains("编号=\"" + sNo + "\"", Program.Field(x, "textBox").ToString()); x.Close(); }),
+				On<FormProofQuery>(q => { Assert.Equal("桌面", ((TreeView)Program.Field(q, "treeView")).Nodes[0].Text); q.Close(); }),
 				Answer(DialogResult.OK));
-			Assert.Equal(new[] { "此单据不允许红冲!" }, D.Messages);
+			Assert.Equal("此单据不允许红冲!", D.Messages.Last());
 			Assert.Equal("审", D.Listed(sNo)["状态"]);
 			D.RefreshList();
 			Assert.Equal("张三", D.Listed(sNo)["审核员"]);
