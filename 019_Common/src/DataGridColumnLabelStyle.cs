@@ -10,6 +10,12 @@ namespace Common
 		public DataGridColumnLabelStyle()
 		{
 			ReadOnly = true;
+			NullText = "";
+		}
+
+		// 像标签一样只显示, 不出现编辑框: 焦点留在表格上, 回车和双击由表格的事件处理
+		protected override void Edit(CurrencyManager source, int rowNum, System.Drawing.Rectangle bounds, bool readOnly, string instantText, bool cellIsVisible)
+		{
 		}
 
 		public string FormatString

@@ -71,7 +71,8 @@ namespace Common
 		{
 			Tag = true;
 			// Tag records whether the grid holds focus: true on enter, false on leave.
-			if(CurrentRowIndex>=0)
+			// The current row can be past the end after the list lost rows (Mono does not move it back).
+			if(CurrentRowIndex>=0 && m_DataView!=null && CurrentRowIndex<m_DataView.Count)
 			{
 				Select(CurrentRowIndex);
 				Rectangle rc=GetCurrentCellBounds();
@@ -85,7 +86,7 @@ namespace Common
 		protected override void OnLeave(EventArgs e)
 		{
 			Tag = false;
-			if(CurrentRowIndex>=0)
+			if(CurrentRowIndex>=0 && m_DataView!=null && CurrentRowIndex<m_DataView.Count)
 			{
 				// Clear the row highlight on leave so it only shows while the grid has focus.
 				UnSelect(CurrentRowIndex);
@@ -203,6 +204,10 @@ namespace Common
 
 		protected override bool ProcessDialogKey(System.Windows.Forms.Keys keyData)
 		{
+			// Enter is the forms' own (their KeyDown handlers open the row): Mono's DataGrid would
+			// take it as a move to the next row.
+			if(keyData==System.Windows.Forms.Keys.Enter)
+				return false;
 			try
 			{
 				return base.ProcessDialogKey(keyData);

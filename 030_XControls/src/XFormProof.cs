@@ -1161,10 +1161,10 @@ namespace XControls
             if (!BeforeLoadSearch())
                 return;
 
-			// A new query form is made for each search, and it is shown modally.
+			// A new query form is made for each search, and it is shown modally; its Load fills
+			// the tree (Init).
 			m_QueryForm = new FormProofQuery();
 			
-			m_QueryForm.Init();
 			m_QueryForm.ShowDialog();
         }
 

@@ -214,7 +214,9 @@ namespace Client.Tests
 		{
 			DataGrid grid = Grid(f).DesGrid;
 			grid.CurrentRowIndex = nRow;
-			Key(grid, Keys.Enter);
+			// As a key press: what the grid's dialog-key handling leaves goes to KeyDown.
+			if (!(bool)Program.Call(grid, "ProcessDialogKey", Keys.Enter))
+				Key(grid, Keys.Enter);
 		}
 
 		/// <summary>Double click on a row of the detail grid.</summary>
