@@ -618,8 +618,10 @@ namespace XControls
 				SetDirTable(m_DirTable,ds.Tables[0]);
 			else
 				MessageBox.Show(sErrInfo);
-			dataGrid.SetDataBinding(m_DirTable.DefaultView,null);
+			// The style is named after the table before the binding, which picks the style by name
+			// (Mono does not pick it up when the name is set afterwards).
 			m_TableStyle.MappingName=m_DirTable.TableName;
+			dataGrid.SetDataBinding(m_DirTable.DefaultView,null);
 			m_DirTable.DefaultView.AllowEdit=true;
 			m_DirTable.DefaultView.AllowNew=false;
 			m_DirTable.DefaultView.AllowDelete=false;
