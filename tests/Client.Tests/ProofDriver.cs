@@ -19,7 +19,7 @@ namespace Client.Tests
 	/// </summary>
 	class ProofDriver
 	{
-		readonly string m_sAccount, m_sUser, m_sPassword;
+		readonly string m_sAccount, m_sUser, m_sPassword, m_sOperatorName;
 		TreeNode m_Node;
 		/// <summary>Texts of the message boxes shown while the last action ran.</summary>
 		public System.Collections.Generic.List<string> Messages;
@@ -43,6 +43,7 @@ namespace Client.Tests
 			}
 			string[] op = employees[0].Split(' ');
 			m_sUser = op[0].ToLower();
+			m_sOperatorName = op[1];
 			m_sPassword = op[0] + "pwd";
 			for (int i = 0; i < employees.Length; i++)
 			{
@@ -89,6 +90,8 @@ namespace Client.Tests
 		}
 
 		public XDirProof Dir { get { return (XDirProof)((IXNode)m_Node.Tag).Panel; } }
+		/// <summary>The form of the template's DLL/Class.</summary>
+		public XFormProof Form { get { return (XFormProof)Program.Field(Dir, "m_Form"); } }
 		/// <summary>The 完成单据 list as shown (the 删 state hidden).</summary>
 		public DataView List { get { return ((DataTable)Program.Field(Dir, "m_DirTable")).DefaultView; } }
 		public DataRowView Listed(string sNo) { return List.Cast<DataRowView>().FirstOrDefault(r => (string)r["编号"] == sNo); }
@@ -179,6 +182,118 @@ namespace Client.Tests
 				string sError;
 				Assert.True(Global.Login(Program.Url, m_sAccount, m_sUser, m_sPassword, out sError), sError);
 			}
+		}
+		#endregion
+
+		#region 一种单据的作业
+		// Fields "名=值"; a value "@编号" is picked (typed code and Enter).
+		static void Fill(Form f, string[] fields)
+		{
+			foreach (string s in fields)
+			{
+				string[] v = s.Split('=');
+				if (v[1].StartsWith("@"))
+					Pick(f, v[0], v[1].Substring(1));
+				else
+					Text(f, v[0], v[1]);
+			}
+		}
+
+		/// <summary>
+		/// The jobs of a proof type with rows and no red-reversal (its node by the desktop titles):
+		/// 新开单据, a row added (Enter) and edited (double click) in the row form, 保存 (F3) with a
+		/// number from 自动编号 (sPrefix, yyMM, 4 digits), F2 and the next number; the list of a day;
+		/// reopened with the same header and rows, F12, F10, 审核 (F8), 红冲 (F9) refused; 删除单据 of
+		/// an unaudited one. A required field left empty is refused with the form's message
+		/// (sRequired: a header field, or "行." and a field of the row form).
+		/// </summary>
+		public void RecordJobs(string[] path, string sPrefix, string[] header, string[] row, string sRequired, params string[] related)
+		{
+			Select(path);
+			string sForm = Form.GetType().Name, sRow = Grid(Form).RowForm.GetType().Name;
+			string sNo = null, sNo2 = null, sRefused = null;
+			string[] edited = { row.First(s => !s.Contains("@")) + "改" };
+			bool bInRow = sRequired.StartsWith("行.");
+			New(
+				On(sForm, f =>
+				{
+					if (bInRow)
+						Fill(f, header);
+					Row(f, 0);
+					if (!bInRow)
+					{
+						Key(f, Keys.F3);
+						Assert.Equal("", (string)Program.Field(f, "m_sProofNo"));
+						Fill(f, header);
+					}
+					EditRow(f, 0);
+					Key(f, Keys.F3);
+					sNo = (string)Program.Field(f, "m_sProofNo");
+					// F2: the next document in the same window.
+					Key(f, Keys.F2);
+					Assert.Empty(Rows(f));
+					Fill(f, header);
+					Row(f, 0);
+					Key(f, Keys.F3);
+					sNo2 = (string)Program.Field(f, "m_sProofNo");
+					f.Close();
+				}),
+				On(sRow, r =>
+				{
+					if (bInRow)
+						OK(r);
+					Fill(r, row);
+					OK(r);
+				}),
+				On("MessageBoxForm", m => { sRefused = (string)Program.Field(m, "msgbox_text"); m.DialogResult = DialogResult.OK; }),
+				On(sRow, r => { Fill(r, edited); OK(r); }),
+				On(sRow, r => { Fill(r, row); OK(r); }));
+			Assert.Matches("^" + sPrefix + Common.Global.LogDate.ToString("yyMM") + "[0-9]{4}$", sNo);
+			Assert.Equal(long.Parse(sNo.Substring(sPrefix.Length)) + 1, long.Parse(sNo2.Substring(sPrefix.Length)));
+			Assert.Equal("“" + sRequired.Replace("行.", "") + "”中必须输入有效值。", sRefused);
+
+			// The list of another day does not show it, today's does.
+			ListDate(Common.Global.LogDate.AddDays(-1));
+			Assert.Null(Listed(sNo));
+			ListDate(Common.Global.LogDate);
+			Assert.Equal("普", Listed(sNo)["状态"]);
+			Assert.Equal(m_sOperatorName, Listed(sNo)["操作员"]);
+
+			Open(sNo,
+				On(sForm, f =>
+				{
+					foreach (string s in header)
+						Assert.Equal(s.Split('=')[1].TrimStart('@'), ((IXControl)Program.Field(f, s.Split('=')[0])).Value.ToString());
+					DataRow[] rows = Rows(f);
+					Assert.Single(rows);
+					Assert.Equal(edited[0].Split('=')[1], rows[0][edited[0].Split('=')[0]]);
+					foreach (string s in related)
+						Assert.Equal(s.Split('=')[1], rows[0][s.Split('=')[0]]);
+					Key(f, Keys.F12);
+					Key(f, Keys.F10);
+					Key(f, Keys.F8);
+					Assert.Equal("审", Program.Field(f, "m_State").ToString());
+					Assert.Equal(m_sOperatorName, Program.Field(f, "m_sProofAuditName"));
+					Assert.True(((XFormBase)f).Locked);
+					EditRow(f, 0);
+					Key(f, Keys.F9);
+					f.Close();
+				}),
+				On<FormXmlShower>(x => { Assert.Contains("编号=\"" + sNo + "\"", Program.Field(x, "textBox").ToString()); x.Close(); }),
+				On<FormProofQuery>(q => { Assert.Equal("桌面", ((TreeView)Program.Field(q, "treeView")).Nodes[0].Text); q.Close(); }),
+				Answer(DialogResult.OK));
+			Assert.Equal("此单据不允许红冲!", Messages.Last());
+			Assert.Equal("审", Listed(sNo)["状态"]);
+			RefreshList();
+			Assert.Equal(m_sOperatorName, Listed(sNo)["审核员"]);
+
+			// An audited document is not deleted; an unaudited one is.
+			Delete(sNo);
+			Assert.Equal(new[] { "此单据不能删除." }, Messages);
+			Assert.NotNull(Listed(sNo));
+			Assert.NotNull(Listed(sNo2));
+			Delete(sNo2);
+			Assert.Null(Listed(sNo2));
 		}
 		#endregion
 
