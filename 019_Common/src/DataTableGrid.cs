@@ -123,11 +123,14 @@ namespace Common
 			}
 			set 
 			{ 
+				if(m_DataView!=null)
+					m_DataView.Table.RowChanged-=new DataRowChangeEventHandler(Table_RowChanged);
 				m_DataView=value;
 				// A null view is stored but not bound, so the previous binding stays on the base
 				// grid.
 				if(value==null)
 					return;
+				m_DataView.Table.RowChanged+=new DataRowChangeEventHandler(Table_RowChanged);
 				// A table style is built only once; later views reuse the first style, which maps
 				// by table name.
 				if(TableStyle==null)
@@ -189,6 +192,19 @@ namespace Common
 				this.TableStyles.Clear();
 				this.TableStyles.Add(m_TableStyle);
 			}
+		}
+
+		// Mono's DataGrid, when its list grows from empty, moves to the new row before it has made
+		// its rows: the layout fails inside its current-cell setter and leaves that setter's private
+		// busy flag set, and the grid then refuses every later change of the current row (no second
+		// row can be chosen). The flag is cleared once the table's row change is done.
+		private static readonly System.Reflection.FieldInfo s_SettingCurrentCell=typeof(System.Windows.Forms.DataGrid).GetField(
+			"setting_current_cell",System.Reflection.BindingFlags.NonPublic|System.Reflection.BindingFlags.Instance);
+
+		private void Table_RowChanged(object sender, DataRowChangeEventArgs e)
+		{
+			if(s_SettingCurrentCell!=null)
+				s_SettingCurrentCell.SetValue(this,false);
 		}
 
 		// Mono's DataGrid does not take in the rows its list got before the grid had a handle

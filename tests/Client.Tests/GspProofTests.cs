@@ -1,0 +1,282 @@
+using System;
+using System.Data;
+using System.Linq;
+using System.Windows.Forms;
+using Common;
+using XControls;
+using Xunit;
+using static Client.Tests.ProofDriver;
+
+namespace Client.Tests
+{
+	// Job C3 for the records of 004 台帐人事其它管理记录, 011 设备养护质量投诉管理记录 and 021 GSP, each
+	// from its desktop node through XDirProof and the form of its template's DLL/Class to the server
+	// (account set i13test).
+	public class GspProofTests
+	{
+		const string Account = "i13test";
+		const string Units = "<单位 类型=''><单位 名称='盒' 换算率='1'/><单位 名称='箱' 换算率='20'/><单位 名称='件' 换算率='1'/><单位 名称='包' 换算率='1'/><单位 名称='车' 换算率='1'/></单位>";
+
+		static ProofDriver s_D;
+		static ProofDriver D
+		{
+			get
+			{
+				if (s_D == null)
+				{
+					// The goods and the customer the pickers list, saved through the server calls
+					// FormArticle and FormCustomer make.
+					Program.CreateAccount(Account, "管理员", Account);
+					Program.LogIn(Account, "管理员", Account);
+					Add("商品", "<项 子类='' 编号='G01' 名称='阿莫西林胶囊' 通用名='阿莫西林' 规格='0.25g' 剂型='胶囊剂' 生产厂商='华北制药' 有效期='24' 默认单位='盒' 批准文号='H13'>" + Units + "</项>");
+					Add("商品", "<项 子类='' 编号='G02' 名称='维生素C注射液' 通用名='维生素C' 规格='2ml' 剂型='注射剂' 生产厂商='天津药业' 有效期='36' 默认单位='盒' 批准文号='H14'>" + Units + "</项>");
+					Add("客商", "<项 子类='客商' 编号='K01' 名称='康民医药'/>");
+					s_D = new ProofDriver(Account, new[] { "01 质管员", "02 保管员" },
+						new[] { "P01 张三 质管部 01", "P02 李四 储运部 02" },
+						new[] { "销售记录台账", "质量投诉记录", "出库复核单", "近效期药品催销表", "问题改进和措施跟踪记录", "药品销售分公司合同档案目录",
+							"退货通知单", "退货通知单总店", "培训年度计划", "库外温湿度记录", "不合格品报损审批表", "库存药品质量养护记录", "片剂类药品质量养护记录", "注射剂类药品质量养护记录",
+							"药品质量验收记录", "药品质量验收报告单", "化验原始记录", "质量信息反馈单", "药品质量信息反馈单", "药品质量复查通知单", "注射剂澄明度检查记录", "中药饮片装斗复核记录", "销后退回药品验收记录" });
+				}
+				s_D.LogIn();
+				return s_D;
+			}
+		}
+
+		static void Add(string sType, string sItem)
+		{
+			string sError;
+			if (!Global.Request.FoundationAdd(sType, "", "<单据组>" + sItem + "</单据组>", out sError))
+				Assert.Contains("已经存在", sError);
+		}
+
+		static readonly string[] P004 = { "单据", "台帐人事其它管理记录" }, P011 = { "单据", "设备养护质量投诉管理记录" }, P021 = { "单据", "GSP" };
+		static string[] Path(string[] folder, string sTitle) { return folder.Concat(new[] { sTitle }).ToArray(); }
+
+		// Fields "名=值"; a value "@编号" is picked (typed code and Enter).
+		static void Fill(Form f, string[] fields)
+		{
+			foreach (string s in fields)
+			{
+				string[] v = s.Split('=');
+				if (v[1].StartsWith("@"))
+					Pick(f, v[0], v[1].Substring(1));
+				else
+					Text(f, v[0], v[1]);
+			}
+		}
+
+		/// <summary>
+		/// The jobs of a one-page record (no rows): 新开单据, 保存 (F3) refused while the required field
+		/// sRequired is left empty, saved with a number from 自动编号 once it is filled, F2 and the next
+		/// one; reopened with the same fields, 审核 (F8), 红冲 (F9) refused; 删除单据 refused for the
+		/// audited one and done for the unaudited one.
+		/// </summary>
+		static void PageJobs(string[] path, string sPrefix, string[] header, string sRequired)
+		{
+			D.Select(path);
+			string sForm = D.Form.GetType().Name, sNo = null, sNo2 = null, sRefused = null;
+			D.New(
+				On(sForm, f =>
+				{
+					Fill(f, header.Where(s => !s.StartsWith(sRequired + "=")).ToArray());
+					Key(f, Keys.F3);
+					Assert.Equal("", (string)Program.Field(f, "m_sProofNo"));
+					Fill(f, header);
+					Key(f, Keys.F3);
+					sNo = (string)Program.Field(f, "m_sProofNo");
+					Key(f, Keys.F2);
+					Fill(f, header);
+					Key(f, Keys.F3);
+					sNo2 = (string)Program.Field(f, "m_sProofNo");
+					f.Close();
+				}),
+				On("MessageBoxForm", m => { sRefused = (string)Program.Field(m, "msgbox_text"); m.DialogResult = DialogResult.OK; }));
+			Assert.Matches("^" + sPrefix + Global.LogDate.ToString("yyMM") + "[0-9]{4}$", sNo);
+			Assert.NotEqual(sNo, sNo2);
+			Assert.Equal("“" + sRequired + "”中必须输入有效值。", sRefused);
+			D.ListDate(Global.LogDate.AddDays(-1));
+			Assert.Null(D.Listed(sNo));
+			D.ListDate(Global.LogDate);
+			Assert.Equal("普", D.Listed(sNo)["状态"]);
+
+			D.Open(sNo,
+				On(sForm, f =>
+				{
+					foreach (string s in header)
+					{
+						string sValue = ((IXControl)Program.Field(f, s.Split('=')[0])).Value.ToString();
+						decimal d;
+						Assert.Equal(s.Split('=')[1].TrimStart('@'), decimal.TryParse(sValue, out d) ? d.ToString("0.##") : sValue);
+					}
+					Key(f, Keys.F8);
+					Assert.Equal("审", Program.Field(f, "m_State").ToString());
+					Assert.True(((XFormBase)f).Locked);
+					Key(f, Keys.F9);
+					f.Close();
+				}),
+				Answer(DialogResult.OK));
+			Assert.Equal("此单据不允许红冲!", D.Messages.Last());
+			Assert.Equal("审", D.Listed(sNo)["状态"]);
+			D.Delete(sNo);
+			Assert.Equal(new[] { "此单据不能删除." }, D.Messages);
+			D.Delete(sNo2);
+			Assert.Null(D.Listed(sNo2));
+		}
+
+		#region 004 台帐人事其它管理记录
+		[Fact]
+		public void 销售记录台账()
+		{
+			D.RecordJobs(Path(P004, "销售记录台账"), "XSTZ", new[] { "品名=@G01", "生产厂商=华北制药" },
+				new[] { "购货单位=@K01", "批号=B2401", "单位=盒", "数量=5", "销售员=@P02" }, "行.购货单位",
+				"购货单位名称=康民医药", "销售员名称=李四");
+		}
+
+		[Fact]
+		public void 质量投诉记录()
+		{
+			PageJobs(Path(P004, "质量投诉记录"), "ZLTS", new[] { "投诉者=王五", "地址=北京路1号", "电话号码=12345", "名称=@G01", "数量=2盒", "涉及的数量=2",
+				"投诉内容=破损", "调查情况=属实", "质管科意见=退换", "质管部意见=同意", "处理结果=已换", "登记人=@P01", "调查人=@P01", "部门负责人=@P02",
+				"部门负责人1=@P02", "处理人=@P01" }, "地址");
+		}
+
+		[Fact]
+		public void 近效期药品催销表()
+		{
+			D.RecordJobs(Path(P004, "近效期药品催销表"), "JXCX", new[] { "自编号=CX-1", "业务员=@P02", "仓库负责人=@P01" },
+				new[] { "编号=@G01", "批号=B2301", "数量=10", "存放地点=A区", "催销措施=优先销售" }, "仓库负责人",
+				"名称=阿莫西林胶囊", "规格=0.25g", "生产厂商=华北制药");
+		}
+
+		[Fact]
+		public void 问题改进和措施跟踪记录()
+		{
+			PageJobs(Path(P004, "问题改进和措施跟踪记录"), "WTGJ", new[] { "自编号=GJ-1", "存在问题及原因=温度超标", "预防与纠正措施=加装空调",
+				"文件下达部门=质管部", "收件部门=储运部", "实施人=@P02", "收件人=@P02", "考核人=@P01" }, "自编号");
+		}
+
+		[Fact]
+		public void 药品销售分公司合同档案目录()
+		{
+			D.RecordJobs(Path(P004, "药品销售分公司合同档案目录"), "HTML", new string[0],
+				new[] { "合同编号=HT-01", "客商=@K01", "合同内容=年度供货", "经办人=@P02", "存档位置=档案柜1" }, "行.客商",
+				"客商名称=康民医药", "经办人名称=李四");
+		}
+		#endregion
+
+		#region 011 设备养护质量投诉管理记录
+		[Fact]
+		public void 退货通知单()
+		{
+			PageJobs(Path(P011, "退货通知单"), "THTZ", new[] { "退货单位=@K01", "品名=@G01", "生产批号=B2401", "经手人=@P02", "答复意见=同意退货" }, "生产批号");
+		}
+
+		[Fact]
+		public void 退货通知单总店()
+		{
+			PageJobs(Path(P011, "退货通知单总店"), "THZD", new[] { "品名=@G01", "生产批号=B2401", "答复意见=同意退货" }, "品名");
+		}
+
+		[Fact]
+		public void 培训年度计划()
+		{
+			D.RecordJobs(Path(P011, "培训年度计划"), "PXJH", new string[0],
+				new[] { "培训内容=药品养护", "授课者=@P01", "培训者=@P02" }, "行.授课者",
+				"授课者名称=张三", "培训者名称=李四");
+		}
+
+		[Fact]
+		public void 库外温湿度记录()
+		{
+			D.RecordJobs(Path(P011, "库外温湿度记录"), "WSDJ", new string[0],
+				new[] { "上午温度=18", "上午相对湿度=60", "下午温度=25", "下午相对湿度=55", "最高温度=26", "最低温度=15" }, "行.上午温度");
+		}
+
+		// A row of the write-off: the goods picked, quantity and price entered as the user leaves each box.
+		static void Loss(Form r, string sGoods, decimal dQuantity, decimal dPrice)
+		{
+			Pick(r, "编号", sGoods);
+			Text(r, "批号", "B" + sGoods);
+			((IXControl)Program.Field(r, "数量")).ChangeValue(dQuantity);
+			((IXControl)Program.Field(r, "单价")).ChangeValue(dPrice);
+		}
+
+		[Fact]
+		public void 不合格品报损审批表()
+		{
+			string[] header = { "自编号=BS-1", "报损原因=霉变", "业务员=@P01", "仓库主任=@P01", "保管员=@P02" };
+			D.RecordJobs(Path(P011, "不合格品报损审批表"), "BSSP", header,
+				new[] { "编号=@G01", "批号=B2301", "数量=4", "单价=2.5", "质量状况=霉变" }, "保管员",
+				"名称=阿莫西林胶囊", "规格=0.25g", "生产企业=华北制药");
+			// The rows' 金额 (单价 × 数量) and 数量 add up to 报损总金额 and 报损品种总数 (明细/属性 金额合计, 数量合计).
+			D.New(
+				On("Proof不合格品报损审批表", f =>
+				{
+					Row(f, 0);
+					Row(f, 1);
+					Assert.Equal(16m, (decimal)((IXControl)Program.Field(f, "报损总金额")).Value);
+					Assert.Equal(6m, (decimal)((IXControl)Program.Field(f, "报损品种总数")).Value);
+					f.Close();
+				}),
+				On("Proof报损药品台账行", r => { Loss(r, "G01", 4, 2.5m); Assert.Equal(10m, ((IXControl)Program.Field(r, "金额")).Value); OK(r); }),
+				On("Proof报损药品台账行", r => { Loss(r, "G02", 2, 3m); OK(r); }),
+				Answer(DialogResult.No));
+		}
+		#endregion
+
+		#region 021 GSP
+		[Fact]
+		public void 药品质量验收报告单()
+		{
+			PageJobs(Path(P021, "药品质量验收报告单"), "YSBG", new[] { "供货单位=@K01", "品名=@G01", "批号=B2401", "数量=100", "验收结论=合格",
+				"负责人=@P01", "验收员=@P02" }, "供货单位");
+		}
+
+		[Fact]
+		public void 化验原始记录()
+		{
+			PageJobs(Path(P021, "化验原始记录"), "HYJL", new[] { "品名=@G01", "送检单位=质管部", "生产批号=B2401", "验品数量=3", "检验目的=抽检",
+				"检验情况=符合规定", "结论=合格", "检验人=@P01", "复核人=@P02" }, "复核人");
+		}
+
+		[Fact]
+		public void 质量信息反馈单()
+		{
+			PageJobs(Path(P021, "质量信息反馈单"), "XXFK", new[] { "品名规格=@G01", "来货单位=@K01", "反馈部门=营业部", "反馈人=@P02",
+				"质量情况及班组意见=外包装破损", "所在部门意见=退货", "质管科意见=同意", "有关部门意见=同意", "处理结果=已退", "经办人=@P02", "经办人1=@P01",
+				"经办人2=@P01", "质管科=@P01" }, "质量情况及班组意见");
+		}
+
+		[Fact]
+		public void 药品质量信息反馈单()
+		{
+			PageJobs(Path(P021, "药品质量信息反馈单"), "YPFK", new[] { "自编号=FK-1", "编号=@G01", "供货单位=@K01", "反馈部门=营业部", "反馈人=@P02",
+				"质量情况=变色", "反馈部门意见=停售", "质量管理部门意见=复查", "主管领导意见=同意", "处理结果追踪=已退", "负责人=@P01", "经办人=@P02",
+				"主管=@P01", "质管部=@P01" }, "质量情况");
+		}
+
+		[Fact]
+		public void 药品质量复查通知单()
+		{
+			PageJobs(Path(P021, "药品质量复查通知单"), "FCTZ", new[] { "品名=@G01", "生产批号=B2401", "数量=20", "存放地点=A区", "质量问题=受潮",
+				"复查结果=合格", "质管部门=质管部", "养护员=@P02" }, "品名");
+		}
+
+		[Fact]
+		public void 注射剂澄明度检查记录()
+		{
+			D.RecordJobs(Path(P021, "注射剂澄明度检查记录"), "CMDJ", new string[0],
+				new[] { "商品编号=@G02", "批号=B2402", "数量=200", "不合格数=1", "检查结果=合格", "检查人=@P01" }, "行.检查人",
+				"名称=维生素C注射液", "通用名=维生素C", "生产企业=天津药业", "单位=盒", "检查人名称=张三");
+		}
+
+		[Fact]
+		public void 中药饮片装斗复核记录()
+		{
+			D.RecordJobs(Path(P021, "中药饮片装斗复核记录"), "ZDFH", new string[0],
+				new[] { "商品编号=@G01", "质量情况=合格", "数量=3", "经手人=@P02", "复核人=@P01" }, "行.经手人",
+				"名称=阿莫西林胶囊", "规格等级=0.25g", "经手人名称=李四", "复核人名称=张三");
+		}
+		#endregion
+	}
+}
