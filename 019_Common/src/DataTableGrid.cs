@@ -123,14 +123,18 @@ namespace Common
 			}
 			set 
 			{ 
-				if(m_DataView!=null)
-					m_DataView.Table.RowChanged-=new DataRowChangeEventHandler(Table_RowChanged);
+				// Before the binding, so that it runs before the grid's own handler (see below).
+				if(value!=m_DataView && value!=null)
+				{
+					if(m_DataView!=null)
+						m_DataView.ListChanged-=new ListChangedEventHandler(DataView_ListChanged);
+					value.ListChanged+=new ListChangedEventHandler(DataView_ListChanged);
+				}
 				m_DataView=value;
 				// A null view is stored but not bound, so the previous binding stays on the base
 				// grid.
 				if(value==null)
 					return;
-				m_DataView.Table.RowChanged+=new DataRowChangeEventHandler(Table_RowChanged);
 				// A table style is built only once; later views reuse the first style, which maps
 				// by table name.
 				if(TableStyle==null)
@@ -194,19 +198,6 @@ namespace Common
 			}
 		}
 
-		// Mono's DataGrid, when its list grows from empty, moves to the new row before it has made
-		// its rows: the layout fails inside its current-cell setter and leaves that setter's private
-		// busy flag set, and the grid then refuses every later change of the current row (no second
-		// row can be chosen). The flag is cleared once the table's row change is done.
-		private static readonly System.Reflection.FieldInfo s_SettingCurrentCell=typeof(System.Windows.Forms.DataGrid).GetField(
-			"setting_current_cell",System.Reflection.BindingFlags.NonPublic|System.Reflection.BindingFlags.Instance);
-
-		private void Table_RowChanged(object sender, DataRowChangeEventArgs e)
-		{
-			if(s_SettingCurrentCell!=null)
-				s_SettingCurrentCell.SetValue(this,false);
-		}
-
 		// Mono's DataGrid does not take in the rows its list got before the grid had a handle
 		// (a form filled before it is shown): the list is bound again when the handle is made.
 		protected override void OnHandleCreated(EventArgs e)
@@ -218,6 +209,17 @@ namespace Common
 			base.DataSource=m_DataView;
 		}
 
+		// Mono's DataGrid moves to the first row of an empty list before it takes the row in: that
+		// fails half way, and from then on the grid refuses every current row. The list is bound
+		// again first, with the row in it.
+		private void DataView_ListChanged(object sender, ListChangedEventArgs e)
+		{
+			if(sender==m_DataView && e.ListChangedType==ListChangedType.ItemAdded && m_DataView.Count==1 && IsHandleCreated)
+			{
+				base.DataSource=null;
+				base.DataSource=m_DataView;
+			}
+		}
 		protected override bool ProcessDialogKey(System.Windows.Forms.Keys keyData)
 		{
 			// Enter is the forms' own (their KeyDown handlers open the row): Mono's DataGrid would
