@@ -495,7 +495,7 @@ public class Proof养护设备检修维护记录行 : XFormInputRowNQ
 			this.xTextBox1.Modified = false;
 			this.xTextBox1.Multiline = false;
 			this.xTextBox1.MustFill = false;
-			this.xTextBox1.Name = "xTextBox1";
+			this.xTextBox1.Name = "备注";
 			this.xTextBox1.ReadOnly = false;
 			this.xTextBox1.Size = new System.Drawing.Size(192, 21);
 			this.xTextBox1.SourceUri = "";

@@ -267,7 +267,32 @@ CREATE TABLE [会员信息] (
 	[会员卡编号] varchar(50) NOT NULL PRIMARY KEY,
 	[积分] decimal(18,4) NOT NULL DEFAULT 0,
 	[本月积分] decimal(18,4) NOT NULL DEFAULT 0,
-	[上级卡编号] varchar(50) NOT NULL DEFAULT '0'
+	[上级卡编号] varchar(50) NOT NULL DEFAULT '0',
+	-- 会员资料: 添加会员 / 修改会员信息 审核时写入 (查询 修改会员信息)
+	[营业员编号] varchar(20) NOT NULL DEFAULT '',
+	[营业员] varchar(50) NOT NULL DEFAULT '',
+	[原卡号] varchar(50) NOT NULL DEFAULT '',
+	[会员名称] varchar(50) NOT NULL DEFAULT '',
+	[会员状态] varchar(20) NOT NULL DEFAULT '',
+	[身份证号] varchar(50) NOT NULL DEFAULT '',
+	[性别] varchar(10) NOT NULL DEFAULT '',
+	[出生日期] datetime NULL,
+	[发卡日期] datetime NULL,
+	[职业] varchar(50) NOT NULL DEFAULT '',
+	[生效日期] datetime NULL,
+	[职务] varchar(50) NOT NULL DEFAULT '',
+	[联系电话] varchar(50) NOT NULL DEFAULT '',
+	[邮编] varchar(20) NOT NULL DEFAULT '',
+	[联系地址] varchar(200) NOT NULL DEFAULT '',
+	[主要联系人] varchar(50) NOT NULL DEFAULT '',
+	[联系人电话] varchar(50) NOT NULL DEFAULT '',
+	[联系人地址] varchar(200) NOT NULL DEFAULT '',
+	[单位名称] varchar(100) NOT NULL DEFAULT '',
+	[单位电话] varchar(50) NOT NULL DEFAULT '',
+	[单位邮编] varchar(20) NOT NULL DEFAULT '',
+	[单位地址] varchar(200) NOT NULL DEFAULT '',
+	[简要病史或消费原因] varchar(500) NOT NULL DEFAULT '',
+	[药物过敏史] varchar(500) NOT NULL DEFAULT ''
 )
 GO
 CREATE TABLE [零售未出商品] (

@@ -79,6 +79,9 @@ namespace XControls
 		冲 = 3,
 		红 = 4,
 		禁 = 5,
+		// 会员管理 (003) 所用
+		浏览 = 6,
+		Modified = 7,
 	}
 
 	public class XUnitEditor :XSelectorBase 
