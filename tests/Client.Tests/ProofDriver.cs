@@ -187,7 +187,7 @@ namespace Client.Tests
 
 		#region 一种单据的作业
 		// Fields "名=值"; a value "@编号" is picked (typed code and Enter).
-		static void Fill(Form f, string[] fields)
+		internal static void Fill(Form f, string[] fields)
 		{
 			foreach (string s in fields)
 			{
@@ -205,7 +205,7 @@ namespace Client.Tests
 		/// number from 自动编号 (sPrefix, yyMM, 4 digits), F2 and the next number; the list of a day;
 		/// reopened with the same header and rows, F12, F10, 审核 (F8), 红冲 (F9) refused; 删除单据 of
 		/// an unaudited one. A required field left empty is refused with the form's message
-		/// (sRequired: a header field, or "行." and a field of the row form).
+		/// (sRequired: a header field, or "行." and a field of the row form; null: the form has none).
 		/// </summary>
 		public void RecordJobs(string[] path, string sPrefix, string[] header, string[] row, string sRequired, params string[] related)
 		{
@@ -213,8 +213,8 @@ namespace Client.Tests
 			string sForm = Form.GetType().Name, sRow = Grid(Form).RowForm.GetType().Name;
 			string sNo = null, sNo2 = null, sRefused = null;
 			string[] edited = { row.First(s => !s.Contains("@")) + "改" };
-			bool bInRow = sRequired.StartsWith("行.");
-			New(
+			bool bInRow = sRequired == null || sRequired.StartsWith("行.");
+			Step[] steps = {
 				On(sForm, f =>
 				{
 					if (bInRow)
@@ -240,17 +240,19 @@ namespace Client.Tests
 				}),
 				On(sRow, r =>
 				{
-					if (bInRow)
+					if (bInRow && sRequired != null)
 						OK(r);
 					Fill(r, row);
 					OK(r);
 				}),
 				On("MessageBoxForm", m => { sRefused = (string)Program.Field(m, "msgbox_text"); m.DialogResult = DialogResult.OK; }),
 				On(sRow, r => { Fill(r, edited); OK(r); }),
-				On(sRow, r => { Fill(r, row); OK(r); }));
+				On(sRow, r => { Fill(r, row); OK(r); }) };
+			New(sRequired == null ? steps.Where((s, i) => i != 2).ToArray() : steps);
 			Assert.Matches("^" + sPrefix + Common.Global.LogDate.ToString("yyMM") + "[0-9]{4}$", sNo);
 			Assert.Equal(long.Parse(sNo.Substring(sPrefix.Length)) + 1, long.Parse(sNo2.Substring(sPrefix.Length)));
-			Assert.Equal("“" + sRequired.Replace("行.", "") + "”中必须输入有效值。", sRefused);
+			if (sRequired != null)
+				Assert.Equal("“" + sRequired.Replace("行.", "") + "”中必须输入有效值。", sRefused);
 
 			// The list of another day does not show it, today's does.
 			ListDate(Common.Global.LogDate.AddDays(-1));
@@ -280,7 +282,8 @@ namespace Client.Tests
 					f.Close();
 				}),
 				On<FormXmlShower>(x => { Assert.Contains("编号=\"" + sNo + "\"", Program.Field(x, "textBox").ToString()); x.Close(); }),
-				On<FormProofQuery>(q => { Assert.Equal("桌面", ((TreeView)Program.Field(q, "treeView")).Nodes[0].Text); q.Close(); }),
+				// (its Load pumps messages before it builds the tree: the step may come first)
+				On<FormProofQuery>(q => { if (((TreeView)Program.Field(q, "treeView")).Nodes.Count == 0) Program.Call(q, "InitTree"); Assert.Equal("桌面", ((TreeView)Program.Field(q, "treeView")).Nodes[0].Text); q.Close(); }),
 				Answer(DialogResult.OK));
 			Assert.Equal("此单据不允许红冲!", Messages.Last());
 			Assert.Equal("审", Listed(sNo)["状态"]);

@@ -9,7 +9,7 @@ using Xunit;
 public class MemberProofTests
 {
 	// the test area's own account set, kept across runs with its 职员
-	const string Account = "i10test";
+	const string Account = "i10srv";
 
 	static Host.Session Login(out Order order)
 	{
