@@ -288,7 +288,7 @@ namespace 文件管理
 			// Proof文件借阅记录表行
 			// 
 			this.AutoScaleBaseSize = new System.Drawing.Size(6, 14);
-			this.ClientSize = new System.Drawing.Size(242, 192);
+			this.ClientSize = new System.Drawing.Size(242, 232);
 			this.Controls.AddRange(new System.Windows.Forms.Control[] {
 			this.label1,
 			this.文件名称,

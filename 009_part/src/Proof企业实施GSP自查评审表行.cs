@@ -211,7 +211,7 @@ namespace 管理职责
 			// Proof企业实施GSP自查评审表行
 			// 
 			this.AutoScaleBaseSize = new System.Drawing.Size(6, 14);
-			this.ClientSize = new System.Drawing.Size(242, 144);
+			this.ClientSize = new System.Drawing.Size(242, 184);
 			this.Controls.AddRange(new System.Windows.Forms.Control[] {
 			this.label1,
 			this.检查项目,

@@ -286,7 +286,7 @@ namespace 管理职责
 			// Proof养护设备使用记录行
 			// 
 			this.AutoScaleBaseSize = new System.Drawing.Size(6, 14);
-			this.ClientSize = new System.Drawing.Size(242, 192);
+			this.ClientSize = new System.Drawing.Size(242, 232);
 			this.Controls.AddRange(new System.Windows.Forms.Control[] {
 			this.label1,
 			this.设备编号,

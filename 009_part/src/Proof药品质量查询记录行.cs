@@ -345,7 +345,7 @@ namespace 管理职责
 			// Proof药品质量查询记录行
 			// 
 			this.AutoScaleBaseSize = new System.Drawing.Size(6, 14);
-			this.ClientSize = new System.Drawing.Size(242, 240);
+			this.ClientSize = new System.Drawing.Size(242, 280);
 			this.Controls.AddRange(new System.Windows.Forms.Control[] {
 			this.label1,
 			this.编号,
