@@ -8,6 +8,7 @@ export MONO_IOMAP=all
 export ERP_SERVER_URL
 dotnet build ERP.sln
 bash scripts/server-start.sh
+bash scripts/printer.sh
 trap 'bash scripts/server-stop.sh' EXIT
 rc=0
 passed=0

@@ -67,9 +67,9 @@ namespace Design
                         }
                         break;
                     case "%":
-                        // For "%" the lookup key is the text from the dot onward, including the
-                        // dot.
-                        __ele = (XmlElement)ele.ParentNode.SelectSingleNode("./查询字段[@名称='" + this.uri.Substring(i) + "']");
+                        // For "%name.member" the name between the prefix and the first dot is
+                        // matched, as for "#".
+                        __ele = (XmlElement)ele.ParentNode.SelectSingleNode("./查询字段[@名称='" + this.uri.Substring(1, i - 1) + "']");
                         if (__ele == null)
                         {
                             // The definition is copied from the first child of the 数据关系 entry

@@ -177,12 +177,12 @@ namespace Design
 		
 		public override void Parse(XmlElement ele)
 		{
-			m_start.X = Int32.Parse(ele.GetAttribute("左"));
-			m_start.Y = Int32.Parse(ele.GetAttribute("上"));
-			// Width is stored in print units and converted back to screen units when read.
+			// Position and width are stored in print units and converted back to screen units.
+			m_start.X = ToScreenX(float.Parse(ele.GetAttribute("左")));
+			m_start.Y = ToScreenY(float.Parse(ele.GetAttribute("上")));
 			m_pen.Width = (ToScreenX(float.Parse(ele.GetAttribute("粗"))));
-			// Colour is read as an ARGB integer, while ToXml writes m_color.Name.
-			m_pen.Color = Color.FromArgb(int.Parse(ele.GetAttribute("颜色")));
+			// Colour is stored by name (m_color.Name).
+			颜色 = Color.FromName(ele.GetAttribute("颜色"));
 		}
 		
 		public override string XmlNodeName

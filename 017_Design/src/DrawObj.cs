@@ -14,11 +14,11 @@ namespace Design
     public class DrawObj
     {
         /// <summary>
-        /// These must be set before any tracker is drawn or hit-tested, because the handle
-        /// rectangles use GrabSize directly.
+        /// The handle rectangles use GrabSize directly; a drag smaller than SmallestSize on both
+        /// axes counts as a click.
         /// </summary>
-        public static Size GrabSize;  // size of grab area
-        public static Size SmallestSize; // size of smallest allowable object
+        public static Size GrabSize = new Size(5, 5);  // size of grab area
+        public static Size SmallestSize = new Size(8, 8); // size of smallest allowable object
 
         public Rectangle m_position;
         public DrawDoc m_document;
@@ -179,6 +179,17 @@ namespace Design
             }
 
             m_document.Modified = true;
+        }
+
+        /// <summary>
+        /// Shift+arrow: the width and height change by dx and dy, never below zero.
+        /// </summary>
+        public virtual void Resize(int dx, int dy, DrawView view)
+        {
+            Rectangle position = m_position;
+            position.Width = Math.Max(0, position.Width + dx);
+            position.Height = Math.Max(0, position.Height + dy);
+            MoveTo(position, view);
         }
 
         /// <summary>

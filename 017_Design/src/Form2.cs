@@ -630,6 +630,7 @@ namespace Design
 			this.controlBar1.Name = "controlBar1";
 			this.controlBar1.Size = new System.Drawing.Size(88, 20);
 			this.controlBar1.TabIndex = 0;
+			this.controlBar1.HideButtonMouseUp += new System.Windows.Forms.MouseEventHandler(this.controlBar1_HideButtonMouseUp);
 			// 
 			// splitter1
 			// 
@@ -674,6 +675,7 @@ namespace Design
 			this.controlBar2.Name = "controlBar2";
 			this.controlBar2.Size = new System.Drawing.Size(100, 20);
 			this.controlBar2.TabIndex = 0;
+			this.controlBar2.HideButtonMouseUp += new System.Windows.Forms.MouseEventHandler(this.controlBar2_HideButtonMouseUp);
 			// 
 			// splitter2
 			// 
@@ -1704,7 +1706,9 @@ namespace Design
 
         private void SetUriValue(ref XmlElement ele, string sUri, XmlDocument tmpDoc)
         {
-            SetUriPath(ref ele, ref sUri, tmpDoc);
+            // SetUriPath moves eleNode down to the element that gets the attribute; ele stays.
+            XmlElement eleNode = ele;
+            SetUriPath(ref eleNode, ref sUri, tmpDoc);
             XmlElement eleTpl = (XmlElement)template.DocumentElement.SelectSingleNode("//文[@uri='" + sUri + "']");
             string sNewStr = sUri;
             // A leading '*' is cut back to the '@', so "*x@b" becomes "@b". Substring(1) then
@@ -1712,9 +1716,9 @@ namespace Design
             if (sNewStr.Substring(0, 1) == "*")
                 sNewStr = sNewStr.Substring(sNewStr.IndexOf("@"));
             if (eleTpl == null)
-                ele.SetAttribute(sNewStr.Substring(1), sNewStr.Substring(1));
+                eleNode.SetAttribute(sNewStr.Substring(1), sNewStr.Substring(1));
             else
-                ele.SetAttribute(sNewStr.Substring(1), GetSpecialStr(eleTpl.GetAttribute("格式"),sNewStr.Substring(1)));
+                eleNode.SetAttribute(sNewStr.Substring(1), GetSpecialStr(eleTpl.GetAttribute("格式"),sNewStr.Substring(1)));
         }
 
         private void SetUriPath(ref XmlElement ele, ref string sUri, XmlDocument tmpDoc)
@@ -1734,6 +1738,7 @@ namespace Design
                     tmpEle = (XmlElement)ele.AppendChild(tmpNode);
                 }
                 SetUriPath(ref tmpEle, ref sUri, tmpDoc);
+                ele = tmpEle;
             }
         }
 

@@ -1167,7 +1167,7 @@ namespace XControls
 				{
 					XmlDocument doc=new XmlDocument();
 					doc.LoadXml(sProofXml);
-					Common.Print.ShowPrintDialog(elTemplate.OuterXml, doc);
+					Common.Print.ShowPrintDialog(elTemplate, doc);
 				}
 				else
 					MessageBox.Show(this,"获取单据时出现错误: "+sErrInfo);

@@ -1370,11 +1370,7 @@ namespace Common
 						PrinterUnit.TenthsOfAMillimeter,
 						PrinterUnit.Display
 						);
-				else m_setting.Margins.Left = PrinterUnitConvert.Convert(
-						m_setting.PrinterSettings.DefaultPageSettings.Margins.Left, 
-						PrinterUnit.TenthsOfAMillimeter,
-						PrinterUnit.Display
-						);
+				else m_setting.Margins.Left = m_setting.PrinterSettings.DefaultPageSettings.Margins.Left;
 
 				if ( el.GetAttribute( "上边距" ) != "" )
 					m_setting.Margins.Top	= 
@@ -1383,11 +1379,7 @@ namespace Common
 						PrinterUnit.TenthsOfAMillimeter, 
 						PrinterUnit.Display
 						) ;
-				else m_setting.Margins.Top = PrinterUnitConvert.Convert(
-						m_setting.PrinterSettings.DefaultPageSettings.Margins.Top, 
-						PrinterUnit.TenthsOfAMillimeter,
-						PrinterUnit.Display
-						);
+				else m_setting.Margins.Top = m_setting.PrinterSettings.DefaultPageSettings.Margins.Top;
 
 				if ( el.GetAttribute( "下边距" ) != "" )
 					m_setting.Margins.Bottom = 
@@ -1396,11 +1388,7 @@ namespace Common
 						PrinterUnit.TenthsOfAMillimeter,
 						PrinterUnit.Display 
 						) ;
-				else m_setting.Margins.Bottom = PrinterUnitConvert.Convert(
-						m_setting.PrinterSettings.DefaultPageSettings.Margins.Bottom, 
-						PrinterUnit.TenthsOfAMillimeter,
-						PrinterUnit.Display
-						);
+				else m_setting.Margins.Bottom = m_setting.PrinterSettings.DefaultPageSettings.Margins.Bottom;
 
 				if ( el.GetAttribute( "右边距" ) != "" )
 				   m_setting.Margins.Right	= 
@@ -1409,11 +1397,7 @@ namespace Common
 					   PrinterUnit.TenthsOfAMillimeter,
 					   PrinterUnit.Display
 					   ) ;
-				else m_setting.Margins.Right = PrinterUnitConvert.Convert(
-						m_setting.PrinterSettings.DefaultPageSettings.Margins.Right,
-						PrinterUnit.TenthsOfAMillimeter,
-						PrinterUnit.Display
-						);
+				else m_setting.Margins.Right = m_setting.PrinterSettings.DefaultPageSettings.Margins.Right;
 
 				if ( el.GetAttribute( "页宽" ) != "" ) 
 					m_fPageWidth	= 
@@ -1830,7 +1814,7 @@ namespace Common
 				m_ReportFoot.Draw( g, m_DataXml.DocumentElement, fLeft, top, fWidth, fHeight ) ;
 
 			// 页脚
-			m_PageFoot.Draw( g, m_DataXml.DocumentElement, fLeft, fTop + fHeight - m_TableFoot.Height, fWidth, fHeight ) ;
+			m_PageFoot.Draw( g, m_DataXml.DocumentElement, fLeft, fTop + fHeight - m_PageFoot.Height, fWidth, fHeight ) ;
 
 			m_nPageNum ++ ;
 
@@ -1857,6 +1841,7 @@ namespace Common
 			if ( flag ) m_fPageHeight = fHeight ;
 			else m_fPageHeight = m_TableData.DataRowCount * m_TableData.Height 
 					+ fTempHeight + ReportHeadHeight + ReportFootHeight + 50 ;
+			m_nRowNum		= 0 ;
 			m_nPageRowNum	= 0 ;
 			m_nPageNum		= 0 ;
 			// ReInit keeps the selected nodes and sorted table but rewinds the cursor. A full Init
@@ -1924,6 +1909,13 @@ namespace Common
 		
 		public void PrintDocument_PrintPage( object sender, PrintPageEventArgs ev )
 		{
+			// Mono (libgdiplus) draws on its PostScript printer page in points instead of display
+			// units (1/100 inch) and clips in display units: page unit points, scaled to display units.
+			if ( Type.GetType( "Mono.Runtime" ) != null && !( ( PrintDocument ) sender ).PrintController.IsPreview )
+			{
+				ev.Graphics.PageUnit = GraphicsUnit.Point ;
+				ev.Graphics.ScaleTransform( 0.72f, 0.72f ) ;
+			}
 			ev.HasMorePages = this.Draw( ev.Graphics, ev.MarginBounds.Left, ev.MarginBounds.Top, ev.MarginBounds.Width, ev.MarginBounds.Height ) ;
 			// Resets the state after the last page so the same PrintDocument can print again, for
 			// example from the preview's print button.
