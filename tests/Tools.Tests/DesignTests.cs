@@ -12,7 +12,7 @@ using Xunit;
 
 // D1: Design.exe logs in as the client does, opens the shipped print template, adds a text box bound to
 // a field, a horizontal and a vertical line, moves and resizes them by mouse and keys, sets the page and
-// the grid, saves, reopens, and previews through Common.Print (printed from the preview to the default printer).
+// the grid, saves, reopens, and previews through Common.Print (printed to the default printer).
 public class DesignTests
 {
 	const BindingFlags Any = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
@@ -86,13 +86,13 @@ public class DesignTests
 	{
 		string sError;
 		Request request = new Request(Url);
-		if (!request.CreateAccount(Account, "医药门店", "P", 25, 12, DateTime.Today, "admin", Password, out sError))
+		if (!request.CreateAccount(Account, "医药总店", Account, 25, 12, DateTime.Today, "admin", Password, out sError))
 			Assert.Equal("账套已经存在", sError);
 		Assert.True(Global.Login(Url, Account, "admin", Password, out sError), sError);
 		Global.Init();
 
 		string file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "d1-" + Guid.NewGuid().ToString("N") + ".xml");
-		File.Copy(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data/ProofPrint/员工培训记录表.xml"), file);
+		File.Copy(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data/ProofPrint/print员工培训记录表.xml"), file);
 		Form2 form = new Form2();
 		try
 		{
@@ -183,7 +183,8 @@ public class DesignTests
 
 			DateTime since = DateTime.Now;
 			When<PrintDialog>(d => Click(d, "accept_button"));
-			When<PrintPreviewDialog>(d => { d.Document.Print(); d.Close(); });
+			// under Mono, OK in the printer dialog sends the pages the preview draws to the printer
+			When<PrintPreviewDialog>(d => d.Close());
 			Modal(form, "menuItem2_Click");
 			string text = Printer.PdfText(since, "员工培训记录表");
 			Assert.Contains("培训主题：培训主题", text);
