@@ -9,37 +9,38 @@ using Xunit;
 namespace Client.Tests
 {
 	// C7: 打印 to the default printer (scripts/printer.sh: cups-pdf), read back from the PDF it makes:
-	// a foundation record (F4 with its list template's 打印 list), a query result and a report page.
+	// a document (F4 on the form, 打印单据 on the list) and a foundation record (F4) with the 打印 lists
+	// of their templates (print templates in Data/ProofPrint), a query result and a report page.
 	public class PrintTests
 	{
+		// The account set of the printing area (管理员's password is its name; Tools.Tests' Design test
+		// logs in to it too), its operator PR01 with the proofs' rights, the employee PR02.
 		const string Account = "print";
-		const string Admin = "admin";
-		const string Password = "p16pwd";
-		const string User = "dyy";
-		const string UserPassword = "dyypwd";
+		static readonly string[] Proofs = { "员工个人培训教育档案" };
+		static ProofDriver s_Driver;
+		static ProofDriver D
+		{
+			get
+			{
+				if (s_Driver == null)
+					s_Driver = new ProofDriver(Account, new[] { "01 质管员" }, new[] { "PR01 王五 质管部 01", "PR02 赵六 营业部 01" }, Proofs);
+				s_Driver.LogIn();
+				return s_Driver;
+			}
+		}
 
 		static void LogInAdmin()
 		{
-			Program.CreateAccount(Account, Admin, Password);
-			Program.LogIn(Account, Admin, Password);
-		}
-
-		// The operator who prints (a 职员 with a login), made once a run by the 管理员
-		static string s_No;
-		static string Operator()
-		{
-			if (s_No == null)
-			{
-				s_No = "P" + DateTime.Now.ToString("HHmmss");
-				LoginRightsTests.NewOperator(s_No, "打印员" + s_No, "", User, UserPassword);
-			}
-			return s_No;
+			Program.LogIn(Account, "管理员", Account);
 		}
 
 		static void Click(object f, string button)
 		{
 			((Button)Program.Field(f, button)).PerformClick();
 		}
+
+		// FormPrintDlg of a 打印 list: 确认 prints the ticked templates to the printer.
+		static ProofDriver.Step PrintDlg = ProofDriver.On("FormPrintDlg", f => Click(f, "buttonOK"));
 
 		// Common.Print.ShowPrintDialog(template document, data): the printer dialog, then the preview.
 		// Under Mono, OK in the printer dialog sends the pages the preview draws to the printer.
@@ -49,13 +50,54 @@ namespace Client.Tests
 				.On("PrintPreviewDialog", f => f.Close());
 		}
 
+		// A document of 员工个人培训教育档案, saved (F3) and printed (F4); 打印单据 from the list prints it
+		// again. The PDF holds the number, the row and the totals.
+		[Fact]
+		public void C7_单据保存后F4打印和目录的打印单据()
+		{
+			D.Select("单据", "人员培训", "员工个人培训教育档案");
+			string sForm = D.Form.GetType().Name, sRow = ProofDriver.Grid(D.Form).RowForm.GetType().Name;
+			string sNo = null;
+			DateTime since = DateTime.Now;
+			D.New(
+				ProofDriver.On(sForm, f =>
+				{
+					ProofDriver.Fill(f, new[] { "档案编号=DY-1" });
+					ProofDriver.Row(f, 0);
+					ProofDriver.Key(f, Keys.F3);
+					sNo = (string)Program.Field(f, "m_sProofNo");
+					ProofDriver.Key(f, Keys.F4);
+					f.Close();
+				}),
+				ProofDriver.On(sRow, r => { ProofDriver.Fill(r, new[] { "职员=@PR02", "培训编号=T01", "考核主题=GSP法规", "工号=0002", "课时=4", "授课方式=面授" }); ProofDriver.OK(r); }),
+				PrintDlg);
+			string text = Printer.PdfText(since, "编号：" + sNo);
+			Assert.Contains("员工个人培训教育档案", text);
+			Assert.Contains("档案编号：DY-1", text);
+			Assert.Matches("1 +赵六 +营业部 +T01 +GSP法规", text);
+			Assert.Contains("行数：1", text);
+			Assert.Contains("课时合计：4", text);
+
+			D.RefreshList();
+			since = DateTime.Now;
+			using (Dialogs d = new Dialogs().On("FormPrintDlg", f => Click(f, "buttonOK")))
+			{
+				D.Current(sNo);
+				Program.Call(D.Dir, "menuItemPrint_Click", null, EventArgs.Empty);
+				d.Done();
+			}
+			text = Printer.PdfText(since, "编号：" + sNo);
+			Assert.Contains("课时合计：4", text);
+			Assert.Contains("操作员：王五", text);
+		}
+
 		[Fact]
 		public void C7_基础信息记录按列表模板的打印列表打印()
 		{
+			_ = D; // the account set, its posts, employees and operator
 			LogInAdmin();
-			string no = Operator();
 			XDirFoundation dir = (XDirFoundation)Program.Select(Program.Node("基础信息", "职员"));
-			FoundationJobTests.Grid(dir).CurrentRowIndex = FoundationJobTests.Row(dir, "打印员" + no);
+			FoundationJobTests.Grid(dir).CurrentRowIndex = FoundationJobTests.Row(dir, "赵六");
 			DateTime since = DateTime.Now;
 			using (Dialogs d = new Dialogs()
 				.On("FormEmployee", f => { Program.Call(f, "ToolBarClicked", "F4:打印"); f.Close(); })
@@ -64,10 +106,11 @@ namespace Client.Tests
 				Program.Call(dir, "dataGrid_DoubleClick", null, EventArgs.Empty);
 				d.Done();
 			}
-			string text = Printer.PdfText(since, "编号：" + no);
+			string text = Printer.PdfText(since, "编号：PR02");
 			Assert.Contains("职员信息", text);
-			Assert.Contains("姓名：打印员" + no, text);
-			Assert.Contains("部门：药房", text);
+			Assert.Contains("姓名：赵六", text);
+			Assert.Contains("部门：营业部", text);
+			Assert.Contains("岗位：质管员", text);
 		}
 
 		const string QueryTitle = "职员打印查询";
@@ -75,8 +118,8 @@ namespace Client.Tests
 		[Fact]
 		public void C7_查询结果打印()
 		{
+			_ = D; // the account set, its posts, employees and operator
 			LogInAdmin();
-			string no = Operator();
 			string sError;
 			string sList = Global.Request.LoadXmlFromServer("QuerysList", out sError);
 			XmlDocument list = new XmlDocument();
@@ -86,8 +129,8 @@ namespace Client.Tests
 			Assert.True(Global.Request.SaveXmlToServer("QuerysList", list.OuterXml, out sError), sError);
 			try
 			{
-				Assert.True(Global.Request.SaveNameCredence("查询", "<权限><项 名称='" + QueryTitle + "'><职员 编号='" + no + "' 查看='Y'/></项></权限>", out sError), sError);
-				Program.LogIn(Account, User, UserPassword);
+				Assert.True(Global.Request.SaveNameCredence("查询", "<权限><项 名称='" + QueryTitle + "'><职员 编号='PR01' 查看='Y'/></项></权限>", out sError), sError);
+				D.LogIn();
 				Control panel = Program.Select(Program.Node("全部查询", "打印", QueryTitle));
 				DateTime since = DateTime.Now;
 				using (Dialogs d = PrintAndPreview(new Dialogs().On("FormQueryResult", f => { Program.Call(f, "PrintResult"); f.Close(); })))
@@ -96,7 +139,7 @@ namespace Client.Tests
 					d.Done();
 				}
 				string text = Printer.PdfText(since, QueryTitle);
-				Assert.Contains(no, text);
+				Assert.Contains("PR02", text);
 			}
 			finally
 			{
@@ -109,8 +152,8 @@ namespace Client.Tests
 		[Fact]
 		public void C7_报表页打印()
 		{
+			_ = D; // the account set, its posts, employees and operator
 			LogInAdmin();
-			string no = Operator();
 			string sError;
 			string sList = Global.Request.LoadXmlFromServer("报表列表", out sError);
 			XmlDocument list = new XmlDocument();
@@ -121,8 +164,8 @@ namespace Client.Tests
 			Assert.True(Global.Request.SaveXmlToServer("报表列表", list.OuterXml, out sError), sError);
 			try
 			{
-				Assert.True(Global.Request.SaveNameCredence("报表", "<权限><项 名称='" + ReportTitle + "'><职员 编号='" + no + "' 查看='Y'/></项></权限>", out sError), sError);
-				Program.LogIn(Account, User, UserPassword);
+				Assert.True(Global.Request.SaveNameCredence("报表", "<权限><项 名称='" + ReportTitle + "'><职员 编号='PR01' 查看='Y'/></项></权限>", out sError), sError);
+				D.LogIn();
 				Control panel = Program.Select(Program.Node("全部报表", ReportTitle));
 				DateTime since = DateTime.Now;
 				using (Dialogs d = PrintAndPreview(new Dialogs().On("FormQueryPageResult", f => { Program.Call(f, "PrintResult"); f.Close(); })))
@@ -131,7 +174,7 @@ namespace Client.Tests
 					d.Done();
 				}
 				string text = Printer.PdfText(since, ReportTitle);
-				Assert.Contains(no, text);
+				Assert.Contains("PR02", text);
 				Assert.Contains("【合计】 人数：", text);
 			}
 			finally

@@ -126,7 +126,7 @@ namespace Client.Tests
 			Run(() => { Current(sNo); ((MenuItem)Program.Field(Dir, "menuItemDeleteProof")).PerformClick(); }, Answer(DialogResult.Yes));
 		}
 
-		void Current(string sNo)
+		public void Current(string sNo)
 		{
 			((DataGrid)Program.Field(Dir, "dataGrid")).CurrentRowIndex = List.Cast<DataRowView>().ToList().FindIndex(r => (string)r["编号"] == sNo);
 		}
@@ -187,7 +187,7 @@ namespace Client.Tests
 
 		#region 一种单据的作业
 		// Fields "名=值"; a value "@编号" is picked (typed code and Enter).
-		static void Fill(Form f, string[] fields)
+		public static void Fill(Form f, string[] fields)
 		{
 			foreach (string s in fields)
 			{

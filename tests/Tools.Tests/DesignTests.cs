@@ -17,8 +17,9 @@ public class DesignTests
 {
 	const BindingFlags Any = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
 	static readonly string Url = Environment.GetEnvironmentVariable("ERP_SERVER_URL") ?? "http://127.0.0.1:8080/ERPWebService/";
+	// the account set of the printing tests (tests/Client.Tests/PrintTests.cs): 管理员's password is its name
 	const string Account = "print";
-	const string Password = "p16pwd";
+	const string Password = "print";
 
 	static FieldInfo FieldOf(Type t, string name) { return t == null ? null : t.GetField(name, Any) ?? FieldOf(t.BaseType, name); }
 	static object Field(object o, string name) { return FieldOf(o.GetType(), name).GetValue(o); }
@@ -41,6 +42,9 @@ public class DesignTests
 		StepTimer.Interval = 200;
 		StepTimer.Tick += delegate
 		{
+			// Mono's finalizer of an undisposed dialog lays out its disposed owner and kills the test host
+			foreach (Form f in Application.OpenForms)
+				GC.SuppressFinalize(f);
 			if (Steps.Count == 0) return;
 			foreach (Form f in Application.OpenForms)
 				try { if (f.Visible && Steps.Peek()(f)) { Steps.Dequeue(); return; } }
@@ -86,9 +90,9 @@ public class DesignTests
 	{
 		string sError;
 		Request request = new Request(Url);
-		if (!request.CreateAccount(Account, "医药总店", Account, 25, 12, DateTime.Today, "admin", Password, out sError))
+		if (!request.CreateAccount(Account, "医药总店", Account, 25, 12, DateTime.Today, "管理员", Password, out sError))
 			Assert.Equal("账套已经存在", sError);
-		Assert.True(Global.Login(Url, Account, "admin", Password, out sError), sError);
+		Assert.True(Global.Login(Url, Account, "管理员", Password, out sError), sError);
 		Global.Init();
 
 		string file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "d1-" + Guid.NewGuid().ToString("N") + ".xml");
