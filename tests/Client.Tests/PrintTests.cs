@@ -113,74 +113,57 @@ namespace Client.Tests
 			Assert.Contains("岗位：质管员", text);
 		}
 
-		const string QueryTitle = "职员打印查询";
+		// A query or report (its item added to the server's list as the managers save it, seen by PR01)
+		// run by PR01 from its desktop node; 打印 on its result window (FormQueryResult or
+		// FormQueryPageResult) prints with a template made from the columns. Returns the PDF's text.
+		static string PrintResult(string sList, string sRights, string sItemXml, string sResultForm, params string[] node)
+		{
+			_ = D; // the account set, its posts, employees and operator
+			LogInAdmin();
+			string sError;
+			string sOld = Global.Request.LoadXmlFromServer(sList, out sError);
+			XmlDocument list = new XmlDocument();
+			list.LoadXml(sOld);
+			list.DocumentElement.InnerXml += sItemXml;
+			Assert.True(Global.Request.SaveXmlToServer(sList, list.OuterXml, out sError), sError);
+			try
+			{
+				string sTitle = node[node.Length - 1];
+				Assert.True(Global.Request.SaveNameCredence(sRights, "<权限><项 名称='" + sTitle + "'><职员 编号='PR01' 查看='Y'/></项></权限>", out sError), sError);
+				D.LogIn();
+				Control panel = Program.Select(Program.Node(node));
+				DateTime since = DateTime.Now;
+				using (Dialogs d = PrintAndPreview(new Dialogs().On(sResultForm, f => { Program.Call(f, "PrintResult"); f.Close(); })))
+				{
+					Program.Call(panel, "buttonShow_Click", null, EventArgs.Empty);
+					d.Done();
+				}
+				return Printer.PdfText(since, sTitle);
+			}
+			finally
+			{
+				Global.Request.SaveXmlToServer(sList, sOld, out sError);
+			}
+		}
+
+		const string From = "[基本信息] B inner join [职员信息] S on S.[ID] = B.[ID]";
 
 		[Fact]
 		public void C7_查询结果打印()
 		{
-			_ = D; // the account set, its posts, employees and operator
-			LogInAdmin();
-			string sError;
-			string sList = Global.Request.LoadXmlFromServer("QuerysList", out sError);
-			XmlDocument list = new XmlDocument();
-			list.LoadXml(sList);
-			list.DocumentElement.InnerXml += "<级别 名称='打印'><项 名称='" + QueryTitle + "' 标题='" + QueryTitle + "' 查询表='职员信息' 合计字段='' 查询条件='order by B.[编号]'><参数集/>"
-				+ "<sql>select B.[编号], B.[名称] from [基本信息] B inner join [职员信息] S on S.[ID] = B.[ID]</sql></项></级别>";
-			Assert.True(Global.Request.SaveXmlToServer("QuerysList", list.OuterXml, out sError), sError);
-			try
-			{
-				Assert.True(Global.Request.SaveNameCredence("查询", "<权限><项 名称='" + QueryTitle + "'><职员 编号='PR01' 查看='Y'/></项></权限>", out sError), sError);
-				D.LogIn();
-				Control panel = Program.Select(Program.Node("全部查询", "打印", QueryTitle));
-				DateTime since = DateTime.Now;
-				using (Dialogs d = PrintAndPreview(new Dialogs().On("FormQueryResult", f => { Program.Call(f, "PrintResult"); f.Close(); })))
-				{
-					Program.Call(panel, "buttonShow_Click", null, EventArgs.Empty);
-					d.Done();
-				}
-				string text = Printer.PdfText(since, QueryTitle);
-				Assert.Contains("PR02", text);
-			}
-			finally
-			{
-				Global.Request.SaveXmlToServer("QuerysList", sList, out sError);
-			}
+			string text = PrintResult("QuerysList", "查询", "<级别 名称='打印'><项 名称='职员打印查询' 标题='职员打印查询' 查询表='职员信息' 合计字段='' 查询条件='order by B.[编号]'>"
+				+ "<参数集/><sql>select B.[编号], B.[名称] from " + From + "</sql></项></级别>", "FormQueryResult", "全部查询", "打印", "职员打印查询");
+			Assert.Contains("PR02", text);
 		}
-
-		const string ReportTitle = "职员打印报表";
 
 		[Fact]
 		public void C7_报表页打印()
 		{
-			_ = D; // the account set, its posts, employees and operator
-			LogInAdmin();
-			string sError;
-			string sList = Global.Request.LoadXmlFromServer("报表列表", out sError);
-			XmlDocument list = new XmlDocument();
-			list.LoadXml(sList);
-			list.DocumentElement.InnerXml += "<项 名称='" + ReportTitle + "' 标题='" + ReportTitle + "' 查询表='职员信息'><参数集/><分页查询 页大小='50'>"
-				+ "<SELECT>B.[编号] as 编号, B.[名称] as 名称</SELECT><FROM>[基本信息] B inner join [职员信息] S on S.[ID] = B.[ID]</FROM><ORDER><参数>编号</参数></ORDER></分页查询>"
-				+ "<合计查询>select count(*) as 人数 from [基本信息] B inner join [职员信息] S on S.[ID] = B.[ID]</合计查询></项>";
-			Assert.True(Global.Request.SaveXmlToServer("报表列表", list.OuterXml, out sError), sError);
-			try
-			{
-				Assert.True(Global.Request.SaveNameCredence("报表", "<权限><项 名称='" + ReportTitle + "'><职员 编号='PR01' 查看='Y'/></项></权限>", out sError), sError);
-				D.LogIn();
-				Control panel = Program.Select(Program.Node("全部报表", ReportTitle));
-				DateTime since = DateTime.Now;
-				using (Dialogs d = PrintAndPreview(new Dialogs().On("FormQueryPageResult", f => { Program.Call(f, "PrintResult"); f.Close(); })))
-				{
-					Program.Call(panel, "buttonShow_Click", null, EventArgs.Empty);
-					d.Done();
-				}
-				string text = Printer.PdfText(since, ReportTitle);
-				Assert.Contains("PR02", text);
-				Assert.Contains("【合计】 人数：", text);
-			}
-			finally
-			{
-				Global.Request.SaveXmlToServer("报表列表", sList, out sError);
-			}
+			string text = PrintResult("报表列表", "报表", "<项 名称='职员打印报表' 标题='职员打印报表' 查询表='职员信息'><参数集/><分页查询 页大小='50'>"
+				+ "<SELECT>B.[编号] as 编号, B.[名称] as 名称</SELECT><FROM>" + From + "</FROM><ORDER><参数>编号</参数></ORDER></分页查询>"
+				+ "<合计查询>select count(*) as 人数 from " + From + "</合计查询></项>", "FormQueryPageResult", "全部报表", "职员打印报表");
+			Assert.Contains("PR02", text);
+			Assert.Contains("【合计】 人数：", text);
 		}
 	}
 }
