@@ -34,7 +34,6 @@ namespace 台帐人事其它管理记录
 		private XControls.XTextBox 催销措施;
 		private System.Windows.Forms.Label label11;
 		private XControls.XTextBox 备注;
-		private XControls.XLabel 行号;
 		/// <summary>
 		/// 必需的设计器变量。
 		/// </summary>
@@ -96,7 +95,6 @@ namespace 台帐人事其它管理记录
 			this.催销措施 = new XControls.XTextBox();
 			this.label11 = new System.Windows.Forms.Label();
 			this.备注 = new XControls.XTextBox();
-			this.行号 = new XControls.XLabel();
 			this.SuspendLayout();
 			// 
 			// label1
@@ -369,25 +367,11 @@ namespace 台帐人事其它管理记录
 			this.备注.TabIndex = 7;
 			this.备注.Value = "";
 			// 
-			// 行号
-			// 
-			this.行号.IsDataField = true;
-			this.行号.Location = new System.Drawing.Point(8, 272);
-			this.行号.Modified = false;
-			this.行号.MustFill = false;
-			this.行号.Name = "行号";
-			this.行号.Size = new System.Drawing.Size(48, 21);
-			this.行号.SourceUri = "";
-			this.行号.TabIndex = 10015;
-			this.行号.Value = "";
-			this.行号.Visible = false;
-			// 
 			// Proof近效期药品催销表行
 			// 
 			this.AutoScaleBaseSize = new System.Drawing.Size(6, 14);
 			this.ClientSize = new System.Drawing.Size(232, 320);
 			this.Controls.AddRange(new System.Windows.Forms.Control[] {
-			this.行号,
 			this.备注,
 			this.label11,
 			this.催销措施,
@@ -424,16 +408,6 @@ namespace 台帐人事其它管理记录
 		{
 			base.ArticleChanged(ctrl);
 			this.单位.Value = this.编号.Property("默认单位").ToString();
-		}
-
-		/// <summary>
-		/// 行号是明细的关键字: 新行取它在明细中的位置
-		/// </summary>
-		public override void CloseForm(object sender, System.ComponentModel.CancelEventArgs e)
-		{
-			if(this.IsNewRow)
-				this.行号.Text = DesRowIndex.ToString();
-			base.CloseForm(sender, e);
 		}
 
 	}

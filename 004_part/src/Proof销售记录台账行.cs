@@ -28,7 +28,6 @@ namespace 台帐人事其它管理记录
 		private XControls.XLabel 销售员名称;
 		private System.Windows.Forms.Label label7;
 		private XControls.XTextBox 备注;
-		private XControls.XLabel 行号;
 		/// <summary>
 		/// 必需的设计器变量。
 		/// </summary>
@@ -82,7 +81,6 @@ namespace 台帐人事其它管理记录
 			this.销售员名称 = new XControls.XLabel();
 			this.label7 = new System.Windows.Forms.Label();
 			this.备注 = new XControls.XTextBox();
-			this.行号 = new XControls.XLabel();
 			this.SuspendLayout();
 			// 
 			// label1
@@ -291,25 +289,11 @@ namespace 台帐人事其它管理记录
 			this.备注.TabIndex = 6;
 			this.备注.Value = "";
 			// 
-			// 行号
-			// 
-			this.行号.IsDataField = true;
-			this.行号.Location = new System.Drawing.Point(8, 176);
-			this.行号.Modified = false;
-			this.行号.MustFill = false;
-			this.行号.Name = "行号";
-			this.行号.Size = new System.Drawing.Size(48, 21);
-			this.行号.SourceUri = "";
-			this.行号.TabIndex = 10010;
-			this.行号.Value = "";
-			this.行号.Visible = false;
-			// 
 			// Proof销售记录台账行
 			// 
 			this.AutoScaleBaseSize = new System.Drawing.Size(6, 14);
 			this.ClientSize = new System.Drawing.Size(232, 224);
 			this.Controls.AddRange(new System.Windows.Forms.Control[] {
-			this.行号,
 			this.备注,
 			this.label7,
 			this.销售员名称,
@@ -332,16 +316,6 @@ namespace 台帐人事其它管理记录
 
 		}
 		#endregion
-
-		/// <summary>
-		/// 行号是明细的关键字: 新行取它在明细中的位置
-		/// </summary>
-		public override void CloseForm(object sender, System.ComponentModel.CancelEventArgs e)
-		{
-			if(this.IsNewRow)
-				this.行号.Text = DesRowIndex.ToString();
-			base.CloseForm(sender, e);
-		}
 
 	}
 }

@@ -32,7 +32,6 @@ namespace 设备养护质量投诉管理记录
 		private XControls.XNumberBox 金额;
 		private System.Windows.Forms.Label label10;
 		private XControls.XTextBox 质量状况;
-		private XControls.XLabel 行号;
 		/// <summary>
 		/// 必需的设计器变量。
 		/// </summary>
@@ -92,7 +91,6 @@ namespace 设备养护质量投诉管理记录
 			this.金额 = new XControls.XNumberBox();
 			this.label10 = new System.Windows.Forms.Label();
 			this.质量状况 = new XControls.XTextBox();
-			this.行号 = new XControls.XLabel();
 			this.SuspendLayout();
 			// 
 			// label1
@@ -353,25 +351,11 @@ namespace 设备养护质量投诉管理记录
 			this.质量状况.TabIndex = 6;
 			this.质量状况.Value = "";
 			// 
-			// 行号
-			// 
-			this.行号.IsDataField = true;
-			this.行号.Location = new System.Drawing.Point(8, 248);
-			this.行号.Modified = false;
-			this.行号.MustFill = false;
-			this.行号.Name = "行号";
-			this.行号.Size = new System.Drawing.Size(48, 21);
-			this.行号.SourceUri = "";
-			this.行号.TabIndex = 10014;
-			this.行号.Value = "";
-			this.行号.Visible = false;
-			// 
 			// Proof报损药品台账行
 			// 
 			this.AutoScaleBaseSize = new System.Drawing.Size(6, 14);
 			this.ClientSize = new System.Drawing.Size(232, 296);
 			this.Controls.AddRange(new System.Windows.Forms.Control[] {
-			this.行号,
 			this.质量状况,
 			this.label10,
 			this.金额,
@@ -406,16 +390,6 @@ namespace 设备养护质量投诉管理记录
 		{
 			base.ArticleChanged(ctrl);
 			this.单位.Value = this.编号.Property("默认单位").ToString();
-		}
-
-		/// <summary>
-		/// 行号是明细的关键字: 新行取它在明细中的位置
-		/// </summary>
-		public override void CloseForm(object sender, System.ComponentModel.CancelEventArgs e)
-		{
-			if(this.IsNewRow)
-				this.行号.Text = DesRowIndex.ToString();
-			base.CloseForm(sender, e);
 		}
 
 	}
