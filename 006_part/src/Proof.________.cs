@@ -4,7 +4,6 @@ using System.Collections;
 using System.ComponentModel;
 using System.Windows.Forms;
 using System.Data;
-using UserInterfaceTools;
 using XControls;
 using Common;
 
@@ -134,7 +133,7 @@ namespace 库存单据
 			{
 				// Only products whose 级别 equals the chosen class number are listed, not those of
 				// its subclasses.
-				if(row["级别"].ToString()!=fmClass.ClassNo)
+				if(row["级别编号"].ToString()!=fmClass.ClassNo)
 				{
 					continue;
 				}

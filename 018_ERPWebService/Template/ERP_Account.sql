@@ -195,7 +195,7 @@ CREATE TABLE [信息上传更新时间] (
 GO
 CREATE TABLE [商品单位] (
 	[ID] int NOT NULL,
-	[量级] varchar(2) NOT NULL,
+	[量级] int NOT NULL,
 	[名称] varchar(20) NOT NULL,
 	[类型] varchar(20) NOT NULL DEFAULT '',
 	[相对换算率] decimal(28,14) NOT NULL DEFAULT 1,
@@ -277,6 +277,7 @@ CREATE TABLE [零售未出商品] (
 	[数量] decimal(18,4) NOT NULL DEFAULT 0
 )
 GO
+-- 库存 (006): 台账模板/库存成本 的状态表, 每个商品, 单位, 货位, 批号, 失效期一行
 CREATE TABLE [货位商品] (
 	[ID] int NOT NULL AUTO_INCREMENT PRIMARY KEY,
 	[商品ID] int NOT NULL,
@@ -284,7 +285,47 @@ CREATE TABLE [货位商品] (
 	[货位] varchar(50) NOT NULL DEFAULT '',
 	[批号] varchar(50) NOT NULL DEFAULT '',
 	[失效期] datetime NULL,
-	[数量] decimal(18,4) NOT NULL DEFAULT 0
+	[数量] decimal(18,4) NOT NULL DEFAULT 0,
+	[金额] decimal(18,4) NOT NULL DEFAULT 0
+)
+GO
+-- 库存 (006): 台账模板/库存成本 的流水表, 每次入账一行; [单据ID] 是入账的单据, [业务] 是单据名称
+CREATE TABLE [库存流水] (
+	[ID] int NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	[单据ID] int NOT NULL,
+	[日期] datetime NULL,
+	[业务] varchar(50) NOT NULL DEFAULT '',
+	[借贷] varchar(2) NOT NULL,
+	[商品ID] int NOT NULL,
+	[单位] varchar(20) NOT NULL,
+	[货位] varchar(50) NOT NULL DEFAULT '',
+	[批号] varchar(50) NOT NULL DEFAULT '',
+	[失效期] datetime NULL,
+	[数量] decimal(18,4) NOT NULL DEFAULT 0,
+	[金额] decimal(18,4) NOT NULL DEFAULT 0,
+	[结余数量] decimal(18,4) NOT NULL DEFAULT 0,
+	[结余金额] decimal(18,4) NOT NULL DEFAULT 0,
+	KEY [IX_库存流水] ([单据ID])
+)
+GO
+-- 商品库存上下限单 (006) 审核写入; [货位] 是单据的仓库
+CREATE TABLE [商品库存上下限] (
+	[商品ID] int NOT NULL,
+	[单位] varchar(20) NOT NULL,
+	[货位] varchar(50) NOT NULL,
+	[上限] decimal(18,4) NOT NULL DEFAULT 0,
+	[下限] decimal(18,4) NOT NULL DEFAULT 0,
+	PRIMARY KEY ([商品ID], [单位], [货位])
+)
+GO
+-- 价格 (002): 调价单审核写入; [价目] 进货价, 零售价, 批发价, 销价一…四; 自 [起始时间] 起生效
+CREATE TABLE [商品价格] (
+	[商品ID] int NOT NULL,
+	[价目] varchar(20) NOT NULL,
+	[单位] varchar(20) NOT NULL,
+	[起始时间] datetime NOT NULL,
+	[单价] decimal(18,4) NOT NULL DEFAULT 0,
+	PRIMARY KEY ([商品ID], [价目], [单位], [起始时间])
 )
 GO
 CREATE VIEW [视图_单据] AS

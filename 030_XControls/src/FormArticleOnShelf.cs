@@ -160,7 +160,6 @@ namespace XControls
             this.buttonChange.Size = new System.Drawing.Size(72, 24);
             this.buttonChange.TabIndex = 7;
             this.buttonChange.Text = "单位变换";
-            this.buttonChange.Visible = false;
             this.buttonChange.Click += new System.EventHandler(this.buttonChange_Click);
             // 
             // FormArticleOnShelf
