@@ -136,7 +136,7 @@ namespace XControls
 		{
 			string	sUnitName;
 			XmlElement	el;
-			decimal		dRate;
+			decimal		dRate		= 1;
             foreach (XmlNode xn in elUnit.ChildNodes)
             {
                 if (xn.NodeType != XmlNodeType.Element)
@@ -145,8 +145,10 @@ namespace XControls
                 }
                 el = (XmlElement)xn;
                 sUnitName = el.GetAttribute("名称");
-                // A missing or non-numeric 换算率 attribute throws here.
-                dRate = decimal.Parse(el.GetAttribute("换算率"));
+                // A missing or non-numeric 换算率 attribute throws here. Each 换算率 is relative to
+                // the unit before it (FormUnitEditor), so the running product is the rate to the
+                // smallest unit.
+                dRate *= decimal.Parse(el.GetAttribute("换算率"));
                 if (sUnitName == m_sUnit )
                 {
                     
@@ -155,8 +157,7 @@ namespace XControls
                     return;
                 }
             }
-            // The current unit is not among the child units (for example it is the base unit on
-            // the root), so the rate falls back to 1.
+            // The current unit is not among the child units, so the rate falls back to 1.
             m_dRate = 1; labelRate.Text = m_dRate.ToString();
 
 		}
@@ -168,25 +169,15 @@ namespace XControls
 		public void SetUnit(XmlElement elUnit)
 		{
 			m_DataTable.Clear();
-			string	sUnitName = elUnit.GetAttribute("名称");
+			string	sUnitName;
 			decimal dQuantity;
 			DataRow	dr;
 
-			// The base unit row has rate 1 and is not floored, since any quantity converts exactly
-			// into base units.
-			if (sUnitName != m_sUnit)
-			{
-				dQuantity	= m_dQuantity * m_dRate;
-				dr			= m_DataTable.NewRow();
-				dr["变换单位"]			= sUnitName;
-				dr["换算率"]			= 1;
-				dr["变换数量"]			= dQuantity;  
-				m_DataTable.Rows.Add(dr);
-			}
-
+			// Every unit is a child (the root's 名称 is the default unit): each is listed once,
+			// with its rate to the smallest unit, the running product of the 换算率 as in GetUnit.
 			string		sXmlName;
 			XmlElement	el;
-			decimal		dRate;
+			decimal		dRate		= 1;
             foreach (XmlNode xn in elUnit.ChildNodes)
             {
                 if (xn.NodeType != XmlNodeType.Element)
@@ -195,10 +186,12 @@ namespace XControls
                 }
 				el = (XmlElement)xn;
 				sUnitName = el.GetAttribute("名称");
-				if (sUnitName == m_sUnit) continue;
-				dRate = decimal.Parse(el.GetAttribute("换算率"));
+				decimal dStep = decimal.Parse(el.GetAttribute("换算率"));
 				// A zero rate is treated as 1 so the division below cannot fail.
-				if ( dRate == 0 ) dRate = 1;
+				if ( dStep == 0 ) dStep = 1;
+				dRate *= dStep;
+				if (sUnitName == m_sUnit) continue;
+				if (m_DataTable.Select("变换单位 = '" + sUnitName.Replace("'", "''") + "'").Length > 0) continue;
 				// Only whole target units are offered. Example: 30 at rate 1 into a unit of rate
 				// 12 gives floor(30/12)=2.
 				dQuantity	= Math.Floor(m_dQuantity * m_dRate / dRate);

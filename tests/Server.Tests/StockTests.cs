@@ -8,8 +8,9 @@ using Xunit;
 /// <summary>
 /// 库存 (006) and 价格 (002) on the server: the documents as XFormProof sends them (Order.New,
 /// Audit, Red, NewSettleProof), the 台账 库存 they post to and the 查询表模板 entries that read it.
-/// One account set for the area (库存价格), its operator KC01 and article KC-A (5 units: 片, 盒 = 10
-/// 片, 箱 = 20 盒, 箱, 箱) are made once and reused; each test uses shelves of its own.
+/// One account set for the area (库存价格), its operator KC01 and article KC-1 (FormUnitEditor's 5
+/// units, each relative to the one before: 片, 片, 盒 = 10 片, 箱 = 20 盒, 箱) are made once and
+/// reused; each test uses shelves of its own.
 /// </summary>
 public class StockTests
 {
@@ -28,9 +29,9 @@ public class StockTests
 		order.CookieContainer = s.User.CookieContainer;
 		if (Sql("select [ID] from [基本信息] where [类型]='职员' and [编号]='KC01'").Rows.Count == 0)
 			Assert.True(s.Basic.Add("职员", "", "<单据组><项 编号='KC01' 名称='库管员' 子类='' /></单据组>", out err), err);
-		if (Sql("select [ID] from [基本信息] where [类型]='商品' and [编号]='KC-A'").Rows.Count == 0)
-			Assert.True(s.Basic.Add("商品", "", "<单据组><项 编号='KC-A' 名称='阿莫西林胶囊' 子类='' 默认单位='盒'><单位 名称='片' 类型='包装单位'>"
-				+ "<单位 名称='片' 换算率='1' /><单位 名称='盒' 换算率='10' /><单位 名称='箱' 换算率='20' /><单位 名称='箱' 换算率='1' /><单位 名称='箱' 换算率='1' />"
+		if (Sql("select [ID] from [基本信息] where [类型]='商品' and [编号]='KC-1'").Rows.Count == 0)
+			Assert.True(s.Basic.Add("商品", "", "<单据组><项 编号='KC-1' 名称='阿莫西林胶囊' 子类='' 默认单位='盒'><单位 名称='片' 类型='包装单位'>"
+				+ "<项 名称='片' 换算率='1' /><项 名称='片' 换算率='1' /><项 名称='盒' 换算率='10' /><项 名称='箱' 换算率='20' /><项 名称='箱' 换算率='1' />"
 				+ "</单位></项></单据组>", out err), err);
 	}
 
@@ -79,15 +80,15 @@ public class StockTests
 		return (string)Sql("select [状态] from [单据] where [编号]='" + no + "'").Rows[0][0];
 	}
 
-	/// <summary>The stock of KC-A on one shelf: 单位 → 数量 and 金额 (货位商品).</summary>
+	/// <summary>The stock of KC-1 on one shelf: 单位 → 数量 and 金额 (货位商品).</summary>
 	DataRow[] Stock(string sShelf)
 	{
-		return Sql("select S.* from [货位商品] S join [基本信息] B on B.[ID]=S.[商品ID] where B.[编号]='KC-A' and S.[货位]='" + sShelf + "' order by S.[单位]").Select();
+		return Sql("select S.* from [货位商品] S join [基本信息] B on B.[ID]=S.[商品ID] where B.[编号]='KC-1' and S.[货位]='" + sShelf + "' order by S.[单位]").Select();
 	}
 
 	string Row(string sShelf, string unit, decimal qty, decimal amount)
 	{
-		return "编号='KC-A' 名称='阿莫西林胶囊' 单位='" + unit + "' 货位='" + sShelf + "' 批号='B1' 失效期='2027-06-30' 数量='" + qty + "' 单价='0' 金额='" + amount + "'";
+		return "编号='KC-1' 名称='阿莫西林胶囊' 单位='" + unit + "' 货位='" + sShelf + "' 批号='B1' 失效期='2027-06-30' 数量='" + qty + "' 单价='0' 金额='" + amount + "'";
 	}
 
 	[Fact]
@@ -104,9 +105,9 @@ public class StockTests
 		Assert.Equal(new DateTime(2027, 6, 30), st[1]["失效期"]);
 
 		// the shelf picker's queries
-		DataTable onShelf = List("商品货位状况", "KC-A", shelf);
+		DataTable onShelf = List("商品货位状况", "KC-1", shelf);
 		Assert.Equal(2, onShelf.Rows.Count);
-		DataTable spread = List("商品货位分布", "KC-A", "盒");
+		DataTable spread = List("商品货位分布", "KC-1", "盒");
 		Assert.Equal(2, spread.Select("货位='" + shelf + "'").Length);
 
 		string loss = New("报损单", "", Row(shelf, "盒", 4, 0));
@@ -155,7 +156,7 @@ public class StockTests
 		string err;
 		string to = shelf + "B";
 		Assert.True(Audit(New("报溢单", "", Row(shelf, "盒", 8, 20)), out err), err);
-		string move = New("移库单", "", "编号='KC-A' 名称='阿莫西林胶囊' 单位='盒' 出库货位='" + shelf + "' 入库货位='" + to + "' 批号='B1' 失效期='2027-06-30' 数量='2'");
+		string move = New("移库单", "", "编号='KC-1' 名称='阿莫西林胶囊' 单位='盒' 出库货位='" + shelf + "' 入库货位='" + to + "' 批号='B1' 失效期='2027-06-30' 数量='2'");
 		Assert.True(Audit(move, out err), err);
 		Assert.Equal(6m, Stock(shelf)[0]["数量"]);
 		Assert.Equal(15m, Stock(shelf)[0]["金额"]);
@@ -170,7 +171,7 @@ public class StockTests
 		Assert.True(Audit(New("报溢单", "", Row(shelf, "盒", 3, 6)), out err), err);
 		// FormArticleUnitChange's document: one 盒 becomes 10 片 on the same shelf and batch
 		string xml = "<项 名称='商品单位变换单' 编号='' 状态='普' 日期='" + DateTime.Today.ToString("yyyy-MM-dd") + "' 备注=''><明细 名称='明细'>"
-			+ "<行 行号='1' 编号='KC-A' 名称='阿莫西林胶囊' 批号='B1' 失效期='2027-06-30' 出库货位='" + shelf + "' 出库单位='盒' 入库货位='" + shelf
+			+ "<行 行号='1' 编号='KC-1' 名称='阿莫西林胶囊' 批号='B1' 失效期='2027-06-30' 出库货位='" + shelf + "' 出库单位='盒' 入库货位='" + shelf
 			+ "' 入库单位='片' 出库数量='1' 入库数量='10' /></明细><业务员 编号='KC01' 名称='库管员' /><操作员 编号='KC01' 名称='库管员' /></项>";
 		Assert.True(order.NewSettleProof(xml, out err), err);
 		DataRow[] st = Stock(shelf);
@@ -185,16 +186,16 @@ public class StockTests
 	public void 商品库存上下限单WritesTheLimitsThatTheQueryReturns()
 	{
 		string err;
-		Assert.Equal("片", s.Tool.QueryString("商品最小单位", new string[] { "KC-A" }, out err));
-		string id = Sql("select [ID] from [基本信息] where [类型]='商品' and [编号]='KC-A'").Rows[0][0].ToString();
+		Assert.Equal("片", s.Tool.QueryString("商品最小单位", new string[] { "KC-1" }, out err));
+		string id = Sql("select [ID] from [基本信息] where [类型]='商品' and [编号]='KC-1'").Rows[0][0].ToString();
 		Assert.Equal(200m, s.Tool.QueryDecimal("商品绝对换算率", new string[] { id, "箱" }, out err));
 		string no = New("商品库存上下限单", "货位='" + shelf + "' 统计基数='周' 统计时间段='2'",
-			"编号='KC-A' 名称='阿莫西林胶囊' 规格='' 产地='' 单位='片' 现上限='0' 建议上限='300' 现下限='0' 建议下限='40' 说明=''");
+			"编号='KC-1' 名称='阿莫西林胶囊' 规格='' 产地='' 单位='片' 现上限='0' 建议上限='300' 现下限='0' 建议下限='40' 说明=''");
 		Assert.True(Audit(no, out err), err);
-		DataTable limits = List("商品库存上下限", "KC-A", "片", shelf);
+		DataTable limits = List("商品库存上下限", "KC-1", "片", shelf);
 		Assert.Equal(300m, limits.Rows[0]["上限"]);
 		Assert.Equal(40m, limits.Rows[0]["下限"]);
-		Assert.Equal(0, List("商品库存上下限", "KC-A", "盒", shelf).Rows.Count);
+		Assert.Equal(0, List("商品库存上下限", "KC-1", "盒", shelf).Rows.Count);
 	}
 
 	[Fact]
@@ -204,22 +205,22 @@ public class StockTests
 		// prices of their own: a start date only this run uses
 		DateTime start = new DateTime(2030, 1, 1).AddDays(new Random().Next(3000));
 		string day = start.ToString("yyyy-MM-dd");
-		decimal before = s.Tool.QueryDecimal("商品价格查询", new string[] { "进货价", day, "KC-A", "盒" }, out err);
+		decimal before = s.Tool.QueryDecimal("商品价格查询", new string[] { "进货价", day, "KC-1", "盒" }, out err);
 		Assert.Null(err);
-		string no = New("进货调价单", "", "编号='KC-A' 名称='阿莫西林胶囊' 单位='盒' 原进货价='" + before + "' 现进货价='3.5' 起始时间='" + day + "' 说明=''");
+		string no = New("进货调价单", "", "编号='KC-1' 名称='阿莫西林胶囊' 单位='盒' 原进货价='" + before + "' 现进货价='3.5' 起始时间='" + day + "' 说明=''");
 		Assert.True(Audit(no, out err), err);
-		Assert.Equal(3.5m, s.Tool.QueryDecimal("商品价格查询", new string[] { "进货价", day, "KC-A", "盒" }, out err));
-		Assert.Equal(before, s.Tool.QueryDecimal("商品价格查询", new string[] { "进货价", start.AddDays(-1).ToString("yyyy-MM-dd"), "KC-A", "盒" }, out err));
+		Assert.Equal(3.5m, s.Tool.QueryDecimal("商品价格查询", new string[] { "进货价", day, "KC-1", "盒" }, out err));
+		Assert.Equal(before, s.Tool.QueryDecimal("商品价格查询", new string[] { "进货价", start.AddDays(-1).ToString("yyyy-MM-dd"), "KC-1", "盒" }, out err));
 		// 批发调价单 names the price list on each row
-		no = New("批发调价单", "", "编号='KC-A' 名称='阿莫西林胶囊' 单位='箱' 价目='销价二' 原批发价='0' 现批发价='90' 起始时间='" + day + "' 说明=''");
+		no = New("批发调价单", "", "编号='KC-1' 名称='阿莫西林胶囊' 单位='箱' 价目='销价二' 原批发价='0' 现批发价='90' 起始时间='" + day + "' 说明=''");
 		Assert.True(Audit(no, out err), err);
-		Assert.Equal(90m, s.Tool.QueryDecimal("商品价格查询", new string[] { "销价二", day, "KC-A", "箱" }, out err));
-		Assert.Equal(0m, s.Tool.QueryDecimal("商品价格查询", new string[] { "零售价", day, "KC-A", "箱" }, out err));
+		Assert.Equal(90m, s.Tool.QueryDecimal("商品价格查询", new string[] { "销价二", day, "KC-1", "箱" }, out err));
+		Assert.Equal(0m, s.Tool.QueryDecimal("商品价格查询", new string[] { "零售价", day, "KC-1", "箱" }, out err));
 		// the row form's unit list: every unit level for each price list, its price where one is set
-		DataTable units = List("商品单位价格查询", "KC-A", day);
+		DataTable units = List("商品单位价格查询", "KC-1", day);
 		DataRow[] box = units.Select("价目='进货价' and 名称='盒'");
 		Assert.Equal(3.5m, box[0]["单价"]);
-		Assert.Equal(2, box[0]["量级"]);
+		Assert.Equal(3, box[0]["量级"]);
 		Assert.Equal(5, units.Select("价目='销价二'").Length);
 	}
 }
