@@ -30,7 +30,8 @@ public class StockTests
 		if (Sql("select [ID] from [基本信息] where [类型]='职员' and [编号]='KC01'").Rows.Count == 0)
 			Assert.True(s.Basic.Add("职员", "", "<单据组><项 编号='KC01' 名称='库管员' 子类='' /></单据组>", out err), err);
 		if (Sql("select [ID] from [基本信息] where [类型]='商品' and [编号]='KC-1'").Rows.Count == 0)
-			Assert.True(s.Basic.Add("商品", "", "<单据组><项 编号='KC-1' 名称='阿莫西林胶囊' 子类='' 默认单位='盒'><单位 名称='片' 类型='包装单位'>"
+			Assert.True(s.Basic.Add("商品", "", "<单据组><项 编号='KC-1' 名称='阿莫西林胶囊' 子类='' 默认单位='盒' 采购提前期='2' 采购周期='10' "
+				+ "旺季调整系数='1.5' 淡季调整系数='1' 旺季开始时间='2000-01-01' 旺季结束时间='2000-03-31'><单位 名称='片' 类型='包装单位'>"
 				+ "<项 名称='片' 换算率='1' /><项 名称='片' 换算率='1' /><项 名称='盒' 换算率='10' /><项 名称='箱' 换算率='20' /><项 名称='箱' 换算率='1' />"
 				+ "</单位></项></单据组>", out err), err);
 	}
@@ -189,6 +190,9 @@ public class StockTests
 		Assert.Equal("片", s.Tool.QueryString("商品最小单位", new string[] { "KC-1" }, out err));
 		string id = Sql("select [ID] from [基本信息] where [类型]='商品' and [编号]='KC-1'").Rows[0][0].ToString();
 		Assert.Equal(200m, s.Tool.QueryDecimal("商品绝对换算率", new string[] { id, "箱" }, out err));
+		DataRow buy = List("商品采购参数查询", "KC-1").Rows[0];
+		Assert.Equal(10m, buy["采购周期"]);
+		Assert.Equal("2000-03-31", buy["旺季结束时间"]);
 		string no = New("商品库存上下限单", "货位='" + shelf + "' 统计基数='周' 统计时间段='2'",
 			"编号='KC-1' 名称='阿莫西林胶囊' 规格='' 产地='' 单位='片' 现上限='0' 建议上限='300' 现下限='0' 建议下限='40' 说明=''");
 		Assert.True(Audit(no, out err), err);
