@@ -123,6 +123,13 @@ namespace Common
 			}
 			set 
 			{ 
+				// Before the binding, so that it runs before the grid's own handler (see below).
+				if(value!=m_DataView && value!=null)
+				{
+					if(m_DataView!=null)
+						m_DataView.ListChanged-=new ListChangedEventHandler(DataView_ListChanged);
+					value.ListChanged+=new ListChangedEventHandler(DataView_ListChanged);
+				}
 				m_DataView=value;
 				// A null view is stored but not bound, so the previous binding stays on the base
 				// grid.
@@ -202,6 +209,17 @@ namespace Common
 			base.DataSource=m_DataView;
 		}
 
+		// Mono's DataGrid moves to the first row of an empty list before it takes the row in: that
+		// fails half way, and from then on the grid refuses every current row. The list is bound
+		// again first, with the row in it.
+		private void DataView_ListChanged(object sender, ListChangedEventArgs e)
+		{
+			if(sender==m_DataView && e.ListChangedType==ListChangedType.ItemAdded && m_DataView.Count==1 && IsHandleCreated)
+			{
+				base.DataSource=null;
+				base.DataSource=m_DataView;
+			}
+		}
 		protected override bool ProcessDialogKey(System.Windows.Forms.Keys keyData)
 		{
 			// Enter is the forms' own (their KeyDown handlers open the row): Mono's DataGrid would
