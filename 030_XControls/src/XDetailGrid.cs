@@ -567,6 +567,10 @@ namespace XControls {
 			if(dt==null) return;
 			DataRow dr=FindNullRow(dt);
 			if(dr==null) return;
+			// Mono's DataGrid keeps its current row on a last row that goes, past the end, and fails
+			// on the next move: the current row goes up first.
+			if(dt==m_DesTable&&desGrid.IsHandleCreated&&desGrid.CurrentRowIndex>0&&desGrid.CurrentRowIndex==dt.DefaultView.Count-1)
+				desGrid.CurrentRowIndex--;
 			dr.Delete();
 		}
 		

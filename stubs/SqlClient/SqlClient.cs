@@ -419,6 +419,7 @@ internal static class SqlText
 	private static readonly Regex s_like = new Regex(@"\blike\s+(@\w+)\s*\+\s*('(?:[^']|'')*')", RegexOptions.IgnoreCase);
 	private static readonly Regex s_numberOrder = new Regex(@"(?<=\d)(?=order\s+by\b)", RegexOptions.IgnoreCase);
 	private static readonly Regex s_delete = new Regex(@"^(\s*delete\s+)(?!from\b)", RegexOptions.IgnoreCase);
+	private static readonly Regex s_immediate = new Regex(@"^(\s*execute\s+immediate\s+')(.*)('\s*)$", RegexOptions.IgnoreCase | RegexOptions.Singleline);
 	private static readonly Regex s_backupLog = new Regex(@"^\s*backup\s+log\s+.*\s+with\s+no_log\s*$", RegexOptions.IgnoreCase | RegexOptions.Singleline);
 
 	/// <summary>
@@ -435,6 +436,14 @@ internal static class SqlText
 		if (strText.Trim().Length == 0 || s_backupLog.IsMatch(strText))
 		{
 			return null;
+		}
+		// execute immediate '…' (a statement given whole, as the template's 通用查询 runs the
+		// client's SQL): the statement in the string is translated too
+		Match mi = s_immediate.Match(strText);
+		if (mi.Success)
+		{
+			string strInner = Translate(mi.Groups[2].Value.Replace("''", "'"));
+			return strInner == null ? null : mi.Groups[1].Value + strInner.Replace("'", "''") + mi.Groups[3].Value;
 		}
 		// select top n … → select … limit n; select top n with ties … → select … fetch first n rows with ties
 		Match m = s_top.Match(strText);

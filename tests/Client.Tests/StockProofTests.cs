@@ -149,5 +149,242 @@ namespace Client.Tests
 			Assert.Equal("冲", D.Listed(sNo)["状态"]);
 			Assert.Equal(0m, Stock("KS01", "盒", sShelf));
 		}
+
+		/// <summary>A row's 货位 picker (XShelf): Enter opens FormArticleOnShelf, the shelf's row is chosen.</summary>
+		static Step OnShelf(string sShelf, string sUnit)
+		{
+			return On("FormArticleOnShelf", d => { ShelfRow(d, sShelf, sUnit); ((Button)Program.Field(d, "buttonOK")).PerformClick(); });
+		}
+
+		static void ShelfRow(Form d, string sShelf, string sUnit)
+		{
+			DataTableGrid grid = (DataTableGrid)Program.Field(d, "dataTableGrid1");
+			grid.CurrentRowIndex = grid.DataSource.Cast<DataRowView>().ToList().FindIndex(r => (string)r["货位"] == sShelf && (string)r["单位"] == sUnit);
+		}
+
+		[Fact]
+		public void 报损单TakesStockOffTheShelfPickedInXShelfAndItsRedPutsItBack()
+		{
+			string sShelf = "S" + s_Run, sNo = null, sRefused = null;
+			Overage(sShelf, 10, 2);
+			Assert.Equal(10m, Stock("KS01", "盒", sShelf));
+			D.Select("单据", "库存单据", "报损单");
+			D.New(On("Proof报损单", f =>
+				{
+					Pick(f, "业务员", "K01");
+					Row(f, 0);
+					Assert.Equal("阿莫西林胶囊", Rows(f)[0]["名称"]);
+					Assert.Equal("B1", Rows(f)[0]["批号"]);
+					Assert.Equal("2027-06-30", Rows(f)[0]["失效期"]);
+					Key(f, Keys.F3);
+					Key(f, Keys.F8);
+					sNo = (string)Program.Field(f, "m_sProofNo");
+					f.Close();
+				}),
+				On("Proof报损单行", r =>
+				{
+					Pick(r, "编号", "KS01");
+					Set(r, "数量", 4m);
+					// no shelf yet: refused
+					OK(r);
+					Pick(r, "货位", "");
+					Assert.Equal("B1", ((IXControl)Program.Field(r, "批号")).Value);
+					Assert.Equal("盒", ((IXControl)Program.Field(r, "单位")).Value);
+					OK(r);
+				}),
+				On("MessageBoxForm", m => { sRefused = (string)Program.Field(m, "msgbox_text"); m.DialogResult = DialogResult.OK; }),
+				OnShelf(sShelf, "盒"));
+			Assert.Equal("“货位”中必须输入有效值。", sRefused);
+			Assert.Equal(6m, Stock("KS01", "盒", sShelf));
+
+			D.RefreshList();
+			D.Open(sNo, On("Proof报损单", f => { Key(f, Keys.F9); f.Close(); }), Answer(DialogResult.Yes));
+			Assert.Equal("冲", D.Listed(sNo)["状态"]);
+			Assert.Equal(10m, Stock("KS01", "盒", sShelf));
+		}
+
+		[Fact]
+		public void 移库单MovesStockToAnotherShelfAndIsNotRedReversed()
+		{
+			string sFrom = "F" + s_Run, sTo = "T" + s_Run, sNo = null;
+			Overage(sFrom, 5, 2);
+			D.Select("单据", "库存单据", "移库单");
+			D.New(On("Proof移库单", f =>
+				{
+					Pick(f, "业务员", "K01");
+					Row(f, 0);
+					Key(f, Keys.F3);
+					Key(f, Keys.F8);
+					sNo = (string)Program.Field(f, "m_sProofNo");
+					Assert.Equal("审", Program.Field(f, "m_State").ToString());
+					Key(f, Keys.F9);
+					f.Close();
+				}),
+				On("Proof移库单行", r =>
+				{
+					Pick(r, "编号", "KS01");
+					Pick(r, "出库货位", "");
+					Text(r, "入库货位", sTo);
+					Set(r, "数量", 2m);
+					OK(r);
+				}),
+				OnShelf(sFrom, "盒"),
+				Answer(DialogResult.OK));
+			Assert.Equal("此单据不允许红冲!", D.Messages.Last());
+			Assert.Equal(3m, Stock("KS01", "盒", sFrom));
+			Assert.Equal(2m, Stock("KS01", "盒", sTo));
+		}
+
+		[Fact]
+		public void 商品单位变换单FromTheShelfPickerChangesBoxesIntoTablets()
+		{
+			string sShelf = "U" + s_Run;
+			Overage(sShelf, 3, 2);
+			D.Select("单据", "库存单据", "报损单");
+			D.New(On("Proof报损单", f => { Row(f, 0); f.Close(); }),
+				On("Proof报损单行", r => { Pick(r, "编号", "KS01"); Pick(r, "货位", ""); r.Close(); }),
+				On("FormArticleOnShelf", d =>
+				{
+					ShelfRow(d, sShelf, "盒");
+					((Button)Program.Field(d, "buttonChange")).PerformClick();
+					// the stock shows both units, and the dialog is left
+					ShelfRow(d, sShelf, "片");
+					DataRowView row = ((DataTableGrid)Program.Field(d, "dataTableGrid1")).DataSource[((DataTableGrid)Program.Field(d, "dataTableGrid1")).CurrentRowIndex];
+					Assert.Equal(10m, row["数量"]);
+					d.DialogResult = DialogResult.Cancel;
+				}),
+				On<FormArticleUnitChange>(u =>
+				{
+					DataTableGrid grid = (DataTableGrid)Program.Field(u, "dataTableGrid1");
+					DataRowView[] rows = grid.DataSource.Cast<DataRowView>().ToArray();
+					Assert.Single(rows);
+					Assert.Equal("片", rows[0]["变换单位"]);
+					Assert.Equal(30m, rows[0]["变换数量"]);
+					grid.CurrentRowIndex = 0;
+					Set(u, "数量", 10m);
+					((Button)Program.Field(u, "buttonOK")).PerformClick();
+				}));
+			Assert.Equal(2m, Stock("KS01", "盒", sShelf));
+			Assert.Equal(10m, Stock("KS01", "片", sShelf));
+		}
+
+		[Fact]
+		public void 商品库存上下限单F7FillsAClassAndTheAuditedLimitsAreWhatTheQueryReturns()
+		{
+			string sStore = "W" + s_Run, sNo = null;
+			D.Select("单据", "库存单据", "商品库存上下限单");
+			D.New(On("Proof商品库存上下限单", f =>
+				{
+					Pick(f, "业务员", "K01");
+					Text(f, "货位", sStore);
+					Set(f, "统计时间段", 2m);
+					Key(f, Keys.F7);
+					DataRow[] rows = Rows(f);
+					Assert.Equal(new[] { "KS01", "KS02" }, rows.Select(r => (string)r["编号"]).OrderBy(x => x).ToArray());
+					DataRow first = rows.First(r => (string)r["编号"] == "KS01");
+					Assert.Equal("片", first["单位"]);
+					Assert.Equal(0m, first["现上限"]);
+					EditRow(f, Array.IndexOf(rows, first));
+					Key(f, Keys.F3);
+					Key(f, Keys.F8);
+					sNo = (string)Program.Field(f, "m_sProofNo");
+					// F7 again: the current limits are the audited ones
+					Key(f, Keys.F2);
+					Text(f, "货位", sStore);
+					Set(f, "统计时间段", 2m);
+					Key(f, Keys.F7);
+					Assert.Equal(300m, Rows(f).First(r => (string)r["编号"] == "KS01")["现上限"]);
+					f.Close();
+				}),
+				On<FormFoundationClass>(c => { c.Controls.OfType<TreeView>().First().SelectedNode = c.Controls.OfType<TreeView>().First().Nodes.Cast<TreeNode>().First(n => (string)n.Tag == "KC"); ((Button)Program.Field(c, "buttonOK")).PerformClick(); }),
+				On("Proof商品库存上下限单行", r => { Set(r, "建议上限", 300m); Set(r, "建议下限", 40m); OK(r); }),
+				On<FormFoundationClass>(c => { c.Controls.OfType<TreeView>().First().SelectedNode = c.Controls.OfType<TreeView>().First().Nodes.Cast<TreeNode>().First(n => (string)n.Tag == "KC"); ((Button)Program.Field(c, "buttonOK")).PerformClick(); }));
+			string sError;
+			DataSet ds = Global.Request.QueryList("商品库存上下限", out sError, "KS01", "片", sStore);
+			Assert.Equal(300m, ds.Tables[0].Rows[0]["上限"]);
+			Assert.Equal(40m, ds.Tables[0].Rows[0]["下限"]);
+		}
+
+		static decimal Price(string sList, DateTime day, string sUnit)
+		{
+			string sError;
+			return Global.Request.QueryDecimal("商品价格查询", sList, day.ToString("yyyy-MM-dd"), "KS02", sUnit, out sError);
+		}
+
+		/// <summary>
+		/// A 调价单: its row shows the current price of KS02 in its default unit 盒 and sets a new one
+		/// from today; audited, that is the price. A second document's row shows it, and converted on a
+		/// change to 箱 (20 盒); the same article and unit again is refused; its new 箱 price starts
+		/// tomorrow.
+		/// </summary>
+		static void PriceJobs(string sTitle, string sCurrent, string sList)
+		{
+			decimal dNew = 3m + DateTime.Now.Second / 100m, dBox = 70m + DateTime.Now.Second;
+			DateTime today = Global.LogDate;
+			string sForm = "Proof" + sTitle, sRow = sForm + "行", sRefused = null;
+			Action<Form> list = r => { if (sList != sCurrent.Substring(1)) Set(r, "价目", sList); };
+			D.Select("单据", "价格管理", sTitle);
+			D.New(On(sForm, f => { Pick(f, "业务员", "K01"); Row(f, 0); Key(f, Keys.F3); Key(f, Keys.F8); Assert.Equal("审", Program.Field(f, "m_State").ToString()); f.Close(); }),
+				On(sRow, r =>
+				{
+					Pick(r, "编号", "KS02");
+					list(r);
+					Assert.Equal("盒", ((IXControl)Program.Field(r, "单位")).Value);
+					Assert.Equal(Price(sList, today, "盒"), ((IXControl)Program.Field(r, "原" + sCurrent.Substring(1))).Value);
+					Set(r, sCurrent, dNew);
+					OK(r);
+				}));
+			Assert.Equal(dNew, Price(sList, today, "盒"));
+
+			D.New(On(sForm, f => { Pick(f, "业务员", "K01"); Row(f, 0); Row(f, 1); Key(f, Keys.F3); Key(f, Keys.F8); f.Close(); }),
+				On(sRow, r =>
+				{
+					Pick(r, "编号", "KS02");
+					list(r);
+					Assert.Equal(dNew, ((IXControl)Program.Field(r, "原" + sCurrent.Substring(1))).Value);
+					Set(r, "单位", "箱");
+					Assert.Equal(dNew * 20, ((IXControl)Program.Field(r, "原" + sCurrent.Substring(1))).Value);
+					Set(r, sCurrent, dBox);
+					Set(r, "起始时间", today.AddDays(1).ToString("yyyy-MM-dd"));
+					OK(r);
+				}),
+				On(sRow, r => { Pick(r, "编号", "KS02"); list(r); Set(r, "单位", "箱"); OK(r); r.DialogResult = DialogResult.Cancel; }),
+				On("MessageBoxForm", m => { sRefused = (string)Program.Field(m, "msgbox_text"); m.DialogResult = DialogResult.OK; }));
+			Assert.Equal("本商品已经录入，不能再录入相同的商品", sRefused);
+			Assert.Equal(dBox, Price(sList, today.AddDays(1), "箱"));
+			Assert.NotEqual(dBox, Price(sList, today, "箱"));
+		}
+
+		[Fact]
+		public void 进货调价单() { PriceJobs("进货调价单", "现进货价", "进货价"); }
+
+		[Fact]
+		public void 零售调价单() { PriceJobs("零售调价单", "现零售价", "零售价"); }
+
+		[Fact]
+		public void 批发调价单() { PriceJobs("批发调价单", "现批发价", "销价一"); }
+
+		[Fact]
+		public void 汇总单OpensInXFormSumNewAndFromTheList()
+		{
+			D.Select("单据", "库存单据", "汇总单");
+			D.New(On<XFormSum>(f =>
+				{
+					Assert.Equal("汇总单()", f.Text);
+					Assert.Contains("打印", ((ToolBar)Program.Field(f, "toolBar")).Buttons.Cast<ToolBarButton>().Select(b => b.Text));
+					f.Close();
+				}));
+			// one made with its rows (as the day's settlement makes them) shows from the list
+			string sError;
+			Assert.True(Global.Request.ProofNew("<单据组><项 名称='汇总单' 编号='' 日期='" + Global.LogDateString + "'><操作员 编号='K01' 名称='王五' /><明细><行 行号='1' 编号='KS01' 数量='3' /></明细></项></单据组>", out sError), sError);
+			string sNo = new System.Text.RegularExpressions.Regex("编号=\"([^\"]*)\"").Match(sError).Groups[1].Value;
+			D.RefreshList();
+			D.Open(sNo, On<XFormSum>(f =>
+				{
+					Assert.Equal("汇总单(" + sNo + ")", f.Text);
+					Assert.Equal("3", f.GetXmlDoc().SelectSingleNode("//明细/行/@数量").Value);
+					f.Close();
+				}));
+		}
 	}
 }
