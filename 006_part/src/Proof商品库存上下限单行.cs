@@ -367,7 +367,7 @@ namespace 库存单据
 			// Proof商品库存上下限单行
 			// 
 			this.AutoScaleBaseSize = new System.Drawing.Size(6, 14);
-			this.ClientSize = new System.Drawing.Size(402, 143);
+			this.ClientSize = new System.Drawing.Size(402, 167);
 			this.Controls.AddRange(new System.Windows.Forms.Control[] {
 																	  this.label1,
 																	  this.label2,
