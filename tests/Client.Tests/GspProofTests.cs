@@ -15,7 +15,11 @@ namespace Client.Tests
 	public class GspProofTests
 	{
 		const string Account = "i13test";
-		const string Units = "<单位 类型=''><单位 名称='盒' 换算率='1'/><单位 名称='箱' 换算率='20'/><单位 名称='件' 换算率='1'/><单位 名称='包' 换算率='1'/><单位 名称='车' 换算率='1'/></单位>";
+		// FormUnitEditor's five units: 粒 (支) and 盒 of 10
+		static string Units(string sSmall)
+		{
+			return "<单位 名称='盒' 类型='包装单位'><项 名称='" + sSmall + "' 换算率='1'/><项 名称='" + sSmall + "' 换算率='1'/><项 名称='盒' 换算率='10'/><项 名称='盒' 换算率='1'/><项 名称='盒' 换算率='1'/></单位>";
+		}
 
 		static ProofDriver s_D;
 		static ProofDriver D
@@ -28,8 +32,8 @@ namespace Client.Tests
 					// FormArticle and FormCustomer make.
 					Program.CreateAccount(Account, "管理员", Account);
 					Program.LogIn(Account, "管理员", Account);
-					Add("商品", "<项 子类='' 编号='G01' 名称='阿莫西林胶囊' 通用名='阿莫西林' 规格='0.25g' 剂型='胶囊剂' 生产厂商='华北制药' 有效期='24' 默认单位='盒' 批准文号='H13'>" + Units + "</项>");
-					Add("商品", "<项 子类='' 编号='G02' 名称='维生素C注射液' 通用名='维生素C' 规格='2ml' 剂型='注射剂' 生产厂商='天津药业' 有效期='36' 默认单位='盒' 批准文号='H14'>" + Units + "</项>");
+					Add("商品", "<项 子类='' 编号='G01' 名称='阿莫西林胶囊' 通用名='阿莫西林' 规格='0.25g' 剂型='胶囊剂' 生产厂商='华北制药' 有效期='24' 默认单位='盒' 批准文号='H13'>" + Units("粒") + "</项>");
+					Add("商品", "<项 子类='' 编号='G02' 名称='维生素C注射液' 通用名='维生素C' 规格='2ml' 剂型='注射剂' 生产厂商='天津药业' 有效期='36' 默认单位='盒' 批准文号='H14'>" + Units("支") + "</项>");
 					Add("客商", "<项 子类='客商' 编号='K01' 名称='康民医药'/>");
 					s_D = new ProofDriver(Account, new[] { "01 质管员", "02 保管员" },
 						new[] { "P01 张三 质管部 01", "P02 李四 储运部 02" },
@@ -41,6 +45,27 @@ namespace Client.Tests
 				return s_D;
 			}
 		}
+
+		static readonly string s_Run = DateTime.Now.ToString("HHmmss");
+
+		// Stock on a shelf of this run, as an audited 报溢单 posts it to the 台账 库存 (the server calls
+		// its form makes): 10 盒 of each goods, batch B1, expiring 2027-06-30.
+		static string Stock()
+		{
+			string sShelf = "H" + s_Run, sXml, sError;
+			if (s_Stocked)
+				return sShelf;
+			Assert.True(Global.Request.ProofNew("<单据组><项 名称='报溢单' 编号='' 日期='" + Global.LogDateString + "'><操作员 编号='P01' 名称='张三'/><明细 名称='明细'>"
+				+ "<行 编号='G01' 单位='盒' 货位='" + sShelf + "' 批号='B1' 失效期='2027-06-30' 数量='10' 单价='2' 金额='20'/>"
+				+ "<行 编号='G02' 单位='盒' 货位='" + sShelf + "' 批号='B1' 失效期='2027-06-30' 数量='10' 单价='3' 金额='30'/></明细></项></单据组>", out sXml), sXml);
+			System.Xml.XmlDocument doc = new System.Xml.XmlDocument();
+			doc.LoadXml(sXml);
+			string sNo = ((System.Xml.XmlElement)doc.DocumentElement.FirstChild).GetAttribute("编号");
+			Assert.True(Global.Request.ProofAudit("<单据组><项 名称='报溢单' 编号='" + sNo + "' 审核员='张三' 审核员编号='P01'/></单据组>", out sError), sError);
+			s_Stocked = true;
+			return sShelf;
+		}
+		static bool s_Stocked;
 
 		static void Add(string sType, string sItem)
 		{
@@ -221,6 +246,84 @@ namespace Client.Tests
 				On("Proof报损药品台账行", r => { Loss(r, "G01", 4, 2.5m); Assert.Equal(10m, ((IXControl)Program.Field(r, "金额")).Value); OK(r); }),
 				On("Proof报损药品台账行", r => { Loss(r, "G02", 2, 3m); OK(r); }),
 				Answer(DialogResult.No));
+		}
+
+		[Fact]
+		public void 库存药品质量养护记录()
+		{
+			string sShelf = Stock();
+			D.RecordJobs(Path(P011, "库存药品质量养护记录"), "KCYH", new[] { "自编号=YH-1", "养护员=@P02" },
+				new[] { "编号=@G01", "质量情况=正常", "数量=2", "货位=@" + sShelf, "养护措施=通风" }, "养护员",
+				"商品名称=阿莫西林胶囊", "通用名=阿莫西林", "生产企业=华北制药", "批号=B1", "失效期=2027-06-30");
+		}
+
+		[Fact]
+		public void 片剂类药品质量养护记录()
+		{
+			Conservation("片剂类药品质量养护记录", "PJYH", "G01", new DateTime(2025, 6, 30), "G02");
+		}
+
+		[Fact]
+		public void 注射剂类药品质量养护记录()
+		{
+			Conservation("注射剂类药品质量养护记录", "ZSYH", "G02", new DateTime(2024, 6, 30), "G01");
+		}
+
+		/// <summary>
+		/// F7 loads the stock of the form's dosage forms as of 养护日期 (按条件养护): none of this run's
+		/// shelf the day before it was stocked, its goods of those forms that day, with the production
+		/// date from expiry less shelf life. A row edited, the record saved, audited, 红冲 refused.
+		/// </summary>
+		static void Conservation(string sTitle, string sPrefix, string sGoods, DateTime made, string sOther)
+		{
+			string sShelf = Stock(), sNo = null;
+			D.Select(Path(P011, sTitle));
+			string sForm = D.Form.GetType().Name;
+			Func<Form, DataRow[]> onShelf = f => Rows(f).Where(r => r["货位"].ToString() == sShelf).ToArray();
+			// The date goes to the server as the form writes it, in the Chinese culture the client runs in.
+			System.Globalization.CultureInfo culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+			System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("zh-CN");
+			try
+			{
+				D.New(
+					On(sForm, f =>
+					{
+						((IXControl)Program.Field(f, "养护日期")).ChangeValue(Global.LogDate.AddDays(-1));
+						Key(f, Keys.F7);
+						Assert.Empty(onShelf(f));
+						((IXControl)Program.Field(f, "养护日期")).ChangeValue(Global.LogDate);
+						Key(f, Keys.F7);
+						DataRow row = onShelf(f).Single();
+						Assert.Equal(sGoods, row["编号"]);
+						Assert.Equal("B1", row["批号"]);
+						Assert.Equal(made, row["生产日期"]);
+						Assert.Equal(10m, row["数量"]);
+						EditRow(f, Array.IndexOf(Rows(f), row));
+						Key(f, Keys.F3);
+						sNo = (string)Program.Field(f, "m_sProofNo");
+						Key(f, Keys.F8);
+						f.Close();
+					}),
+					On(sForm + "行", r => { Text(r, "质量情况", "外观正常"); OK(r); }));
+			}
+			finally
+			{
+				System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+			}
+			Assert.Matches("^" + sPrefix + Global.LogDate.ToString("yyMM") + "[0-9]{4}$", sNo);
+			D.ListDate(Global.LogDate.AddDays(-1));
+			D.ListDate(Global.LogDate);
+			Assert.Equal("审", D.Listed(sNo)["状态"]);
+			D.Open(sNo,
+				On(sForm, f =>
+				{
+					Assert.Equal("外观正常", onShelf(f).Single()["质量情况"]);
+					Assert.DoesNotContain(onShelf(f), r => r["编号"].ToString() == sOther);
+					Key(f, Keys.F9);
+					f.Close();
+				}),
+				Answer(DialogResult.OK));
+			Assert.Equal("此单据不允许红冲!", D.Messages.Last());
 		}
 		#endregion
 
