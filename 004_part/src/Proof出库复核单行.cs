@@ -45,6 +45,7 @@ namespace 台帐人事其它管理记录
 			// Windows 窗体设计器支持所必需的
 			//
 			InitializeComponent();
+			this.生产日期.Value = Global.LogDate;
 		}
 
 		/// <summary>

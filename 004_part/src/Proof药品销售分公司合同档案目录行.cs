@@ -42,6 +42,8 @@ namespace 台帐人事其它管理记录
 			//
 			InitializeComponent();
 			this.客商.RelatedItems.Add("名称", this.客商名称);
+			this.签订日期.Value = Global.LogDate;
+			this.到期日期.Value = Global.LogDate;
 			this.经办人.RelatedItems.Add("名称", this.经办人名称);
 		}
 

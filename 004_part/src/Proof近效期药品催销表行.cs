@@ -49,6 +49,7 @@ namespace 台帐人事其它管理记录
 			this.编号.RelatedItems.Add("名称", this.名称);
 			this.编号.RelatedItems.Add("规格", this.规格);
 			this.编号.RelatedItems.Add("生产厂商", this.生产厂商);
+			this.失效期.Value = Global.LogDate;
 		}
 
 		/// <summary>

@@ -39,6 +39,7 @@ namespace 台帐人事其它管理记录
 			// Windows 窗体设计器支持所必需的
 			//
 			InitializeComponent();
+			this.日期.Value = Global.LogDate;
 			this.购货单位.RelatedItems.Add("名称", this.购货单位名称);
 			this.销售员.RelatedItems.Add("名称", this.销售员名称);
 		}

@@ -49,6 +49,7 @@ namespace GSP
 			//
 			InitializeComponent();
 			this.SetArticleCalc(this.商品编号, this.单位, null, null, null);
+			this.日期.Value = Global.LogDate;
 			this.商品编号.RelatedItems.Add("名称", this.名称);
 			this.商品编号.RelatedItems.Add("通用名", this.通用名);
 			this.商品编号.RelatedItems.Add("规格", this.规格);
