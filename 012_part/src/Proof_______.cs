@@ -161,7 +161,7 @@ namespace 采购单据
 				VenderNo	= "";
 				VendorName	= "";
 				buyPrice	= Convert.ToDecimal(Foundation.Property("商品", ArticleNo, "进货价")) ;
-				buyPrice	= Customer.Invoke.getChangeDefaultPrice("初始化", buyPrice, ArticleNo, "", unit);
+				buyPrice	= Common.Customer.Invoke.getChangeDefaultPrice("初始化", buyPrice, ArticleNo, "", unit);
 				return;
 			}
 			if(ds.Tables[0].Rows.Count == 0)
@@ -169,7 +169,7 @@ namespace 采购单据
 				VenderNo	= "";
 				VendorName	= "";
 				buyPrice	= Convert.ToDecimal(Foundation.Property("商品", ArticleNo, "进货价")) ;
-				buyPrice	= Customer.Invoke.getChangeDefaultPrice("初始化", buyPrice, ArticleNo, "", unit);
+				buyPrice	= Common.Customer.Invoke.getChangeDefaultPrice("初始化", buyPrice, ArticleNo, "", unit);
 				return;
 			}
 			DataTable		dt = ds.Tables[0];

@@ -57,6 +57,7 @@ namespace 采购销售管理记录
 			this.品名.RelatedItems.Add("剂型",this.剂型);
 			this.品名.RelatedItems.Add("批准文号",this.批准文号);
 			this.品名.RelatedItems.Add("生产厂商",this.生产厂商);
+			this.验收员.RelatedItems.Add("名称",this.验收员名称);
 		}
 
 		/// <summary>
@@ -385,7 +386,7 @@ namespace 采购销售管理记录
 			// 验收员
 			// 
 			this.验收员.CanEdit = true;
-			this.验收员.FoundationType = "商品";
+			this.验收员.FoundationType = "职员";
 			this.验收员.IsDataField = true;
 			this.验收员.Location = new System.Drawing.Point(64, 368);
 			this.验收员.Modified = true;

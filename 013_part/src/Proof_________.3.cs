@@ -66,6 +66,8 @@ namespace 采购销售管理记录 {
             this.品名.RelatedItems.Add("规格", this.规格);
             this.品名.RelatedItems.Add("通用名", this.通用名);
             this.品名.RelatedItems.Add("剂型", this.剂型);
+            this.验收员.RelatedItems.Add("名称", this.验收员名称);
+            this.客商.RelatedItems.Add("名称", this.客商名称);
         }
         
         /// <summary>
@@ -350,7 +352,7 @@ namespace 采购销售管理记录 {
             // 验收员
             // 
             this.验收员.CanEdit = true;
-            this.验收员.FoundationType = "商品";
+            this.验收员.FoundationType = "职员";
             this.验收员.IsDataField = true;
             this.验收员.Location = new System.Drawing.Point(64, 320);
             this.验收员.Modified = true;
@@ -396,7 +398,7 @@ namespace 采购销售管理记录 {
             // 
             // 数量
             // 
-            this.数量.Decimals = ((uint)(2u));
+            this.数量.Decimals = 2;
             this.数量.IsDataField = true;
             this.数量.IsNumber = true;
             this.数量.Location = new System.Drawing.Point(64, 128);

@@ -79,6 +79,8 @@ namespace XControls
 		冲 = 3,
 		红 = 4,
 		禁 = 5,
+		// 已生成: 审核时已生成了后续单据(如智能采购建议表的采购订单), 与审同值, 单据状态仍写作"审"
+		AlreadyBuilded = 审,
 	}
 
 	public class XUnitEditor :XSelectorBase 

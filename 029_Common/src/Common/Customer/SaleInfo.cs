@@ -747,7 +747,7 @@ namespace Common.Customer
             库存上限.Text = "0.00";
             库存下限.Text = "0.00";
             string sError;
-            DataSet ds = Global.Request.QueryList("商品库存上下限", out sError, m_fFormRow.GetValue("编号").ToString(), Global.Invoke.GetArticleStoreUnit(m_fFormRow.GetValue("编号").ToString()));
+            DataSet ds = Global.Request.QueryList("商品库存上下限", out sError, m_fFormRow.GetValue("编号").ToString(), Customer.Invoke.GetArticleStoreUnit(m_fFormRow.GetValue("编号").ToString()));
             if (ds == null)
                 return;
             DataTable dt = ds.Tables[0];
@@ -774,7 +774,7 @@ namespace Common.Customer
             // without hiding the others.
             try
             {
-                库存均价.Text = Global.Invoke.GetStorePrice(m_fFormRow.GetValue("编号").ToString(), m_fFormRow.GetValue("单位").ToString()).ToString("0.0000");
+                库存均价.Text = Customer.Invoke.GetStorePrice(m_fFormRow.GetValue("编号").ToString(), m_fFormRow.GetValue("单位").ToString()).ToString("0.0000");
             }
             catch
             {
@@ -790,7 +790,7 @@ namespace Common.Customer
             }
             try
             {
-                零售价.Text = Global.Invoke.GetRetailPrice(m_fFormRow.GetValue("编号").ToString(), m_fFormRow.GetValue("单位").ToString()).ToString("0.0000");
+                零售价.Text = Customer.Invoke.GetRetailPrice(m_fFormRow.GetValue("编号").ToString(), m_fFormRow.GetValue("单位").ToString()).ToString("0.0000");
             }
             catch
             {
@@ -856,9 +856,9 @@ namespace Common.Customer
         private bool isLt(string No, DataRow dr, DataRow dr2)
         {
             decimal amt = decimal.Parse(dr["进货价"].ToString());
-            decimal rate = Global.Invoke.GetArticleDefaultUnitRate(No, dr["单位"].ToString());
+            decimal rate = Customer.Invoke.GetArticleDefaultUnitRate(No, dr["单位"].ToString());
             decimal amt2 = decimal.Parse(dr2["进货价"].ToString());
-            decimal rate2 = Global.Invoke.GetArticleDefaultUnitRate(No, dr2["单位"].ToString());
+            decimal rate2 = Customer.Invoke.GetArticleDefaultUnitRate(No, dr2["单位"].ToString());
             // Both prices are divided by their unit's rate to the default unit so rows in
             // different units compare fairly, e.g. 12.00 per unit of rate 12 is 1.00, which is
             // lower than 1.50 per unit of rate 1. Only a strictly lower price returns true, so on
@@ -869,7 +869,7 @@ namespace Common.Customer
         }
         private decimal GetTaxStorePrice()
         {
-            decimal amt = Global.Invoke.GetStorePrice(m_fFormRow.GetValue("编号").ToString(), m_fFormRow.GetValue("单位").ToString());
+            decimal amt = Customer.Invoke.GetStorePrice(m_fFormRow.GetValue("编号").ToString(), m_fFormRow.GetValue("单位").ToString());
             string sError;
             decimal taxRate = Global.Request.QueryDecimal("商品税率", m_fFormRow.GetValue("编号").ToString(), out sError);
             // A tax rate of -1 is treated as no tax. The rate is a percentage, e.g. a cost of 100
@@ -939,7 +939,7 @@ namespace Common.Customer
         private void 单位_Changed(IXControl ctrl)
         {
             // Shows the conversion rate of the selected unit.
-            xLabel1.Text = Global.Invoke.GetArticleUnitRate(编号.Text, ctrl.Value.ToString()).ToString();
+            xLabel1.Text = Customer.Invoke.GetArticleUnitRate(编号.Text, ctrl.Value.ToString()).ToString();
         }
         #endregion
 
