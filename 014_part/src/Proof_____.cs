@@ -549,6 +549,23 @@ namespace 销售单据
 		{
 		}
 
+		/// <summary>
+		/// 审核后生成本单的销售出库单(源单编号是本单), 销售退货时选择它
+		/// </summary>
+		protected override void AfterAuditProof()
+		{
+			System.Xml.XmlDocument xd = this.GetXmlDoc();
+			System.Xml.XmlElement root = xd.DocumentElement;
+			root.SetAttribute("名称", "销售出库单");
+			root.SetAttribute("编号", "");
+			root.SetAttribute("状态", "普");
+			root.SetAttribute("源单编号", m_sProofNo);
+			root.SetAttribute("原单退货编号", "");
+			string sError;
+			if(!Global.Request.ProofNewAudit(xd.OuterXml, out sError))
+				MessageBox.Show(this, sError, "错误", MessageBoxButtons.OK, MessageBoxIcon.Error);
+		}
+
 		protected override bool BeforePrint()
 		{
 			System.Xml.XmlDocument xd = this.GetProofXml;

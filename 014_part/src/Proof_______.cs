@@ -137,8 +137,8 @@ namespace 销售单据
             string ErrorString;
             RefPrice=Common.Global.Request.QueryDecimal("销售出库库存成本价格",原单退货编号.Text,ArticleNo,UnitName,BatchNo,out ErrorString);
 
-            //如果有错误
-            if(RefPrice==decimal.MinValue) return 0;
+            //如果有错误(服务器找不到值时返回-1)
+            if(RefPrice==-1) return 0;
 
             return RefPrice;
 

@@ -603,6 +603,28 @@ namespace 销售单据
         }
 
         /// <summary>
+        /// 退回入库的成本: 所选销售出库单出库时的成本价格, 没有源单时是库存成本价
+        /// </summary>
+        protected override bool BeforeSaveProof()
+        {
+            XmlDocument doc = GetProofXml;
+            foreach(XmlNode no in doc.DocumentElement.SelectNodes("明细/行"))
+            {
+                XmlElement el=(XmlElement)no;
+                decimal price=-1;
+                string sError;
+                if(原单退货编号.Text!="")
+                    price=Global.Request.QueryDecimal("销售出库库存成本价格",原单退货编号.Text,el.GetAttribute("编号"),el.GetAttribute("单位"),el.GetAttribute("批号"),out sError);
+                if(price==-1)
+                    price=Common.Customer.Invoke.GetStorePrice(el.GetAttribute("编号"),el.GetAttribute("单位"));
+                el.SetAttribute("入库单价",price.ToString());
+                el.SetAttribute("入库金额",Global.Round(price*decimal.Parse(el.GetAttribute("数量")),2).ToString());
+            }
+            GetProofXml=doc;
+            return true;
+        }
+
+        /// <summary>
         /// Blocks row entry until both a valid customer and a valid clerk are chosen. Focus moves
         /// to the first one missing.
         /// </summary>

@@ -287,6 +287,80 @@ CREATE TABLE [货位商品] (
 	[数量] decimal(18,4) NOT NULL DEFAULT 0
 )
 GO
+-- 采购和销售 (012, 013, 014): 单据的商户和源单 (基本单据模板/单据索引), 应收应付账款台账,
+-- 审核时写入的单据商品行 (单据表模板), 预收预付款
+ALTER TABLE [单据] ADD [商户ID] int NOT NULL DEFAULT 0, ADD [源单编号] varchar(50) NOT NULL DEFAULT ''
+GO
+-- 状态表: 每个商户每张单据的余额, 应收为正, 应付为负
+CREATE TABLE [应收应付账款] (
+	[ID] int NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	[商户ID] int NOT NULL,
+	[单据ID] int NOT NULL,
+	[日期] datetime NULL,
+	[金额] decimal(18,4) NOT NULL DEFAULT 0,
+	KEY [IX_应收应付账款] ([商户ID], [单据ID])
+)
+GO
+CREATE TABLE [应收应付流水] (
+	[ID] int NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	[单据ID] int NOT NULL,
+	[商户ID] int NOT NULL,
+	[日期] datetime NULL,
+	[借贷] varchar(2) NOT NULL DEFAULT '',
+	[金额] decimal(18,4) NOT NULL DEFAULT 0
+)
+GO
+CREATE TABLE [预收预付款] (
+	[ID] int NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	[商户ID] int NOT NULL,
+	[金额] decimal(18,4) NOT NULL DEFAULT 0
+)
+GO
+CREATE TABLE [采购订单行表] (
+	[ID] int NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	[单据ID] int NOT NULL,
+	[行号] int NOT NULL DEFAULT 0,
+	[商品ID] int NOT NULL,
+	[单位] varchar(20) NOT NULL DEFAULT '',
+	[数量] decimal(18,4) NOT NULL DEFAULT 0,
+	[含税单价] decimal(18,4) NOT NULL DEFAULT 0,
+	[金额] decimal(18,4) NOT NULL DEFAULT 0,
+	[税率] decimal(18,4) NOT NULL DEFAULT 0,
+	KEY [IX_采购订单行表] ([单据ID])
+)
+GO
+CREATE TABLE [商品销售出库单行表] (
+	[ID] int NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	[单据ID] int NOT NULL,
+	[行号] int NOT NULL DEFAULT 0,
+	[商品ID] int NOT NULL,
+	[单位] varchar(20) NOT NULL DEFAULT '',
+	[货位] varchar(50) NOT NULL DEFAULT '',
+	[批号] varchar(50) NOT NULL DEFAULT '',
+	[失效期] varchar(10) NOT NULL DEFAULT '',
+	[数量] decimal(18,4) NOT NULL DEFAULT 0,
+	[单价] decimal(18,4) NOT NULL DEFAULT 0,
+	[含税单价] decimal(18,4) NOT NULL DEFAULT 0,
+	[金额] decimal(18,4) NOT NULL DEFAULT 0,
+	[税率] decimal(18,4) NOT NULL DEFAULT 0,
+	[入库金额] decimal(18,4) NOT NULL DEFAULT 0,
+	KEY [IX_商品销售出库单行表] ([单据ID])
+)
+GO
+CREATE TABLE [销售退货单行表] (
+	[ID] int NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	[单据ID] int NOT NULL,
+	[行号] int NOT NULL DEFAULT 0,
+	[商品ID] int NOT NULL,
+	[单位] varchar(20) NOT NULL DEFAULT '',
+	[批号] varchar(50) NOT NULL DEFAULT '',
+	[失效期] varchar(10) NOT NULL DEFAULT '',
+	[数量] decimal(18,4) NOT NULL DEFAULT 0,
+	[含税单价] decimal(18,4) NOT NULL DEFAULT 0,
+	[金额] decimal(18,4) NOT NULL DEFAULT 0,
+	KEY [IX_销售退货单行表] ([单据ID])
+)
+GO
 CREATE VIEW [视图_单据] AS
 SELECT A.*, B.[名称] FROM [单据] A LEFT JOIN [单据名称] B ON A.[类型] = B.[类型]
 GO
@@ -371,3 +445,8 @@ GO
 CREATE VIEW [视图_查询更新连锁商品级别对应] AS
 SELECT R.[ID], B.[编号], COALESCE(C.[编号], '') AS [级别编号], R.[删除], R.[更新时间]
 FROM [信息级别对应] R INNER JOIN [基本信息] B ON R.[ID] = B.[ID] LEFT JOIN [信息级别] C ON R.[CID] = C.[ID] WHERE R.[类型] = '商品' AND C.[连锁] = '1'
+GO
+-- 销售单: 已保存还没有审核(还没有出库和记账)的销售库房单, 销售库房单审核时对照客商的应收限额
+CREATE VIEW [销售单] AS
+SELECT A.[ID], A.[商户ID], CAST(ExtractValue(A.[目录], '/项/@价税合计') AS DECIMAL(18,4)) AS [金额]
+FROM [视图_单据] A WHERE A.[名称] = '销售库房单' AND A.[状态] = '普'
