@@ -125,7 +125,7 @@ public class TradeTests
 		// the 销售出库单 the form makes after the audit; its audit keeps its own number for the returns
 		string issue = NewAudit(s, SaleXml(4).Replace("名称='销售库房单' 编号=''", "名称='销售出库单' 编号='' 源单编号='" + sale + "' 原单退货编号=''"));
 		Assert.Contains("原单退货编号=\"" + issue + "\"", (string)Scalar(s, "select 目录 from 单据 where 编号 = '" + issue + "'"));
-		Assert.Equal(1, s.Tool.LoadList("待退货销售出库单", new string[] { "E1", "" }, out err).Tables[0].Select("编号 = '" + issue + "'").Length);
+		Assert.Single(s.Tool.LoadList("待退货销售出库单", new string[] { "E1", "" }, out err).Tables[0].Select("编号 = '" + issue + "'"));
 		DataTable lines = s.Tool.LoadList("销售出库单明细", new string[] { issue }, out err).Tables[0];
 		Assert.Equal(4m, lines.Rows[0]["数量"]);
 		Assert.Equal(8m, s.Tool.QueryDecimal("销售出库库存成本价格", new string[] { issue, "A1", "盒", "B1" }, out err));
