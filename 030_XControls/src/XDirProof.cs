@@ -824,15 +824,21 @@ namespace XControls
 			if (!bDelFlag)
 				return;
 			DataView dv=(DataView)dataGrid1.DataSource;
-			if (dv==null)
+			// The source row is removed once: saving and then auditing both report it used up.
+			if (dv==null || m_nOrgIndex<0)
 				return;
 			dv.AllowDelete=true;
+			// Mono's DataGrid locks its current cell for good when its last row goes from a list
+			// that takes no new rows, so new rows are allowed while the row goes.
+			dv.AllowNew=true;
 			// m_nOrgIndex is the row index captured by OrgProofNo when the form opened; the source
 			// row at that index is removed once the new document reports bDelFlag, so the source
 			// list shrinks as documents are finished from it.
 			DataRowView drv=dv[m_nOrgIndex];
 			drv.Delete();
 			dv.Table.AcceptChanges();
+			dv.AllowNew=false;
+			m_nOrgIndex=-1;
 			dv.AllowDelete=false;
 		}
 		private void Control_Load(object sender, System.EventArgs e)

@@ -102,10 +102,13 @@ namespace Client.Tests
 			Run(() => ((DateTimePicker)Program.Field(Dir, "dateTimePicker1")).Value = date);
 		}
 
-		/// <summary>刷新单据: the list read again.</summary>
+		/// <summary>刷新单据: the list read again (and the waiting sources, whose button is at the top).</summary>
 		public void RefreshList()
 		{
-			Run(() => ((Button)Program.Field(Dir, "buttonRefresh1")).PerformClick());
+			Button button = (Button)Program.Field(Dir, "buttonRefresh1");
+			if (!button.Visible)
+				button = (Button)Program.Field(Dir, "buttonRefresh");
+			Run(() => button.PerformClick());
 		}
 
 		/// <summary>新开单据: the form opens with a new document; the steps answer it.</summary>
@@ -113,6 +116,21 @@ namespace Client.Tests
 		{
 			Run(() => ((Button)Program.Field(Dir, "button1")).PerformClick(), steps);
 		}
+
+		/// <summary>新开单据 from a source document: its row chosen in the list of waiting sources (查询/整单处理), the form opens with its rows.</summary>
+		public void NewFrom(string sSourceNo, params Step[] steps)
+		{
+			Run(() =>
+			{
+				DataGrid grid = (DataGrid)Program.Field(Dir, "dataGrid1");
+				string sColumn = (string)Program.Field(Dir, "m_sSourceNoColumnName");
+				grid.CurrentRowIndex = ((DataView)grid.DataSource).Cast<DataRowView>().ToList().FindIndex(r => r[sColumn].ToString() == sSourceNo);
+				((Button)Program.Field(Dir, "buttonNew")).PerformClick();
+			}, steps);
+		}
+
+		/// <summary>The waiting sources (查询/整单处理) as listed.</summary>
+		public DataView Sources { get { return (DataView)((DataGrid)Program.Field(Dir, "dataGrid1")).DataSource; } }
 
 		/// <summary>Double click on a listed document: the form shows it.</summary>
 		public void Open(string sNo, params Step[] steps)

@@ -1,0 +1,157 @@
+using System;
+using System.Data;
+using System.Linq;
+using System.Windows.Forms;
+using Common;
+using XControls;
+using Xunit;
+using static Client.Tests.ProofDriver;
+
+namespace Client.Tests
+{
+	// 采购单据 (012), 采购销售管理记录 (013) and 销售单据 (014), each from its desktop node through
+	// XDirProof and the form of its template's DLL/Class to the server (account set trade): the
+	// smart purchase and its orders, the records made from a source, the sales slip with its stock
+	// and receivable, and the returns.
+	public class TradeProofTests
+	{
+		static ProofDriver s_D;
+		static ProofDriver D
+		{
+			get
+			{
+				if (s_D == null)
+				{
+					s_D = new ProofDriver("trade", new[] { "01 业务员" }, new[] { "T01 赵六 业务部 01", "T02 钱七 仓储部 01" },
+						new[] { "智能采购建议表", "药品购进记录", "配送记录", "药品入库验收记录", "销售退回药品记录", "药品销售人员审验记录",
+							"销售库房单", "销售退货入库单", "销售直接退货单" });
+					// 管理员 adds the article and the merchants (kept across runs)
+					Program.LogIn("trade", "管理员", "trade");
+					Add("客商", "<项 编号='C1' 名称='客户一' 子类='客商' 应收限额='100' 禁止='N'/>");
+					Add("客商", "<项 编号='V1' 名称='供应商一' 子类='客商' 禁止='N'/>");
+					Add("商品", "<项 编号='A1' 名称='阿莫西林' 子类='' 规格='0.25g' 产地='广州' 生产厂商='白云山' 有效期='24' 税率='13' 进货价='10' 默认单位='盒' 禁止='N'>"
+						+ "<单位 名称='盒' 类型='包装单位'><项 名称='片' 换算率='1'/><项 名称='片' 换算率='1'/><项 名称='盒' 换算率='10'/>"
+						+ "<项 名称='件' 换算率='20'/><项 名称='件' 换算率='1'/></单位></项>");
+				}
+				s_D.LogIn();
+				return s_D;
+			}
+		}
+
+		static void Add(string sType, string sXml)
+		{
+			string sError;
+			bool bAdded = Global.Request.FoundationAdd(sType, "", "<单据组>" + sXml + "</单据组>", out sError);
+			Assert.True(bAdded || sError.Contains("已经存在"), sError);
+		}
+
+		// Made and audited in one call (Request.ProofNewAudit); returns its number.
+		static string NewAudit(string sXml)
+		{
+			D.LogIn();
+			string sError;
+			Assert.True(Global.Request.ProofNewAudit(sXml, out sError), sError);
+			return Global.Request.ExecuteSQLQuery("select 编号 from 单据 order by ID desc limit 1", out sError).Tables[0].Rows[0][0].ToString();
+		}
+
+		static string Head(string sName, string sMerchant, string sAttributes)
+		{
+			return "<项 名称='" + sName + "' 编号='' 日期='" + Global.LogDateString + "' " + sAttributes + "><商户 编号='" + sMerchant
+				+ "' 名称=''/><业务员 编号='T01' 名称='赵六'/><操作员 编号='T01' 名称='赵六'/>";
+		}
+
+		// A 采购订单 of 10 盒 from V1, as the smart purchase's audit makes it.
+		static string Order()
+		{
+			return NewAudit(Head("采购订单", "V1", "价税合计='113' 货款合计='100' 税额合计='13'") + "<明细 名称='明细'><行 行号='0' 编号='A1' 名称='阿莫西林' "
+				+ "规格='0.25g' 产地='广州' 单位='盒' 含税单价='11.3' 数量='10' 金额='113' 单价='10' 货款='100' 税额='13' 税率='13' 说明='' GSP商品=''/></明细></项>");
+		}
+
+		static string ProofNo(Form f)
+		{
+			return (string)Program.Field(f, "m_sProofNo");
+		}
+
+		// Double click on a row of the source grid: the row form opens on it.
+		static void SourceRow(Form f, int nRow)
+		{
+			DataGrid grid = Grid(f).SrcGrid;
+			grid.CurrentRowIndex = nRow;
+			Program.Call(grid, "OnDoubleClick", EventArgs.Empty);
+		}
+
+		// A value as shown: numbers compared as numbers.
+		static void Same(string sExpected, object value)
+		{
+			if (value is decimal)
+				Assert.Equal(decimal.Parse(sExpected), (decimal)value);
+			else
+				Assert.Equal(sExpected, value.ToString());
+		}
+
+		static bool Waiting(string sSourceNo)
+		{
+			return D.Sources.Cast<DataRowView>().Any(r => r["编号"].ToString() == sSourceNo);
+		}
+
+		// A record made from its source: the source waits in the list; 新开单据 on it brings its rows,
+		// a row is taken (the row form, filled), saved (F3) and audited (F8); the source no longer waits.
+		static string FromSource(string sTitle, string sSourceNo, string[] row, params string[] related)
+		{
+			D.Select("单据", "采购销售管理记录", sTitle);
+			D.RefreshList();
+			Assert.True(Waiting(sSourceNo));
+			string sNo = null;
+			D.NewFrom(sSourceNo,
+				On("Proof" + sTitle, f =>
+				{
+					Assert.Single(Grid(f).SrcTable.Rows);
+					SourceRow(f, 0);
+					Assert.Single(Rows(f));
+					foreach (string s in related)
+						Same(s.Split('=')[1], Rows(f)[0][s.Split('=')[0]]);
+					Key(f, Keys.F3);
+					Key(f, Keys.F8);
+					Assert.Equal("审", Program.Field(f, "m_State").ToString());
+					sNo = ProofNo(f);
+					f.Close();
+				}),
+				On("Proof" + sTitle + "行", r =>
+				{
+					foreach (string s in row)
+						if (s.Split('=')[1].StartsWith("@"))
+							Pick(r, s.Split('=')[0], s.Split('=')[1].Substring(1));
+						else
+							Text(r, s.Split('=')[0], s.Split('=')[1]);
+					OK(r);
+				}));
+			Assert.Empty(D.Messages);
+			D.RefreshList();
+			Assert.Equal("审", D.Listed(sNo)["状态"]);
+			Assert.Equal(sSourceNo, D.Listed(sNo)["源单编号"]);
+			Assert.False(Waiting(sSourceNo));
+			return sNo;
+		}
+
+		[Fact]
+		public void 药品购进记录()
+		{
+			FromSource("药品购进记录", Order(), new string[0], "品名=A1", "数量=10", "单价=11.3", "供货单位=供应商一", "生产厂商=白云山");
+		}
+
+		[Fact]
+		public void 药品入库验收记录()
+		{
+			FromSource("药品入库验收记录", Order(), new[] { "批号=B7", "质量状况=合格", "验收结论=同意入库", "验收员=@T02" },
+				"品名=A1", "批号=B7", "验收员名称=钱七");
+		}
+
+		[Fact]
+		public void 药品销售人员审验记录()
+		{
+			D.RecordJobs(new[] { "单据", "采购销售管理记录", "药品销售人员审验记录" }, "SYJL", new string[0],
+				new[] { "姓名=@T02", "审查人=@T01", "单位=白云山", "许可证=X1", "营业执照=Y1", "委托授权书=Z1", "销售品种=抗生素" }, "行.委托授权书",
+				"名称=钱七", "审查人名称=赵六");
+		}
+	}
+}
