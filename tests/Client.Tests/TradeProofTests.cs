@@ -67,6 +67,14 @@ namespace Client.Tests
 				+ "规格='0.25g' 产地='广州' 单位='盒' 含税单价='11.3' 数量='10' 金额='113' 单价='10' 货款='100' 税额='13' 税率='13' 说明='' GSP商品=''/></明细></项>");
 		}
 
+		static object Scalar(string sSql)
+		{
+			string sError;
+			DataSet ds = Global.Request.ExecuteSQLQuery(sSql, out sError);
+			Assert.True(ds != null, sError);
+			return ds.Tables.Count == 0 || ds.Tables[0].Rows.Count == 0 ? null : ds.Tables[0].Rows[0][0];
+		}
+
 		static string ProofNo(Form f)
 		{
 			return (string)Program.Field(f, "m_sProofNo");
@@ -131,6 +139,47 @@ namespace Client.Tests
 			Assert.Equal(sSourceNo, D.Listed(sNo)["源单编号"]);
 			Assert.False(Waiting(sSourceNo));
 			return sNo;
+		}
+
+		// F7 loads the articles short at retail with their supplier and price; the audit makes and audits
+		// one 采购订单 per supplier and keeps the log in the document, which F11 shows.
+		[Fact]
+		public void 智能采购建议表()
+		{
+			// a retail sale that found no stock (零售未出商品, as the retail summary leaves it) and the
+			// supplier's last order of the article
+			D.LogIn();
+			Scalar("insert into 零售未出商品 (商品ID, 单位, 数量) select ID, '盒', 6 from 基本信息 where 类型 = '商品' and 编号 = 'A1'");
+			decimal dShort = Convert.ToDecimal(Scalar("select sum(数量) from 零售未出商品 where 单位 = '盒'"));
+			Order();
+			D.Select("单据", "采购单据", "智能采购建议表");
+			string sNo = null, sLog = null;
+			D.New(
+				On("Proof智能采购建议表", f =>
+				{
+					Pick(f, "业务员", "T01");
+					((RadioButton)Program.Field(f, "零售缺货")).Checked = true;
+					Key(f, Keys.F7);
+					DataRow row = Rows(f).Single();
+					Same("A1", row["编号"]);
+					Same(dShort.ToString(), row["建议采购数量"]);
+					Same("V1", row["供应商编号"]);
+					Same("11.3", row["进货价"]);
+					Same((dShort * 11.3m).ToString(), row["金额"]);
+					Key(f, Keys.F8);
+					Assert.Equal("审", Program.Field(f, "m_State").ToString());
+					sNo = ProofNo(f);
+					f.Close();
+				}),
+				Answer(DialogResult.OK),
+				Answer(DialogResult.Yes));
+			string sOrder = (string)Scalar("select 编号 from 视图_单据 where 名称 = '采购订单' order by ID desc limit 1");
+			Assert.Equal("审", Scalar("select 状态 from 单据 where 编号 = '" + sOrder + "'"));
+			D.RefreshList();
+			D.Open(sNo,
+				On("Proof智能采购建议表", f => { Key(f, Keys.F11); f.Close(); }),
+				On("Info", i => { sLog = ((Control)Program.Field(i, "textBoxInfo")).Text; i.Close(); }));
+			Assert.Contains("已生成采购订单,单号为  " + sOrder, sLog);
 		}
 
 		[Fact]
