@@ -54,6 +54,7 @@ namespace 销售单据
 			明细.RelatedItems.Add("税额合计", 税额合计);
 			商户.RelatedItems.Add("名称", 客商名称);			
 			业务员.RelatedItems.Add("名称", 业务员名称);
+			// 职员记录里可以没有这两项(每单开票限额在客商里): 这两个隐藏的字段不是必填的, 没有就不限
 			业务员.RelatedItems.Add("每单开票限额", 职员每单开票限额);
 			业务员.RelatedItems.Add("最低折扣率", 职员折扣率);
 			业务员.RelatedItems.Add("级别名称", 部门);
@@ -455,7 +456,7 @@ namespace 销售单据
 			this.职员折扣率.MaxLength = 32767;
 			this.职员折扣率.Modified = true;
 			this.职员折扣率.Multiline = false;
-			this.职员折扣率.MustFill = true;
+			this.职员折扣率.MustFill = false;
 			this.职员折扣率.Name = "职员折扣率";
 			this.职员折扣率.ReadOnly = false;
 			this.职员折扣率.Size = new System.Drawing.Size(40, 21);
@@ -473,7 +474,7 @@ namespace 销售单据
 			this.职员每单开票限额.MaxLength = 32767;
 			this.职员每单开票限额.Modified = true;
 			this.职员每单开票限额.Multiline = false;
-			this.职员每单开票限额.MustFill = true;
+			this.职员每单开票限额.MustFill = false;
 			this.职员每单开票限额.Name = "职员每单开票限额";
 			this.职员每单开票限额.ReadOnly = false;
 			this.职员每单开票限额.Size = new System.Drawing.Size(40, 21);

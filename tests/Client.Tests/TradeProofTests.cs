@@ -182,6 +182,85 @@ namespace Client.Tests
 			Assert.Contains("已生成采购订单,单号为  " + sOrder, sLog);
 		}
 
+		// A field set as the user leaves it (its Changed handlers run).
+		static void Set(Form f, string sName, object value)
+		{
+			((IXControl)Program.Field(f, sName)).ChangeValue(value);
+		}
+
+		// 10 盒 of A1, batch B1, on shelf H1 at 8.00 a 盒 (报溢单)
+		static void Stock()
+		{
+			NewAudit("<项 名称='报溢单' 编号='' 日期='" + Global.LogDateString + "'><操作员 编号='T01' 名称='赵六'/><明细>"
+				+ "<行 行号='0' 编号='A1' 单位='盒' 货位='H1' 批号='B1' 失效期='2027-12-31' 数量='10' 金额='80'/></明细></项>");
+		}
+
+		static decimal OnShelf()
+		{
+			return Convert.ToDecimal(Scalar("select coalesce(sum(数量), 0) from 货位商品 where 货位 = 'H1' and 批号 = 'B1'"));
+		}
+
+		static decimal Receivable()
+		{
+			return Convert.ToDecimal(Scalar("select coalesce(sum(金额), 0) from 应收应付账款 e join 基本信息 j on e.商户ID = j.ID where j.编号 = 'C1'"));
+		}
+
+		// A row of A1 from shelf H1 (its batch and expiry from the shelf) at 12.50, less 10%.
+		static Step SaleRow(string sForm, decimal dQuantity)
+		{
+			return On(sForm, r =>
+			{
+				Pick(r, "编号", "A1");
+				Set(r, "单位", "盒");
+				Pick(r, "货位", "H1");
+				Set(r, "单价", 12.5m);
+				Set(r, "折扣率", 90m);
+				Set(r, "数量", dQuantity);
+				OK(r);
+			});
+		}
+
+		// Customer and salesman before rows; the audit warns at the customer's receivable limit (100),
+		// takes the stock off, books the receivable and makes the 销售出库单; 红冲 reverses it.
+		[Fact]
+		public void 销售库房单()
+		{
+			D.LogIn();
+			Stock();
+			decimal dStock = OnShelf(), dReceivable = Receivable();
+			D.Select("单据", "销售单据", "销售库房单");
+			string sNo = null;
+			D.New(
+				On("Proof销售库房单", f =>
+				{
+					Row(f, 0);
+					Pick(f, "商户", "C1");
+					Pick(f, "业务员", "T01");
+					Row(f, 0);
+					DataRow row = Rows(f).Single();
+					Same("B1", row["批号"]);
+					Same("11.25", row["含税单价"]);
+					Same("112.5", row["金额"]);
+					Same("99.56", row["货款"]);
+					Key(f, Keys.F8);
+					sNo = ProofNo(f);
+					Assert.Equal(dStock - 10, OnShelf());
+					Assert.Equal(dReceivable + 112.5m, Receivable());
+					Assert.Equal("审", Scalar("select 状态 from 视图_单据 where 名称 = '销售出库单' and 源单编号 = '" + sNo + "'"));
+					Key(f, Keys.F9);
+					Assert.Equal("冲", Program.Field(f, "m_State").ToString());
+					f.Close();
+				}),
+				Answer(DialogResult.OK),
+				SaleRow("Proof销售库房单行", 10),
+				Answer(DialogResult.Yes),
+				Answer(DialogResult.Yes));
+			Assert.Equal("请选择客商", D.Messages[0]);
+			Assert.StartsWith("客商:  客户一  已超过应收限额", D.Messages[1]);
+			Assert.Equal(dStock, OnShelf());
+			Assert.Equal(dReceivable, Receivable());
+		}
+
 		[Fact]
 		public void 药品购进记录()
 		{

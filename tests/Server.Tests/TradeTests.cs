@@ -166,7 +166,7 @@ public class TradeTests
 		string err;
 		// a lower limit above the stock (in 件: 1 件 = 200 片), as a 商品库存上下限单 writes it
 		NewAudit(s, "<项 名称='商品库存上下限单' 编号='' 日期='2026-03-10' 货位='H1'><操作员 编号='E1' 名称='王五'/><明细>"
-			+ "<行 行号='0' 编号='A1' 单位='件' 上限='2' 下限='1'/></明细></项>");
+			+ "<行 行号='0' 编号='A1' 单位='件' 建议上限='2' 建议下限='1'/></明细></项>");
 		DataRow row = s.Tool.LoadList("报警智能采购查询", new string[0], out err).Tables[0].Rows[0];
 		Assert.Equal("A1", row["编号"]);
 		Assert.Equal("件", row["单位"]);
