@@ -261,6 +261,122 @@ namespace Client.Tests
 			Assert.Equal(dReceivable, Receivable());
 		}
 
+		// An audited 销售库房单 of n 盒 (at 11.30) and the 销售出库单 made after it; returns the latter's number.
+		static string Issue(int n)
+		{
+			decimal dAmount = 11.3m * n;
+			string sSale = Head("销售库房单", "C1", "价税合计='" + dAmount + "'") + "<明细><行 行号='0' 编号='A1' 名称='阿莫西林' 单位='盒' 货位='H1' 批号='B1' "
+				+ "失效期='2027-12-31' 税率='13' 单价='11.3' 折扣率='100' 含税单价='11.3' 数量='" + n + "' 金额='" + dAmount + "' 货款='0' 税额='0'/></明细></项>";
+			Stock();
+			string sNo = NewAudit(sSale);
+			return NewAudit(sSale.Replace("名称='销售库房单' 编号=''", "名称='销售出库单' 编号='' 源单编号='" + sNo + "' 原单退货编号=''"));
+		}
+
+		// From a 销售出库单: F5 brings its rows with the ex-tax price and the cost they left at; the
+		// shelf is chosen per row; audited, the stock comes back and the receivable goes down.
+		[Fact]
+		public void 销售退货入库单()
+		{
+			D.LogIn();
+			string sIssue = Issue(4);
+			decimal dStock = OnShelf(), dReceivable = Receivable();
+			D.Select("单据", "销售单据", "销售退货入库单");
+			D.RefreshList();
+			Assert.True(Waiting(sIssue));
+			D.NewFrom(sIssue,
+				On("Proof销售退货入库单", f =>
+				{
+					Assert.Equal("C1", ((IXControl)Program.Field(f, "商户")).Value);
+					Pick(f, "入库员", "T02");
+					Key(f, Keys.F5);
+					DataRow row = Rows(f).Single();
+					Same("10", row["单价"]);
+					Same("8", row["入库单价"]);
+					Same("32", row["入库金额"]);
+					EditRow(f, 0);
+					Key(f, Keys.F3);
+					Key(f, Keys.F8);
+					Assert.Equal("审", Program.Field(f, "m_State").ToString());
+					f.Close();
+				}),
+				On("Proof销售退货入库单行", r => { Pick(r, "货位", "H1"); OK(r); }));
+			Assert.Equal(dStock + 4, OnShelf());
+			Assert.Equal(dReceivable - 45.2m, Receivable());
+			Assert.False(Waiting(sIssue));
+		}
+
+		// F6 picks a 销售出库单 and copies the lines of its sale; audited, the stock comes back at the
+		// cost it left at and the receivable goes down.
+		[Fact]
+		public void 销售直接退货单()
+		{
+			D.LogIn();
+			string sIssue = Issue(3);
+			decimal dStock = OnShelf(), dReceivable = Receivable();
+			D.Select("单据", "销售单据", "销售直接退货单");
+			string sNo = null;
+			D.New(
+				On("Proof销售直接退货单", f =>
+				{
+					Pick(f, "业务员", "T01");
+					Key(f, Keys.F6);
+					Assert.Equal("C1", ((IXControl)Program.Field(f, "商户")).Value);
+					DataRow row = Rows(f).Single();
+					Same("3", row["数量"]);
+					Same("H1", row["货位"]);
+					Key(f, Keys.F3);
+					Key(f, Keys.F8);
+					sNo = ProofNo(f);
+					f.Close();
+				}),
+				On("FormProofSelect", p =>
+				{
+					DataGrid grid = (DataGrid)Program.Field(p, "dataGrid");
+					grid.CurrentRowIndex = ((DataView)grid.DataSource).Cast<DataRowView>().ToList().FindIndex(r => r["编号"].ToString() == sIssue);
+					((Button)Program.Field(p, "buttonOK")).PerformClick();
+				}));
+			Assert.Equal(dStock + 3, OnShelf());
+			Assert.Equal(dReceivable - 33.9m, Receivable());
+			Same("24", Scalar("select sum(F.金额) from 库存流水 F join 单据 D on D.ID = F.单据ID where D.编号 = '" + sNo + "'"));
+		}
+
+		// The whole 销售出库单 comes in (整单处理: no row form); saved with a note, audited.
+		[Fact]
+		public void 配送记录()
+		{
+			D.LogIn();
+			string sIssue = Issue(2);
+			D.Select("单据", "采购销售管理记录", "配送记录");
+			D.RefreshList();
+			Assert.True(Waiting(sIssue));
+			string sNo = null;
+			D.NewFrom(sIssue, On("Proof配送记录", f =>
+			{
+				DataRow row = Rows(f).Single();
+				Same("A1", row["编号"]);
+				Same("2", row["数量"]);
+				// what came from the source is no edit: the note makes it one to save
+				Set(f, "备注", "上午送达");
+				Key(f, Keys.F3);
+				Key(f, Keys.F8);
+				sNo = ProofNo(f);
+				f.Close();
+			}));
+			D.RefreshList();
+			Assert.Equal("审", D.Listed(sNo)["状态"]);
+			Assert.False(Waiting(sIssue));
+		}
+
+		[Fact]
+		public void 销售退回药品记录()
+		{
+			D.LogIn();
+			string sIssue = Issue(2);
+			string sReturn = NewAudit(Head("销售直接退货单", "C1", "原单退货编号='" + sIssue + "' 价税合计='22.6'") + "<明细><行 行号='0' 编号='A1' "
+				+ "单位='盒' 货位='H1' 批号='B1' 失效期='2027-12-31' 含税单价='11.3' 数量='2' 金额='22.6' 入库单价='8' 入库金额='16'/></明细></项>");
+			FromSource("销售退回药品记录", sReturn, new[] { "退货原因=破损", "处理结果=退回供应商" }, "编号=A1", "数量=2", "退货单位=客户一");
+		}
+
 		[Fact]
 		public void 药品购进记录()
 		{
