@@ -139,10 +139,14 @@ public class TradeTests
 		Assert.Equal(receivable - 22.60m, Receivable(s, "C1"));
 		// the issue slip is no longer waiting for a 销售退货入库单; the direct return books the same
 		Assert.Empty(s.Tool.LoadList("待退货销售出库单", new string[] { "E1", "" }, out err).Tables[0].Select("编号 = '" + issue + "'"));
-		NewAudit(s, ret.Replace("销售退货入库单", "销售直接退货单"));
+		string direct = NewAudit(s, ret.Replace("销售退货入库单", "销售直接退货单"));
 		Assert.Equal(stock + 4, Stock(s));
 		Assert.Equal(receivable - 45.20m, Receivable(s, "C1"));
-		Assert.Equal(16m, Convert.ToDecimal(Scalar(s, "select sum(金额) from 库存流水 where 业务 = '销售直接退货单'")));
+		Assert.Equal(16m, Convert.ToDecimal(Scalar(s, "select sum(f.金额) from 库存流水 f join 单据 d on d.ID = f.单据ID where d.编号 = '" + direct + "'")));
+		// a return red-reversed takes the stock off again and restores the receivable
+		Assert.True(s.Order.Red("<单据组><项 名称='销售直接退货单' 编号='" + direct + "' 审核员='王五' 审核员编号='E1'/></单据组>", out err), err);
+		Assert.Equal(stock + 2, Stock(s));
+		Assert.Equal(receivable - 22.60m, Receivable(s, "C1"));
 	}
 
 	[Fact]
