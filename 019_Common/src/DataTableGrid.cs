@@ -138,8 +138,21 @@ namespace Common
 				m_DataView.AllowNew=false;
 				// Bind only after editing and new rows are disabled so the grid never shows an add
 				// row.
+				m_DataView.ListChanged+=new System.ComponentModel.ListChangedEventHandler(DataView_ListChanged);
 				base.DataSource=m_DataView;
 			}
+		}
+
+		// Mono's CurrencyManager moves to the first row of a list that was empty before it tells the
+		// grid of that row: the grid fails on its current cell and can no longer move it (the next new
+		// row in a detail grid would then overwrite the first). Subscribed before the binding, this
+		// binds the list again first, as when the handle is made.
+		private void DataView_ListChanged(object sender, System.ComponentModel.ListChangedEventArgs e)
+		{
+			if(sender!=m_DataView || !IsHandleCreated || m_DataView.Count==0 || BindingContext[m_DataView].Position>=0)
+				return;
+			base.DataSource=null;
+			base.DataSource=m_DataView;
 		}
 
 		private static System.Windows.Forms.DataGridTableStyle CreateDataGridTableStyle(System.Data.DataTable dt)

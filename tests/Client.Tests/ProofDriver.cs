@@ -201,20 +201,24 @@ namespace Client.Tests
 
 		/// <summary>
 		/// The jobs of a proof type with rows and no red-reversal (its node by the desktop titles):
-		/// 新开单据, a row added (Enter) and edited (double click) in the row form, 保存 (F3) with a
+		/// 新开单据, rows added (Enter) and edited (double click) in the row form, 保存 (F3) with a
 		/// number from 自动编号 (sPrefix, yyMM, 4 digits), F2 and the next number; the list of a day;
 		/// reopened with the same header and rows, F12, F10, 审核 (F8), 红冲 (F9) refused; 删除单据 of
 		/// an unaudited one. A required field left empty is refused with the form's message
 		/// (sRequired: a header field, or "行." and a field of the row form; null: the form has none).
+		/// rows: the first row (its related columns checked) and a second with other values in all the
+		/// template's key columns (关键字), both saved and reopened; the first one's key again is
+		/// refused, or its quantity added when the grid asks, as XDetailGrid decides.
 		/// </summary>
-		public void RecordJobs(string[] path, string sPrefix, string[] header, string[] row, string sRequired, params string[] related)
+		public void RecordJobs(string[] path, string sPrefix, string[] header, string[][] rows, string sRequired, params string[] related)
 		{
 			Select(path);
 			string sForm = Form.GetType().Name, sRow = Grid(Form).RowForm.GetType().Name;
-			string sNo = null, sNo2 = null, sRefused = null;
+			string sNo = null, sNo2 = null, sRefused = null, sDuplicate = null;
+			string[] row = rows[0];
 			string[] edited = { row.First(s => !s.Contains("@")) + "改" };
 			bool bInRow = sRequired == null || sRequired.StartsWith("行.");
-			Step[] steps = {
+			System.Collections.Generic.List<Step> steps = new System.Collections.Generic.List<Step> {
 				On(sForm, f =>
 				{
 					if (bInRow)
@@ -225,6 +229,12 @@ namespace Client.Tests
 						Key(f, Keys.F3);
 						Assert.Equal("", (string)Program.Field(f, "m_sProofNo"));
 						Fill(f, header);
+					}
+					if (rows.Length > 1)
+					{
+						Row(f, 1);
+						Row(f, 2);
+						Assert.Equal(2, Rows(f).Length);
 					}
 					EditRow(f, 0);
 					Key(f, Keys.F3);
@@ -244,15 +254,23 @@ namespace Client.Tests
 						OK(r);
 					Fill(r, row);
 					OK(r);
-				}),
-				On("MessageBoxForm", m => { sRefused = (string)Program.Field(m, "msgbox_text"); m.DialogResult = DialogResult.OK; }),
-				On(sRow, r => { Fill(r, edited); OK(r); }),
-				On(sRow, r => { Fill(r, row); OK(r); }) };
-			New(sRequired == null ? steps.Where((s, i) => i != 2).ToArray() : steps);
+				}) };
+			if (sRequired != null)
+				steps.Add(On("MessageBoxForm", m => { sRefused = (string)Program.Field(m, "msgbox_text"); m.DialogResult = DialogResult.OK; }));
+			if (rows.Length > 1)
+				steps.AddRange(new[] {
+					On(sRow, r => { Fill(r, rows[1]); OK(r); }),
+					On(sRow, r => { Fill(r, row); OK(r); if (sDuplicate != null && !sDuplicate.EndsWith("吗？")) r.DialogResult = DialogResult.Cancel; }),
+					On("MessageBoxForm", m => { sDuplicate = (string)Program.Field(m, "msgbox_text"); m.DialogResult = sDuplicate.EndsWith("吗？") ? DialogResult.Yes : DialogResult.OK; }) });
+			steps.Add(On(sRow, r => { Fill(r, edited); OK(r); }));
+			steps.Add(On(sRow, r => { Fill(r, row); OK(r); }));
+			New(steps.ToArray());
 			Assert.Matches("^" + sPrefix + Common.Global.LogDate.ToString("yyMM") + "[0-9]{4}$", sNo);
 			Assert.Equal(long.Parse(sNo.Substring(sPrefix.Length)) + 1, long.Parse(sNo2.Substring(sPrefix.Length)));
 			if (sRequired != null)
 				Assert.Equal("“" + sRequired.Replace("行.", "") + "”中必须输入有效值。", sRefused);
+			if (rows.Length > 1)
+				Assert.StartsWith("本商品已经录入，", sDuplicate);
 
 			// The list of another day does not show it, today's does.
 			ListDate(Common.Global.LogDate.AddDays(-1));
@@ -266,11 +284,14 @@ namespace Client.Tests
 				{
 					foreach (string s in header)
 						Assert.Equal(s.Split('=')[1].TrimStart('@'), ((IXControl)Program.Field(f, s.Split('=')[0])).Value.ToString());
-					DataRow[] rows = Rows(f);
-					Assert.Single(rows);
-					Assert.Equal(edited[0].Split('=')[1], rows[0][edited[0].Split('=')[0]]);
+					DataRow[] saved = Rows(f);
+					Assert.Equal(rows.Length, saved.Length);
+					Assert.Equal(edited[0].Split('=')[1], saved[0][edited[0].Split('=')[0]]);
 					foreach (string s in related)
-						Assert.Equal(s.Split('=')[1], rows[0][s.Split('=')[0]]);
+						Assert.Equal(s.Split('=')[1], saved[0][s.Split('=')[0]]);
+					if (rows.Length > 1)
+						foreach (DataColumn c in Grid(f).DesTable.PrimaryKey)
+							Assert.Equal(rows[1].First(s => s.Split('=')[0] == c.ColumnName).Split('=')[1].TrimStart('@'), saved[1][c]);
 					Key(f, Keys.F12);
 					Key(f, Keys.F10);
 					Key(f, Keys.F8);
@@ -297,6 +318,12 @@ namespace Client.Tests
 			Assert.NotNull(Listed(sNo2));
 			Delete(sNo2);
 			Assert.Null(Listed(sNo2));
+		}
+
+		/// <summary>The same with one row (no second row, no duplicate key).</summary>
+		public void RecordJobs(string[] path, string sPrefix, string[] header, string[] row, string sRequired, params string[] related)
+		{
+			RecordJobs(path, sPrefix, header, new[] { row }, sRequired, related);
 		}
 		#endregion
 

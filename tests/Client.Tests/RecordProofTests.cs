@@ -27,15 +27,17 @@ namespace Client.Tests
 							"企业实施GSP自查评审表", "中药标本台账", "年度质量培训计划", "养护设备使用记录",
 							"药品质量查询记录", "养护设备检修维护记录", "中药材饮片在库养护记录", "重点养护药品品种确定表",
 							"添加会员", "修改会员信息" });
-					// the article the 009 rows pick, made by 管理员 in FormArticle
-					if (Foundation.Property("商品", "G01", "名称") == "")
+					// the articles the 009 rows pick, made by 管理员 in FormArticle
+					foreach (string[] a in new[] { new[] { "01", "当归" }, new[] { "02", "黄芪" } })
 					{
+						if (Foundation.Property("商品", "G" + a[0], "名称") != "")
+							continue;
 						Program.LogIn(Account, "管理员", Account);
 						TreeNode cls = Program.Node("基础信息", "商品");
 						cls.Expand();
 						cls = cls.Nodes.Cast<TreeNode>().FirstOrDefault(n => n.Text == "中药材") ?? FoundationJobTests.NewClass("商品", "G", "中药材");
 						XDirFoundation dir = (XDirFoundation)Program.Select(cls);
-						using (Dialogs d = new Dialogs().On("FormArticle", f => { FoundationJobTests.FillRecord("商品", f, "01", "当归"); FoundationJobTests.Save(f); }).Answer(DialogResult.No))
+						using (Dialogs d = new Dialogs().On("FormArticle", f => { FoundationJobTests.FillRecord("商品", f, a[0], a[1]); FoundationJobTests.Save(f); }).Answer(DialogResult.No))
 						{
 							Program.Call(dir, "NewFoundation");
 							d.Done();
@@ -51,14 +53,16 @@ namespace Client.Tests
 		public void 文件编码登记表()
 		{
 			D.RecordJobs(new[] { "单据", "文件管理", "文件编码登记表" }, "WJBM", new[] { "页码=1" },
-				new[] { "文件名称=质量手册", "文件类别=管理制度", "文件编码=QM-01", "版别=A" }, null);
+				new[] { new[] { "文件名称=质量手册", "文件类别=管理制度", "文件编码=QM-01", "版别=A" },
+					new[] { "文件名称=操作规程", "文件类别=操作规程", "文件编码=SOP-01" } }, null);
 		}
 
 		[Fact]
 		public void 文件借阅记录表()
 		{
 			D.RecordJobs(new[] { "单据", "文件管理", "文件借阅记录表" }, "WJJY", new[] { "自编号=JY-1" },
-				new[] { "借阅人=@I02", "文件名称=质量手册", "编号=QM-01", "借阅日期=2026-03-01" }, "行.借阅人",
+				new[] { new[] { "借阅人=@I02", "文件名称=质量手册", "编号=QM-01", "借阅日期=2026-03-01" },
+					new[] { "借阅人=@I02", "文件名称=质量手册", "借阅日期=2026-03-02" } }, "行.借阅人",
 				"借阅人名称=李四", "借阅日期=2026-03-01");
 		}
 
@@ -66,7 +70,8 @@ namespace Client.Tests
 		public void 文件发放回收记录()
 		{
 			D.RecordJobs(new[] { "单据", "文件管理", "文件发放回收记录" }, "WJFF", new[] { "自编号=FF-1" },
-				new[] { "签字人=@I02", "签字人1=@I01", "文件名称=质量手册", "部门=养护组" }, "行.签字人",
+				new[] { new[] { "签字人=@I02", "签字人1=@I01", "文件名称=质量手册", "部门=养护组" },
+					new[] { "签字人=@I01", "签字人1=@I01", "文件名称=质量手册", "部门=质管部" } }, "行.签字人",
 				"签字人名称=李四", "签字人1名称=张三");
 		}
 
@@ -74,14 +79,16 @@ namespace Client.Tests
 		public void 企业实施GSP自查评审表()
 		{
 			D.RecordJobs(new[] { "单据", "管理职责", "企业实施GSP自查评审表" }, "GSPZC", new[] { "企业质量目标=合格", "检查人=@I01" },
-				new[] { "检查项目=机构与人员", "检查结果=符合", "整改措施=无" }, "检查人");
+				new[] { new[] { "检查项目=机构与人员", "检查内容=组织机构", "检查结果=符合", "整改措施=无" },
+					new[] { "检查项目=机构与人员", "检查内容=人员资质", "检查结果=符合" } }, "检查人");
 		}
 
 		[Fact]
 		public void 中药标本台账()
 		{
 			D.RecordJobs(new[] { "单据", "管理职责", "中药标本台账" }, "ZYBB", new[] { "自编号=BB-1", "库房名称=一号库" },
-				new[] { "编号=@G01", "采集人=@I01", "制作人=@I02", "药用部位=根" }, "行.制作人",
+				new[] { new[] { "编号=@G01", "采集人=@I01", "制作人=@I02", "药用部位=根" },
+					new[] { "编号=@G02", "采集人=@I02", "制作人=@I01", "药用部位=根" } }, "行.制作人",
 				"名称=当归", "采集人名称=张三", "制作人名称=李四");
 		}
 
@@ -89,14 +96,16 @@ namespace Client.Tests
 		public void 年度质量培训计划()
 		{
 			D.RecordJobs(new[] { "单据", "管理职责", "年度质量培训计划" }, "ZLPX", new[] { "审批人=@I01", "负责人=@I01", "负责人1=@I02" },
-				new[] { "培训内容=GSP法规", "培训目的=上岗", "讲师=张三" }, "负责人1");
+				new[] { new[] { "培训内容=GSP法规", "培训目的=上岗", "讲师=张三" },
+					new[] { "培训内容=药品养护", "讲师=李四" } }, "负责人1");
 		}
 
 		[Fact]
 		public void 养护设备使用记录()
 		{
 			D.RecordJobs(new[] { "单据", "管理职责", "养护设备使用记录" }, "SBSY", new[] { "自编号=SY-1" },
-				new[] { "使用人=@I02", "设备名称=除湿机", "使用原因=湿度高" }, "行.使用人",
+				new[] { new[] { "使用人=@I02", "设备名称=除湿机", "设备编号=SB-01", "使用日期=2026-03-01", "使用原因=湿度高" },
+					new[] { "使用人=@I02", "设备名称=除湿机", "设备编号=SB-01", "使用日期=2026-03-02" } }, "行.使用人",
 				"使用人名称=李四");
 		}
 
@@ -104,7 +113,8 @@ namespace Client.Tests
 		public void 药品质量查询记录()
 		{
 			D.RecordJobs(new[] { "单据", "管理职责", "药品质量查询记录" }, "ZLCX", new[] { "自编号=CX-1" },
-				new[] { "编号=@G01", "查询人=@I01", "批号=B1", "查询内容=有效期" }, "行.查询人",
+				new[] { new[] { "编号=@G01", "查询人=@I01", "批号=B1", "查询内容=有效期" },
+					new[] { "编号=@G01", "查询人=@I01", "批号=B3", "查询内容=包装" } }, "行.查询人",
 				"名称=当归", "规格=10片", "查询人名称=张三");
 		}
 
@@ -113,7 +123,8 @@ namespace Client.Tests
 		public void 养护设备检修维护记录()
 		{
 			D.RecordJobs(new[] { "单据", "管理职责", "养护设备检修维护记录" }, "SBJX", new[] { "自编号=JX-1" },
-				new[] { "维修人=@I02", "复查人=@I01", "设备名称=冷柜", "xTextBox1=已复查" }, "行.维修人",
+				new[] { new[] { "维修人=@I02", "复查人=@I01", "设备名称=冷柜", "设备编号=SB-02", "维修时间=2026-03-01", "xTextBox1=已复查" },
+					new[] { "维修人=@I02", "复查人=@I01", "设备名称=冷柜", "设备编号=SB-02", "维修时间=2026-03-05" } }, "行.维修人",
 				"维修人名称=李四", "复查人名称=张三", "备注=已复查");
 		}
 
@@ -121,15 +132,45 @@ namespace Client.Tests
 		public void 中药材饮片在库养护记录()
 		{
 			D.RecordJobs(new[] { "单据", "管理职责", "中药材饮片在库养护记录" }, "YPYH", new[] { "自编号=YH-1" },
-				new[] { "编号=@G01", "批号=B2", "数量=5", "养护方法=晾晒" }, "行.编号",
+				new[] { new[] { "编号=@G01", "批号=B2", "数量=5", "养护方法=晾晒" },
+					new[] { "编号=@G01", "批号=B3", "数量=3" } }, "行.编号",
 				"名称=当归");
+		}
+
+		// C7 for 007 and 009 (the same mechanism for every type): F4 on a saved document prints it to the
+		// default printer with its template's 打印 list; the PDF holds the number, the rows and the total.
+		[Fact]
+		public void 中药材饮片在库养护记录的打印()
+		{
+			D.Select("单据", "管理职责", "中药材饮片在库养护记录");
+			string sNo = null;
+			DateTime since = DateTime.Now;
+			D.New(On("Proof中药材饮片在库养护记录", f =>
+				{
+					Fill(f, new[] { "自编号=DY-1" });
+					Row(f, 0);
+					Row(f, 1);
+					Key(f, Keys.F3);
+					sNo = (string)Program.Field(f, "m_sProofNo");
+					Key(f, Keys.F4);
+					f.Close();
+				}),
+				On("Proof中药材饮片在库养护记录行", r => { Fill(r, new[] { "编号=@G01", "批号=B5", "数量=5" }); OK(r); }),
+				On("Proof中药材饮片在库养护记录行", r => { Fill(r, new[] { "编号=@G02", "批号=B6", "数量=2.5" }); OK(r); }),
+				On("FormPrintDlg", p => ((Button)Program.Field(p, "buttonOK")).PerformClick()));
+			string text = Printer.PdfText(since, "编号：" + sNo);
+			Assert.Contains("自编号：DY-1", text);
+			Assert.Matches("1 +G01 +当归 +B5 +5.00", text);
+			Assert.Matches("2 +G02 +黄芪 +B6 +2.50", text);
+			Assert.Contains("数量合计：7.50", text);
 		}
 
 		[Fact]
 		public void 重点养护药品品种确定表()
 		{
 			D.RecordJobs(new[] { "单据", "管理职责", "重点养护药品品种确定表" }, "ZDYH", new[] { "自编号=ZD-1", "审批人=@I01", "养护员=@I02" },
-				new[] { "编号=@G01", "确定理由=易霉变", "养护重点=防潮" }, "养护员",
+				new[] { new[] { "编号=@G01", "确定理由=易霉变", "养护重点=防潮" },
+					new[] { "编号=@G02", "确定理由=易虫蛀" } }, "养护员",
 				"名称=当归", "规格=10片");
 		}
 
