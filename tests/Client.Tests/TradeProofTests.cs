@@ -221,13 +221,14 @@ namespace Client.Tests
 		}
 
 		// Customer and salesman before rows; the audit warns at the customer's receivable limit (100),
-		// takes the stock off, books the receivable and makes the 销售出库单; 红冲 reverses it.
+		// takes the stock off, books the receivable and makes the 销售出库单; F4 prints it; 红冲 reverses it.
 		[Fact]
 		public void 销售库房单()
 		{
 			D.LogIn();
 			Stock();
 			decimal dStock = OnShelf(), dReceivable = Receivable();
+			DateTime dPrinted = DateTime.Now;
 			D.Select("单据", "销售单据", "销售库房单");
 			string sNo = null;
 			D.New(
@@ -247,6 +248,7 @@ namespace Client.Tests
 					Assert.Equal(dStock - 10, OnShelf());
 					Assert.Equal(dReceivable + 112.5m, Receivable());
 					Assert.Equal("审", Scalar("select 状态 from 视图_单据 where 名称 = '销售出库单' and 源单编号 = '" + sNo + "'"));
+					Key(f, Keys.F4);
 					Key(f, Keys.F9);
 					Assert.Equal("冲", Program.Field(f, "m_State").ToString());
 					f.Close();
@@ -254,11 +256,16 @@ namespace Client.Tests
 				Answer(DialogResult.OK),
 				SaleRow("Proof销售库房单行", 10),
 				Answer(DialogResult.Yes),
+				On("FormPrintDlg", p => ((Button)Program.Field(p, "buttonOK")).PerformClick()),
 				Answer(DialogResult.Yes));
 			Assert.Equal("请选择客商", D.Messages[0]);
 			Assert.StartsWith("客商:  客户一  已超过应收限额", D.Messages[1]);
 			Assert.Equal(dStock, OnShelf());
 			Assert.Equal(dReceivable, Receivable());
+			// printed with the wholesale amounts (单价 × 数量) the form adds before printing
+			string sText = Printer.PdfText(dPrinted, "编号：" + sNo);
+			Assert.Contains("批发金额：125.00", sText);
+			Assert.Contains("价税合计：112.50", sText);
 		}
 
 		// An audited 销售库房单 of n 盒 (at 11.30) and the 销售出库单 made after it; returns the latter's number.
