@@ -776,7 +776,11 @@ namespace XControls
 				}
 				dr[dc]=node.Value;
 			}
+			// As for the source rows: Mono's DataGrid locks its current cell for good when the first
+			// row comes into a list that takes no new rows.
+			m_DirTable.DefaultView.AllowNew=true;
 			m_DirTable.Rows.Add(dr);
+			m_DirTable.DefaultView.AllowNew=false;
 		}
 		/// <summary>
 		/// A document returned by the form updates its existing row when its number is already
