@@ -48,24 +48,79 @@ namespace Client.Tests
 
 		static readonly string s_Run = DateTime.Now.ToString("HHmmss");
 
-		// Stock on a shelf of this run, as an audited 报溢单 posts it to the 台账 库存 (the server calls
-		// its form makes): 10 盒 of each goods, batch B1, expiring 2027-06-30.
+		// Stock on a shelf of this run, as an audited 报溢单 posts it to the 台账 库存: 10 盒 of each goods,
+		// batch B1, expiring 2027-06-30.
 		static string Stock()
 		{
-			string sShelf = "H" + s_Run, sXml, sError;
-			if (s_Stocked)
-				return sShelf;
-			Assert.True(Global.Request.ProofNew("<单据组><项 名称='报溢单' 编号='' 日期='" + Global.LogDateString + "'><操作员 编号='P01' 名称='张三'/><明细 名称='明细'>"
-				+ "<行 编号='G01' 单位='盒' 货位='" + sShelf + "' 批号='B1' 失效期='2027-06-30' 数量='10' 单价='2' 金额='20'/>"
-				+ "<行 编号='G02' 单位='盒' 货位='" + sShelf + "' 批号='B1' 失效期='2027-06-30' 数量='10' 单价='3' 金额='30'/></明细></项></单据组>", out sXml), sXml);
-			System.Xml.XmlDocument doc = new System.Xml.XmlDocument();
-			doc.LoadXml(sXml);
-			string sNo = ((System.Xml.XmlElement)doc.DocumentElement.FirstChild).GetAttribute("编号");
-			Assert.True(Global.Request.ProofAudit("<单据组><项 名称='报溢单' 编号='" + sNo + "' 审核员='张三' 审核员编号='P01'/></单据组>", out sError), sError);
+			string sShelf = "H" + s_Run;
+			if (!s_Stocked)
+				NewAudit("<项 名称='报溢单' 编号='' 日期='" + Global.LogDateString + "'><操作员 编号='P01' 名称='张三'/><明细 名称='明细'>"
+					+ "<行 编号='G01' 单位='盒' 货位='" + sShelf + "' 批号='B1' 失效期='2027-06-30' 数量='10' 单价='2' 金额='20'/>"
+					+ "<行 编号='G02' 单位='盒' 货位='" + sShelf + "' 批号='B1' 失效期='2027-06-30' 数量='10' 单价='3' 金额='30'/></明细></项>");
 			s_Stocked = true;
 			return sShelf;
 		}
 		static bool s_Stocked;
+
+		// Made and audited in one call (Request.ProofNewAudit); returns its number.
+		static string NewAudit(string sXml)
+		{
+			D.LogIn();
+			string sError;
+			Assert.True(Global.Request.ProofNewAudit(sXml, out sError), sError);
+			return Global.Request.ExecuteSQLQuery("select 编号 from 单据 order by ID desc limit 1", out sError).Tables[0].Rows[0][0].ToString();
+		}
+
+		// 2 盒 of G01 (batch B2, 24 months' shelf life) on shelf F<run> by a 报溢单, sold to K01 by a
+		// 销售库房单 and issued by the 销售出库单 made after it; returns the latter's number.
+		static string Issue()
+		{
+			string sRow = "<明细><行 行号='0' 编号='G01' 单位='盒' 货位='F" + s_Run + "' 批号='B2' 失效期='2027-03-31' ";
+			NewAudit("<项 名称='报溢单' 编号='' 日期='" + Global.LogDateString + "'><操作员 编号='P01' 名称='张三'/>" + sRow + "数量='2' 单价='2' 金额='4'/></明细></项>");
+			string sSale = "<项 名称='销售库房单' 编号='' 日期='" + Global.LogDateString + "' 价税合计='6'><商户 编号='K01' 名称=''/><业务员 编号='P02' 名称='李四'/>"
+				+ "<操作员 编号='P01' 名称='张三'/>" + sRow + "税率='13' 单价='3' 折扣率='100' 含税单价='3' 数量='2' 金额='6' 货款='0' 税额='0'/></明细></项>";
+			string sNo = NewAudit(sSale);
+			return NewAudit(sSale.Replace("名称='销售库房单' 编号=''", "名称='销售出库单' 编号='' 源单编号='" + sNo + "' 原单退货编号=''"));
+		}
+
+		static bool Waiting(string sSourceNo)
+		{
+			D.RefreshList();
+			return D.Sources.Cast<DataRowView>().Any(r => r["编号"].ToString() == sSourceNo);
+		}
+
+		/// <summary>
+		/// A record made from its source: 新开单据 on the waiting source brings its rows; a double click
+		/// on the one source row opens the row form on it (filled with row, its related columns checked);
+		/// saved (F3) and audited (F8), the source no longer waits.
+		/// </summary>
+		static void FromSource(string[] path, string sSourceNo, string[] row, params string[] related)
+		{
+			D.Select(path);
+			Assert.True(Waiting(sSourceNo));
+			string sNo = null;
+			D.NewFrom(sSourceNo,
+				On(D.Form.GetType().Name, f =>
+				{
+					Assert.Single(Grid(f).SrcTable.Rows);
+					Grid(f).SrcGrid.CurrentRowIndex = 0;
+					Program.Call(Grid(f).SrcGrid, "OnDoubleClick", EventArgs.Empty);
+					foreach (string s in related)
+					{
+						object value = Rows(f).Single()[s.Split('=')[0]];
+						Assert.Equal(s.Split('=')[1], value is decimal ? ((decimal)value).ToString("0.##") : value.ToString());
+					}
+					Key(f, Keys.F3);
+					Key(f, Keys.F8);
+					sNo = (string)Program.Field(f, "m_sProofNo");
+					f.Close();
+				}),
+				On(D.Form.GetType().Name + "行", r => { Fill(r, row); OK(r); }));
+			Assert.Empty(D.Messages);
+			Assert.Equal("审", D.Listed(sNo)["状态"]);
+			Assert.Equal(sSourceNo, D.Listed(sNo)["源单编号"]);
+			Assert.False(Waiting(sSourceNo));
+		}
 
 		static void Add(string sType, string sItem)
 		{
@@ -76,19 +131,6 @@ namespace Client.Tests
 
 		static readonly string[] P004 = { "单据", "台帐人事其它管理记录" }, P011 = { "单据", "设备养护质量投诉管理记录" }, P021 = { "单据", "GSP" };
 		static string[] Path(string[] folder, string sTitle) { return folder.Concat(new[] { sTitle }).ToArray(); }
-
-		// Fields "名=值"; a value "@编号" is picked (typed code and Enter).
-		static void Fill(Form f, string[] fields)
-		{
-			foreach (string s in fields)
-			{
-				string[] v = s.Split('=');
-				if (v[1].StartsWith("@"))
-					Pick(f, v[0], v[1].Substring(1));
-				else
-					Text(f, v[0], v[1]);
-			}
-		}
 
 		/// <summary>
 		/// The jobs of a one-page record (no rows): 新开单据, 保存 (F3) refused while the required field
@@ -171,6 +213,36 @@ namespace Client.Tests
 			D.RecordJobs(Path(P004, "近效期药品催销表"), "JXCX", new[] { "自编号=CX-1", "业务员=@P02", "仓库负责人=@P01" },
 				new[] { "编号=@G01", "批号=B2301", "数量=10", "存放地点=A区", "催销措施=优先销售" }, "仓库负责人",
 				"名称=阿莫西林胶囊", "规格=0.25g", "生产厂商=华北制药");
+		}
+
+		// From an issue slip waiting in the list: F5 brings all its rows, the production date being the
+		// expiry less the goods' shelf life; saved and audited, the slip no longer waits.
+		[Fact]
+		public void 出库复核单()
+		{
+			string sIssue = Issue(), sNo = null;
+			D.Select(Path(P004, "出库复核单"));
+			Assert.True(Waiting(sIssue));
+			D.NewFrom(sIssue,
+				On("Proof出库复核单", f =>
+				{
+					Assert.Equal("K01", ((IXControl)Program.Field(f, "商户")).Value);
+					Pick(f, "复核人", "P01");
+					Key(f, Keys.F5);
+					DataRow row = Rows(f).Single();
+					Assert.Equal("G01", row["编号"]);
+					Assert.Equal("B2", row["批号"]);
+					Assert.Equal(new DateTime(2025, 3, 31), Convert.ToDateTime(row["生产日期"]));
+					Assert.Equal("合格", row["质量状况"]);
+					Key(f, Keys.F3);
+					Key(f, Keys.F8);
+					sNo = (string)Program.Field(f, "m_sProofNo");
+					f.Close();
+				}));
+			Assert.Empty(D.Messages);
+			Assert.Equal("审", D.Listed(sNo)["状态"]);
+			Assert.Equal(sIssue, D.Listed(sNo)["源单编号"]);
+			Assert.False(Waiting(sIssue));
 		}
 
 		[Fact]
@@ -328,6 +400,17 @@ namespace Client.Tests
 		#endregion
 
 		#region 021 GSP
+		// From an audited 采购订单 of K01: the row of G01 received, its goods' data from the goods picked.
+		[Fact]
+		public void 药品质量验收记录()
+		{
+			string sOrder = NewAudit("<项 名称='采购订单' 编号='' 日期='" + Global.LogDateString + "' 价税合计='20' 货款合计='17.7' 税额合计='2.3'><商户 编号='K01' 名称=''/>"
+				+ "<业务员 编号='P02' 名称='李四'/><操作员 编号='P01' 名称='张三'/><明细 名称='明细'><行 行号='0' 编号='G01' 名称='阿莫西林胶囊' 规格='0.25g' 单位='盒' "
+				+ "含税单价='2' 数量='10' 金额='20' 单价='1.77' 货款='17.7' 税额='2.3' 税率='13'/></明细></项>");
+			FromSource(Path(P021, "药品质量验收记录"), sOrder, new[] { "批号=B2403", "包装质量=完好", "处理意见=入库", "验收人=张三", "说明=抽检" },
+				"品名=G01", "通用名=阿莫西林", "生产厂商=华北制药", "供货单位=康民医药", "数量=10", "批号=B2403");
+		}
+
 		[Fact]
 		public void 药品质量验收报告单()
 		{
@@ -379,6 +462,18 @@ namespace Client.Tests
 			D.RecordJobs(Path(P021, "中药饮片装斗复核记录"), "ZDFH", new string[0],
 				new[] { "商品编号=@G01", "质量情况=合格", "数量=3", "经手人=@P02", "复核人=@P01" }, "行.经手人",
 				"名称=阿莫西林胶囊", "规格等级=0.25g", "经手人名称=李四", "复核人名称=张三");
+		}
+
+		// From the 销售直接退货单 of an issue slip: the returned row checked by a picked inspector.
+		[Fact]
+		public void 销后退回药品验收记录()
+		{
+			string sIssue = Issue();
+			string sReturn = NewAudit("<项 名称='销售直接退货单' 编号='' 日期='" + Global.LogDateString + "' 原单退货编号='" + sIssue + "' 价税合计='6'><商户 编号='K01' 名称=''/>"
+				+ "<业务员 编号='P02' 名称='李四'/><操作员 编号='P01' 名称='张三'/><明细><行 行号='0' 编号='G01' 单位='盒' 货位='F" + s_Run + "' 批号='B2' "
+				+ "失效期='2027-03-31' 含税单价='3' 数量='2' 金额='6' 入库单价='2' 入库金额='4'/></明细></项>");
+			FromSource(Path(P021, "销后退回药品验收记录"), sReturn, new[] { "退回原因=破损", "质量状况=外包装破损", "验收结论=不合格", "验收人=@P01" },
+				"编号=G01", "批号=B2", "数量=2", "退回单位名称=康民医药", "通用名=阿莫西林", "验收人名称=张三");
 		}
 		#endregion
 	}
