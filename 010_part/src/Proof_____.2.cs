@@ -146,7 +146,7 @@ namespace 结算单据
 			// 
 			this.商户.BackColor = System.Drawing.SystemColors.Control;
 			this.商户.CanEdit = true;
-			this.商户.FoundationType = "供应商";
+			this.商户.FoundationType = "客商";
 			this.商户.IsDataField = true;
 			this.商户.Location = new System.Drawing.Point(64, 72);
 			this.商户.Modified = true;

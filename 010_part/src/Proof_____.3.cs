@@ -771,8 +771,8 @@ namespace 结算单据
             //Set 预付总额
             string sErrInfo = null;
             decimal decReval = Global.Request.QueryDecimal("客商预收款", this.商户.Text, out sErrInfo);
-            // MinValue marks a failed query and is treated as no advance.
-            if(decReval == decimal.MinValue) decReval = 0;
+            // Request.QueryDecimal returns -1 when the query fails, which is treated as no advance.
+            if(decReval == -1) decReval = 0;
             this.预付总额.Value = decReval;
         }
 

@@ -488,6 +488,41 @@ CREATE TABLE [货位商品] (
 	[数量] decimal(18,4) NOT NULL DEFAULT 0
 )
 GO
+-- 结算单据 (010), 零售 (016): 单据表模板的结算行表, 发票行表 (应收应付单据各行已结算, 已开票的部分) 和零售单据行表 (日结汇总)
+CREATE TABLE [结算行表] (
+	[ID] int NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	[单据ID] int NOT NULL,
+	[行号] int NOT NULL DEFAULT 0,
+	[金额] decimal(18,4) NOT NULL DEFAULT 0,
+	[结算单ID] int NOT NULL DEFAULT 0,
+	KEY [IX_结算行表] ([单据ID], [行号])
+)
+GO
+CREATE TABLE [发票行表] (
+	[ID] int NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	[单据ID] int NOT NULL,
+	[行号] int NOT NULL DEFAULT 0,
+	[数量] decimal(18,4) NOT NULL DEFAULT 0,
+	[金额] decimal(18,4) NOT NULL DEFAULT 0,
+	[发票单据ID] int NOT NULL DEFAULT 0,
+	KEY [IX_发票行表] ([单据ID], [行号])
+)
+GO
+CREATE TABLE [零售单据行表] (
+	[ID] int NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	[单据ID] int NOT NULL,
+	[日期] datetime NULL,
+	[商品ID] int NOT NULL,
+	[单位] varchar(20) NOT NULL DEFAULT '',
+	[数量] decimal(18,4) NOT NULL DEFAULT 0,
+	[金额] decimal(18,4) NOT NULL DEFAULT 0,
+	[销售员号] varchar(20) NOT NULL DEFAULT '',
+	KEY [IX_零售单据行表] ([日期])
+)
+GO
+-- 零售单据索引的字段
+ALTER TABLE [零售单据] ADD [名称] varchar(50) NOT NULL DEFAULT '', ADD [合计金额] decimal(18,4) NOT NULL DEFAULT 0, ADD [会员卡编号] varchar(50) NOT NULL DEFAULT ''
+GO
 CREATE VIEW [视图_单据] AS
 SELECT A.*, B.[名称] FROM [单据] A LEFT JOIN [单据名称] B ON A.[类型] = B.[类型]
 GO
