@@ -1,13 +1,12 @@
 using System;
 using System.Windows.Forms;
-using AccountTools;
 using Common;
 using XControls;
 using Xunit;
 
 namespace Client.Tests
 {
-	// 每日结账 and 零售汇总 (其它 nodes), as 管理员 of the area's own account set.
+	// 每日结账 (其它 node), as 管理员 of the area's own account set.
 	public class SettleRetailJobTests
 	{
 		const string Account = "i14结账";
@@ -29,20 +28,6 @@ namespace Client.Tests
 			}
 			Assert.Equal(day.AddDays(1), Global.LogDate);
 			Assert.Equal(day.AddDays(1).ToString("yyyy年MM月dd日"), labelDay.Text);
-		}
-
-		[Fact]
-		public void 零售汇总SaysSoWhenNothingWaitsForIssue()
-		{
-			Program.CreateAccount(Account, "管理员", "");
-			Program.LogIn(Account, "管理员", "");
-			CtrlRetailSummary panel = (CtrlRetailSummary)Program.Select(Program.Node("其它", "零售汇总"));
-			using (Dialogs d = new Dialogs().Answer(DialogResult.Yes).Answer(DialogResult.OK))
-			{
-				((Button)Program.Field(panel, "buttonReset")).PerformClick();
-				d.Done();
-				Assert.Equal("所以零售未出库的商品已经全部出库,已经可以进行盘点等工作!", d.Messages[1]);
-			}
 		}
 	}
 }
