@@ -302,6 +302,9 @@ namespace Common
 
 		public static string Property(string sType, string sNo, string sName)
 		{
+			// XClient 的编号不属于任何类型时类型为空: 没有属性
+			if (sType == null)
+				return "";
 			DataTable table = GetTable(sType);
 			DataRow row = table.Rows.Find(sNo);
 			if (row == null || !table.Columns.Contains(sName))

@@ -133,11 +133,11 @@ namespace XControls
 			set
 			{
 				m_sText = (value == null ? "" : value.ToString());
+				// Each assignment works out the type again, so Property always looks up the latest
+				// code (before the text's Changed handlers read it).
+				CheckNo();
 				textBox.Text = m_sText;
 				label.Text = m_sText;
-				// Each assignment works out the type again, so Property always looks up the latest
-				// code.
-				CheckNo();
 			}
 		}
 
