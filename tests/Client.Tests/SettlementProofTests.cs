@@ -10,13 +10,13 @@ using static Client.Tests.ProofDriver;
 namespace Client.Tests
 {
 	// 结算单据 (010) through the proof driver, as an operator with 单据 rights. 管理员 makes the
-	// trade each run: 采购订单 from V1 (4 盒 at 11.30, 6 盒 at 11.30: a payable of 113.00) and a
+	// trade each run: two 采购订单 from V1 (4 盒 at 11.30, 6 盒 at 11.30: a payable of 113.00 each) and a
 	// 销售库房单 to C1 (2 盒 at 12.00: a receivable of 24.00), 10 盒 of JS1 put on shelf H1 first.
 	public class SettlementProofTests
 	{
 		const string Account = "i14结算";
 		static ProofDriver s_D;
-		static string s_sSale;
+		static string s_sOrder, s_sSale;
 
 		static ProofDriver D
 		{
@@ -36,9 +36,11 @@ namespace Client.Tests
 							Assert.True(Global.Request.FoundationAdd("客商", "", "<单据组><项 子类='客商' 编号='" + c.Split(' ')[0] + "' 名称='" + c.Split(' ')[1] + "'/></单据组>", out sError), sError);
 					}
 					string day = Global.LogDateString;
-					Assert.True(Global.Request.ProofNewAudit("<项 名称='采购订单' 编号='' 日期='" + day + "' 价税合计='113.00'><商户 编号='V1' 名称='供应商一'/>"
-						+ "<操作员 编号='' 名称='管理员'/><明细><行 行号='0' 编号='JS1' 单位='盒' 含税单价='11.30' 数量='4' 金额='45.20' 税率='13'/>"
-						+ "<行 行号='1' 编号='JS1' 单位='盒' 含税单价='11.30' 数量='6' 金额='67.80' 税率='13'/></明细></项>", out sError), sError);
+					for (int i = 0; i < 2; i++)
+						Assert.True(Global.Request.ProofNewAudit("<项 名称='采购订单' 编号='' 日期='" + day + "' 价税合计='113.00'><商户 编号='V1' 名称='供应商一'/>"
+							+ "<操作员 编号='' 名称='管理员'/><明细><行 行号='0' 编号='JS1' 单位='盒' 含税单价='11.30' 数量='4' 金额='45.20' 税率='13'/>"
+							+ "<行 行号='1' 编号='JS1' 单位='盒' 含税单价='11.30' 数量='6' 金额='67.80' 税率='13'/></明细></项>", out sError), sError);
+					s_sOrder = Last("采购订单");
 					Assert.True(Global.Request.ProofNewAudit("<项 名称='报溢单' 编号='' 日期='" + day + "'><操作员 编号='' 名称='管理员'/><明细>"
 						+ "<行 行号='0' 编号='JS1' 单位='盒' 货位='H1' 批号='B1' 失效期='2027-06-30' 数量='10' 金额='50'/></明细></项>", out sError), sError);
 					Assert.True(Global.Request.ProofNewAudit("<项 名称='销售库房单' 编号='' 日期='" + day + "' 价税合计='24.00'><商户 编号='C1' 名称='客户一'/>"
@@ -71,6 +73,14 @@ namespace Client.Tests
 		static void Activate(Form f)
 		{
 			Program.Call(f, "OnActivated", EventArgs.Empty);
+		}
+
+		// XFormQuery: the row of a document (or article) made current, then OK.
+		static void Choose(Form q, string sColumn, string sNo)
+		{
+			DataViewGrid grid = (DataViewGrid)Program.Field(q, "dataViewGrid1");
+			grid.CurrentRowIndex = grid.DataView.Cast<DataRowView>().ToList().FindIndex(r => (string)r[sColumn] == sNo);
+			q.DialogResult = DialogResult.OK;
 		}
 
 		// A value typed into a field (its Changed handlers run).
@@ -145,13 +155,79 @@ namespace Client.Tests
 					f.Close();
 				}),
 				// 按单据结算: this run's 销售库房单
-				On("XFormQuery", q =>
-				{
-					DataViewGrid grid = (DataViewGrid)Program.Field(q, "dataViewGrid1");
-					grid.CurrentRowIndex = grid.DataView.Cast<DataRowView>().ToList().FindIndex(r => (string)r["单据编号"] == s_sSale);
-					q.DialogResult = DialogResult.OK;
-				}));
+				On("XFormQuery", q => Choose(q, "单据编号", s_sSale)));
 			Assert.Equal(balance - 24m, Balance("C1"));
+		}
+
+		static decimal Prepaid(string sMerchant)
+		{
+			string sError;
+			return Global.Request.QueryDecimal("供应商预付款", sMerchant, out sError);
+		}
+
+		[Fact]
+		public void 采购预付单PutsThePrepaymentOnThatTheNext采购结算单Offsets()
+		{
+			D.Select("单据", "结算单据", "采购预付单");
+			decimal prepaid = Prepaid("V1");
+			D.New(On("Proof采购预付单", f =>
+			{
+				Pick(f, "商户", "V1");
+				Pick(f, "业务员", "J01");
+				Value(f, "金额", 30m);
+				Key(f, Keys.F3);
+				Key(f, Keys.F8);
+				Assert.Equal("审", Program.Field(f, "m_State").ToString());
+				f.Close();
+			}));
+			Assert.Equal(prepaid + 30m, Prepaid("V1"));
+
+			D.Select("单据", "结算单据", "采购结算单");
+			D.RefreshList();
+			decimal balance = Balance("V1"), settled = 0;
+			D.NewFrom("V1", On("Proof采购结算单", f =>
+			{
+				Activate(f);
+				Pick(f, "业务员", "J01");
+				Assert.Equal(prepaid + 30m, Amount(f, "预付总额"));
+				// this run's second order: 30.00 of the prepayment offset, the rest paid
+				Value(f, "预付冲抵", 30m);
+				Key(f, Keys.F6);
+				Key(f, Keys.F5);
+				settled = Amount(f, "结算金额");
+				Assert.Equal(113m - 30m, Amount(f, "付款金额"));
+				Key(f, Keys.F3);
+				Key(f, Keys.F8);
+				Assert.Equal("审", Program.Field(f, "m_State").ToString());
+				f.Close();
+			}), On("XFormQuery", q => Choose(q, "单据编号", s_sOrder)));
+			Assert.Equal(prepaid, Prepaid("V1"));
+			Assert.Equal(balance + settled, Balance("V1"));
+		}
+
+		[Fact]
+		public void 发票管理InvoicesTheLinesOfASale()
+		{
+			D.Select("单据", "结算单据", "发票管理");
+			D.RefreshList();
+			D.NewFrom("C1",
+				On("Proof发票管理", f =>
+				{
+					Activate(f);
+					Assert.Equal("销售发票", ((Control)Program.Field(f, "发票类型")).Text);
+					Pick(f, "业务员", "J01");
+					Key(f, Keys.F6);
+					Key(f, Keys.F5);
+					Assert.Single(Rows(f));
+					Key(f, Keys.F3);
+					Key(f, Keys.F8);
+					Assert.Equal("审", Program.Field(f, "m_State").ToString());
+					f.Close();
+				}),
+				On("XFormQuery", q => Choose(q, "单据编号", s_sSale)));
+			string sError;
+			Assert.Equal(24m, Convert.ToDecimal(Global.Request.ExecuteSQLQuery("select sum(F.金额) from 发票行表 F join 单据 D on D.ID = F.单据ID where D.编号 = '"
+				+ s_sSale + "'", out sError).Tables[0].Rows[0][0]));
 		}
 	}
 }
