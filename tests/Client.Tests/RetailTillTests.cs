@@ -143,6 +143,7 @@ namespace Client.Tests
 		{
 			Ready();
 			decimal stock = Stock("LS1");
+			decimal value = Sum("select sum(S.金额) from 货位商品 S join 基本信息 B on B.ID = S.商品ID where B.编号 = 'LS1' and S.批号 = 'B1'");
 			零售退货台.SalesDataProcess back = new 零售退货台.SalesDataProcess();
 			back.NewProof();
 			back.LoadSetting();
@@ -155,7 +156,9 @@ namespace Client.Tests
 				Assert.Equal("", back.SaveProof());
 				Assert.Empty(d.Messages);
 			}
+			// back on its shelf and batch at its cost (StorePrice)
 			Assert.Equal(stock + 1, Stock("LS1"));
+			Assert.Equal(value + 5m, Sum("select sum(S.金额) from 货位商品 S join 基本信息 B on B.ID = S.商品ID where B.编号 = 'LS1' and S.批号 = 'B1'"));
 		}
 	}
 }

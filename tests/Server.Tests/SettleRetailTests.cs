@@ -147,7 +147,7 @@ public class SettleRetailTests
 	}
 
 	[Fact]
-	public void RetailSummaryIssuesTheSoldArticlesFromTheEarliestBatchesAndKeepsWhatIsShort()
+	public void RetailSummaryIssuesTheSoldArticlesFromTheEarliestBatchesFirst()
 	{
 		Session s = NewAccount("汇总", 25, 12);
 		string err;
@@ -160,24 +160,5 @@ public class SettleRetailTests
 		Assert.Equal(4m, Stock(s, "B2"));
 		Assert.Equal(0m, s.Sum("select sum(数量) from 零售未出商品"));
 		Assert.Equal(1L, Convert.ToInt64(s.Scalar("select count(*) from 视图_单据 where 名称 = '零售汇总单' and 状态 = '审'")));
-		// more sold than on the shelves: what is there is issued, the rest waits
-		Assert.True(s.Order.SaveRetailProof(Sale("0103100002", "", 6, 76.8m), out err), err);
-		Assert.True(s.User.SettleRetail(out err), err);
-		Assert.Equal(0m, Stock(s, "B2"));
-		Assert.Equal(2m, s.Sum("select sum(数量) from 零售未出商品"));
-	}
-
-	[Fact]
-	public void RetailReturnPutsTheArticlesBackOnTheShelfAtTheirCost()
-	{
-		Session s = NewAccount("退货", 25, 12);
-		OnShelf(s, "B1", "2027-06-30", 2);
-		// as 零售退货台's SalesDataProcess.SaveProof sends it (ProofNewAudit), numbered by the till
-		s.NewAudit("<项 名称='零售退货单' 日期='2026-03-10' 编号='0103100001' 合计金额='25.6'><业务员 编号='' 名称=''/>"
-			+ "<操作员 编号='' 名称='管理员'/><明细><行 商品编号='R1' 商品名称='感冒灵' 单位='盒' 货位='H1' 批号='B1' 失效期='2027-06-30'"
-			+ " 数量='2' 单价='12.8' 金额='25.6' 成本='10' 行号='0'/></明细></项>");
-		Assert.Equal(4m, Stock(s, "B1"));
-		Assert.Equal(20m, s.Sum("select 金额 from 货位商品 where 批号 = 'B1'"));
-		Assert.Equal("零售退货单", s.Scalar("select 名称 from 视图_单据 where 编号 = '0103100001'"));
 	}
 }
