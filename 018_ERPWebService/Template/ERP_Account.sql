@@ -340,12 +340,12 @@ CREATE TABLE [下载更新时间] (
 GO
 CREATE TABLE [表信息下载更新时间] (
 	[名称] varchar(50) NOT NULL PRIMARY KEY,
-	[更新时间] decimal(20,6) NOT NULL DEFAULT 0
+	[更新时间] decimal(26,6) NOT NULL DEFAULT 0
 )
 GO
 CREATE TABLE [信息上传更新时间] (
 	[名称] varchar(50) NOT NULL PRIMARY KEY,
-	[更新] decimal(20,6) NOT NULL DEFAULT 0
+	[更新] decimal(26,6) NOT NULL DEFAULT 0
 )
 GO
 CREATE TABLE [商品单位] (
@@ -588,3 +588,10 @@ GO
 CREATE VIEW [视图_基本信息级别] AS
 SELECT B.[ID], B.[类型], B.[子类], B.[编号], B.[名称], COALESCE(C.[编号], '') AS [级别]
 FROM [基本信息] B LEFT JOIN [信息级别对应] R ON R.[ID] = B.[ID] LEFT JOIN [信息级别] C ON R.[CID] = C.[ID] WHERE B.[删除] <> 'Y'
+GO
+-- 与总店通讯: 分店从总店下载的表 (提示信息.XML 下载表) 按 [更新时间] 取总店的新行 (查询表模板/存取表模板 会员信息)
+ALTER TABLE [会员信息] ADD [更新时间] decimal(20,0) NULL
+GO
+CREATE TRIGGER [会员信息_新增] BEFORE INSERT ON [会员信息] FOR EACH ROW SET NEW.[更新时间] = UNIX_TIMESTAMP(NOW(6)) * 1000000
+GO
+CREATE TRIGGER [会员信息_修改] BEFORE UPDATE ON [会员信息] FOR EACH ROW SET NEW.[更新时间] = UNIX_TIMESTAMP(NOW(6)) * 1000000
