@@ -102,10 +102,13 @@ namespace Client.Tests
 			Run(() => ((DateTimePicker)Program.Field(Dir, "dateTimePicker1")).Value = date);
 		}
 
-		/// <summary>刷新单据: the list read again.</summary>
+		/// <summary>刷新单据: the list read again (and the waiting sources, whose button is at the top).</summary>
 		public void RefreshList()
 		{
-			Run(() => ((Button)Program.Field(Dir, "buttonRefresh1")).PerformClick());
+			Button button = (Button)Program.Field(Dir, "buttonRefresh1");
+			if (!button.Visible)
+				button = (Button)Program.Field(Dir, "buttonRefresh");
+			Run(() => button.PerformClick());
 		}
 
 		/// <summary>新开单据: the form opens with a new document; the steps answer it.</summary>
@@ -113,6 +116,21 @@ namespace Client.Tests
 		{
 			Run(() => ((Button)Program.Field(Dir, "button1")).PerformClick(), steps);
 		}
+
+		/// <summary>新开单据 from a source document: its row chosen in the list of waiting sources (查询/整单处理), the form opens with its rows.</summary>
+		public void NewFrom(string sSourceNo, params Step[] steps)
+		{
+			Run(() =>
+			{
+				DataGrid grid = (DataGrid)Program.Field(Dir, "dataGrid1");
+				string sColumn = (string)Program.Field(Dir, "m_sSourceNoColumnName");
+				grid.CurrentRowIndex = ((DataView)grid.DataSource).Cast<DataRowView>().ToList().FindIndex(r => r[sColumn].ToString() == sSourceNo);
+				((Button)Program.Field(Dir, "buttonNew")).PerformClick();
+			}, steps);
+		}
+
+		/// <summary>The waiting sources (查询/整单处理) as listed.</summary>
+		public DataView Sources { get { return (DataView)((DataGrid)Program.Field(Dir, "dataGrid1")).DataSource; } }
 
 		/// <summary>Double click on a listed document: the form shows it.</summary>
 		public void Open(string sNo, params Step[] steps)
@@ -126,7 +144,7 @@ namespace Client.Tests
 			Run(() => { Current(sNo); ((MenuItem)Program.Field(Dir, "menuItemDeleteProof")).PerformClick(); }, Answer(DialogResult.Yes));
 		}
 
-		void Current(string sNo)
+		public void Current(string sNo)
 		{
 			((DataGrid)Program.Field(Dir, "dataGrid")).CurrentRowIndex = List.Cast<DataRowView>().ToList().FindIndex(r => (string)r["编号"] == sNo);
 		}
@@ -187,7 +205,7 @@ namespace Client.Tests
 
 		#region 一种单据的作业
 		// Fields "名=值"; a value "@编号" is picked (typed code and Enter).
-		static void Fill(Form f, string[] fields)
+		public static void Fill(Form f, string[] fields)
 		{
 			foreach (string s in fields)
 			{
@@ -201,20 +219,24 @@ namespace Client.Tests
 
 		/// <summary>
 		/// The jobs of a proof type with rows and no red-reversal (its node by the desktop titles):
-		/// 新开单据, a row added (Enter) and edited (double click) in the row form, 保存 (F3) with a
+		/// 新开单据, rows added (Enter) and edited (double click) in the row form, 保存 (F3) with a
 		/// number from 自动编号 (sPrefix, yyMM, 4 digits), F2 and the next number; the list of a day;
 		/// reopened with the same header and rows, F12, F10, 审核 (F8), 红冲 (F9) refused; 删除单据 of
 		/// an unaudited one. A required field left empty is refused with the form's message
-		/// (sRequired: a header field, or "行." and a field of the row form).
+		/// (sRequired: a header field, or "行." and a field of the row form; null: the form has none).
+		/// rows: the first row (its related columns checked) and a second with other values in all the
+		/// template's key columns (关键字), both saved and reopened; the first one's key again is
+		/// refused, or its quantity added when the grid asks, as XDetailGrid decides.
 		/// </summary>
-		public void RecordJobs(string[] path, string sPrefix, string[] header, string[] row, string sRequired, params string[] related)
+		public void RecordJobs(string[] path, string sPrefix, string[] header, string[][] rows, string sRequired, params string[] related)
 		{
 			Select(path);
 			string sForm = Form.GetType().Name, sRow = Grid(Form).RowForm.GetType().Name;
-			string sNo = null, sNo2 = null, sRefused = null;
+			string sNo = null, sNo2 = null, sRefused = null, sDuplicate = null;
+			string[] row = rows[0];
 			string[] edited = { row.First(s => !s.Contains("@")) + "改" };
-			bool bInRow = sRequired.StartsWith("行.");
-			New(
+			bool bInRow = sRequired == null || sRequired.StartsWith("行.");
+			System.Collections.Generic.List<Step> steps = new System.Collections.Generic.List<Step> {
 				On(sForm, f =>
 				{
 					if (bInRow)
@@ -225,6 +247,12 @@ namespace Client.Tests
 						Key(f, Keys.F3);
 						Assert.Equal("", (string)Program.Field(f, "m_sProofNo"));
 						Fill(f, header);
+					}
+					if (rows.Length > 1)
+					{
+						Row(f, 1);
+						Row(f, 2);
+						Assert.Equal(2, Rows(f).Length);
 					}
 					EditRow(f, 0);
 					Key(f, Keys.F3);
@@ -240,17 +268,27 @@ namespace Client.Tests
 				}),
 				On(sRow, r =>
 				{
-					if (bInRow)
+					if (bInRow && sRequired != null)
 						OK(r);
 					Fill(r, row);
 					OK(r);
-				}),
-				On("MessageBoxForm", m => { sRefused = (string)Program.Field(m, "msgbox_text"); m.DialogResult = DialogResult.OK; }),
-				On(sRow, r => { Fill(r, edited); OK(r); }),
-				On(sRow, r => { Fill(r, row); OK(r); }));
+				}) };
+			if (sRequired != null)
+				steps.Add(On("MessageBoxForm", m => { sRefused = (string)Program.Field(m, "msgbox_text"); m.DialogResult = DialogResult.OK; }));
+			if (rows.Length > 1)
+				steps.AddRange(new[] {
+					On(sRow, r => { Fill(r, rows[1]); OK(r); }),
+					On(sRow, r => { Fill(r, row); OK(r); if (sDuplicate != null && !sDuplicate.EndsWith("吗？")) r.DialogResult = DialogResult.Cancel; }),
+					On("MessageBoxForm", m => { sDuplicate = (string)Program.Field(m, "msgbox_text"); m.DialogResult = sDuplicate.EndsWith("吗？") ? DialogResult.Yes : DialogResult.OK; }) });
+			steps.Add(On(sRow, r => { Fill(r, edited); OK(r); }));
+			steps.Add(On(sRow, r => { Fill(r, row); OK(r); }));
+			New(steps.ToArray());
 			Assert.Matches("^" + sPrefix + Common.Global.LogDate.ToString("yyMM") + "[0-9]{4}$", sNo);
 			Assert.Equal(long.Parse(sNo.Substring(sPrefix.Length)) + 1, long.Parse(sNo2.Substring(sPrefix.Length)));
-			Assert.Equal("“" + sRequired.Replace("行.", "") + "”中必须输入有效值。", sRefused);
+			if (sRequired != null)
+				Assert.Equal("“" + sRequired.Replace("行.", "") + "”中必须输入有效值。", sRefused);
+			if (rows.Length > 1)
+				Assert.StartsWith("本商品已经录入，", sDuplicate);
 
 			// The list of another day does not show it, today's does.
 			ListDate(Common.Global.LogDate.AddDays(-1));
@@ -264,11 +302,14 @@ namespace Client.Tests
 				{
 					foreach (string s in header)
 						Assert.Equal(s.Split('=')[1].TrimStart('@'), ((IXControl)Program.Field(f, s.Split('=')[0])).Value.ToString());
-					DataRow[] rows = Rows(f);
-					Assert.Single(rows);
-					Assert.Equal(edited[0].Split('=')[1], rows[0][edited[0].Split('=')[0]]);
+					DataRow[] saved = Rows(f);
+					Assert.Equal(rows.Length, saved.Length);
+					Assert.Equal(edited[0].Split('=')[1], saved[0][edited[0].Split('=')[0]]);
 					foreach (string s in related)
-						Assert.Equal(s.Split('=')[1], rows[0][s.Split('=')[0]]);
+						Assert.Equal(s.Split('=')[1], saved[0][s.Split('=')[0]]);
+					if (rows.Length > 1)
+						foreach (DataColumn c in Grid(f).DesTable.PrimaryKey)
+							Assert.Equal(rows[1].First(s => s.Split('=')[0] == c.ColumnName).Split('=')[1].TrimStart('@'), saved[1][c]);
 					Key(f, Keys.F12);
 					Key(f, Keys.F10);
 					Key(f, Keys.F8);
@@ -280,7 +321,8 @@ namespace Client.Tests
 					f.Close();
 				}),
 				On<FormXmlShower>(x => { Assert.Contains("编号=\"" + sNo + "\"", Program.Field(x, "textBox").ToString()); x.Close(); }),
-				On<FormProofQuery>(q => { Assert.Equal("桌面", ((TreeView)Program.Field(q, "treeView")).Nodes[0].Text); q.Close(); }),
+				// (its Load pumps messages before it builds the tree: the step may come first)
+				On<FormProofQuery>(q => { if (((TreeView)Program.Field(q, "treeView")).Nodes.Count == 0) Program.Call(q, "InitTree"); Assert.Equal("桌面", ((TreeView)Program.Field(q, "treeView")).Nodes[0].Text); q.Close(); }),
 				Answer(DialogResult.OK));
 			Assert.Equal("此单据不允许红冲!", Messages.Last());
 			Assert.Equal("审", Listed(sNo)["状态"]);
@@ -294,6 +336,12 @@ namespace Client.Tests
 			Assert.NotNull(Listed(sNo2));
 			Delete(sNo2);
 			Assert.Null(Listed(sNo2));
+		}
+
+		/// <summary>The same with one row (no second row, no duplicate key).</summary>
+		public void RecordJobs(string[] path, string sPrefix, string[] header, string[] row, string sRequired, params string[] related)
+		{
+			RecordJobs(path, sPrefix, header, new[] { row }, sRequired, related);
 		}
 		#endregion
 
