@@ -149,5 +149,25 @@ namespace Client.Tests
 			XDirFoundation dir = (XDirFoundation)Program.Select(Program.Node("基础信息", "客商"));
 			Assert.Contains("本地客商" + run, FoundationJobTests.Names(dir));
 		}
+
+		// 接收总店下发的单据 and 提交本店单据 run only for an operator (管理员 has no 职员 编号): both
+		// lists are read (Shop.ProofDowndLoadList at the head office, Order.UpLoadList here) without
+		// an error; nothing in either account set queues a document yet (待下载/待上传单据目录)
+		[Fact]
+		public void 操作员收发单据()
+		{
+			HeadRequest();
+			LogInShop();
+			string sError;
+			if (!Global.Request.FoundationAdd("职员", "", "<单据组><项 子类='' 编号='E17' 名称='收发员'/></单据组>", out sError))
+				Assert.Contains("存在", sError);
+			LoginRightsTests.DropUser("i17op");
+			Assert.True(Global.Request.AddUser("E17", "i17op", Password, out sError), sError);
+			Assert.True(Global.Request.SaveNameCredence("工具", "<权限><项 名称='与总店通讯'><职员 编号='E17' 查看='Y'/></项></权限>", out sError), sError);
+			Program.LogIn(Shop, "i17op", Password);
+			Assert.Equal(new[] { "与总店的信息通讯完成！" }, Run(StorePassword));
+			Assert.DoesNotContain("出错", s_Log);
+			Assert.Contains("经手人：收发员", s_Log);
+		}
 	}
 }
