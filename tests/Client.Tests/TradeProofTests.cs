@@ -372,6 +372,8 @@ namespace Client.Tests
 			D.RefreshList();
 			Assert.Equal("审", D.Listed(sNo)["状态"]);
 			Assert.False(Waiting(sIssue));
+			// reopened with its row (the source row number keys the rows)
+			D.Open(sNo, On("Proof配送记录", f => { Same("A1", Rows(f).Single()["编号"]); f.Close(); }));
 		}
 
 		[Fact]
