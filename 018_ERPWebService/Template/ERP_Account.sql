@@ -340,12 +340,12 @@ CREATE TABLE [下载更新时间] (
 GO
 CREATE TABLE [表信息下载更新时间] (
 	[名称] varchar(50) NOT NULL PRIMARY KEY,
-	[更新时间] decimal(20,6) NOT NULL DEFAULT 0
+	[更新时间] decimal(26,6) NOT NULL DEFAULT 0
 )
 GO
 CREATE TABLE [信息上传更新时间] (
 	[名称] varchar(50) NOT NULL PRIMARY KEY,
-	[更新] decimal(20,6) NOT NULL DEFAULT 0
+	[更新] decimal(26,6) NOT NULL DEFAULT 0
 )
 GO
 CREATE TABLE [商品单位] (
@@ -628,8 +628,49 @@ CREATE TABLE [销售退货单行表] (
 	KEY [IX_销售退货单行表] ([单据ID])
 )
 GO
+-- 结算单据 (010), 零售 (016): 单据表模板的结算行表, 发票行表 (应收应付单据各行已结算, 已开票的部分) 和零售单据行表 (日结汇总)
+CREATE TABLE [结算行表] (
+	[ID] int NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	[单据ID] int NOT NULL,
+	[行号] int NOT NULL DEFAULT 0,
+	[金额] decimal(18,4) NOT NULL DEFAULT 0,
+	[结算单ID] int NOT NULL DEFAULT 0,
+	KEY [IX_结算行表] ([单据ID], [行号])
+)
+GO
+CREATE TABLE [发票行表] (
+	[ID] int NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	[单据ID] int NOT NULL,
+	[行号] int NOT NULL DEFAULT 0,
+	[数量] decimal(18,4) NOT NULL DEFAULT 0,
+	[金额] decimal(18,4) NOT NULL DEFAULT 0,
+	[发票单据ID] int NOT NULL DEFAULT 0,
+	KEY [IX_发票行表] ([单据ID], [行号])
+)
+GO
+CREATE TABLE [零售单据行表] (
+	[ID] int NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	[单据ID] int NOT NULL,
+	[日期] datetime NULL,
+	[商品ID] int NOT NULL,
+	[单位] varchar(20) NOT NULL DEFAULT '',
+	[数量] decimal(18,4) NOT NULL DEFAULT 0,
+	[金额] decimal(18,4) NOT NULL DEFAULT 0,
+	[销售员号] varchar(20) NOT NULL DEFAULT '',
+	KEY [IX_零售单据行表] ([日期])
+)
+GO
+-- 零售单据索引的字段
+ALTER TABLE [零售单据] ADD [名称] varchar(50) NOT NULL DEFAULT '', ADD [合计金额] decimal(18,4) NOT NULL DEFAULT 0, ADD [会员卡编号] varchar(50) NOT NULL DEFAULT ''
+GO
 CREATE VIEW [视图_单据] AS
 SELECT A.*, B.[名称] FROM [单据] A LEFT JOIN [单据名称] B ON A.[类型] = B.[类型]
+GO
+-- 结算单据 (010): 应收应付账款上各单据的商品行 (审核时写入的单据行表)
+CREATE VIEW [视图_应收应付单据行] AS
+SELECT [单据ID], [行号], [商品ID], [单位], [数量], [含税单价] AS [单价], [金额] FROM [采购订单行表]
+UNION ALL SELECT [单据ID], [行号], [商品ID], [单位], [数量], [含税单价], [金额] FROM [商品销售出库单行表]
+UNION ALL SELECT [单据ID], [行号], [商品ID], [单位], [数量], [含税单价], [金额] FROM [销售退货单行表]
 GO
 CREATE VIEW [视图_信息级别对应] AS
 SELECT [ID], [CID], [类型] FROM [信息级别对应] WHERE [删除] <> 'Y'
@@ -740,3 +781,10 @@ GO
 CREATE VIEW [销售单] AS
 SELECT A.[ID], A.[商户ID], CAST(ExtractValue(A.[目录], '/项/@价税合计') AS DECIMAL(18,4)) AS [金额]
 FROM [视图_单据] A WHERE A.[名称] = '销售库房单' AND A.[状态] = '普'
+GO
+-- 与总店通讯: 分店从总店下载的表 (提示信息.XML 下载表) 按 [更新时间] 取总店的新行 (查询表模板/存取表模板 会员信息)
+ALTER TABLE [会员信息] ADD [更新时间] decimal(20,0) NULL
+GO
+CREATE TRIGGER [会员信息_新增] BEFORE INSERT ON [会员信息] FOR EACH ROW SET NEW.[更新时间] = UNIX_TIMESTAMP(NOW(6)) * 1000000
+GO
+CREATE TRIGGER [会员信息_修改] BEFORE UPDATE ON [会员信息] FOR EACH ROW SET NEW.[更新时间] = UNIX_TIMESTAMP(NOW(6)) * 1000000
