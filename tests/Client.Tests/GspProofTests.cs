@@ -120,6 +120,8 @@ namespace Client.Tests
 			Assert.Equal("审", D.Listed(sNo)["状态"]);
 			Assert.Equal(sSourceNo, D.Listed(sNo)["源单编号"]);
 			Assert.False(Waiting(sSourceNo));
+			// reopened with its row (the source row number keys the rows)
+			D.Open(sNo, On(D.Form.GetType().Name, f => { Assert.Single(Rows(f)); f.Close(); }));
 		}
 
 		static void Add(string sType, string sItem)
