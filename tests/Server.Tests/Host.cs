@@ -5,6 +5,7 @@ using System.IO;
 using System.Net;
 using Common.localhostBasic;
 using Common.localhostDataMaintenance;
+using Common.localhostOrder;
 using Common.localhostToolService;
 using Common.localhostUserManager;
 using Xunit;
@@ -34,12 +35,13 @@ static class Host
 		return p;
 	}
 
-	/// <summary>UserManager, Basic and ToolService of one session (shared cookies).</summary>
+	/// <summary>UserManager, Basic, ToolService and Order of one session (shared cookies).</summary>
 	public class Session
 	{
 		public readonly UserManager User = new UserManager();
 		public readonly Basic Basic = new Basic();
 		public readonly ToolService Tool = new ToolService();
+		public readonly Order Order = new Order();
 
 		public Session()
 		{
@@ -48,7 +50,29 @@ static class Host
 			User.Url = Url + new Uri(User.Url).Segments[2];
 			Basic.Url = Url + "Basic.asmx";
 			Tool.Url = Url + "ToolService.asmx";
-			User.CookieContainer = Basic.CookieContainer = Tool.CookieContainer = cookies;
+			Order.Url = Url + "Order.asmx";
+			User.CookieContainer = Basic.CookieContainer = Tool.CookieContainer = Order.CookieContainer = cookies;
+		}
+
+		public object Scalar(string sql)
+		{
+			string err;
+			DataSet ds = Tool.ExcuteSqlQuery(sql, out err);
+			Assert.True(ds != null, err);
+			return ds.Tables[0].Rows.Count == 0 ? null : ds.Tables[0].Rows[0][0];
+		}
+
+		public decimal Sum(string sql)
+		{
+			object o = Scalar(sql);
+			return o == null || o == DBNull.Value ? 0 : Convert.ToDecimal(o);
+		}
+
+		// Made and audited in one call, as Request.ProofNewAudit does.
+		public void NewAudit(string xml)
+		{
+			string err;
+			Assert.True(Order.NewSettleProof(xml, out err), err);
 		}
 	}
 

@@ -1,63 +1,18 @@
 using System;
-using System.Data;
-using System.Net;
-using Common.localhostBasic;
-using Common.localhostOrder;
-using Common.localhostToolService;
-using Common.localhostUserManager;
 using Xunit;
 
 // Retail (016, 028), member points, 零售汇总 and 每日结账 on the server, through Order and UserManager
 // as the tills and the panels send them. One account set per run.
 public class SettleRetailTests
 {
-	class Session
-	{
-		public readonly UserManager User = new UserManager();
-		public readonly Basic Basic = new Basic();
-		public readonly ToolService Tool = new ToolService();
-		public readonly Order Order = new Order();
-
-		public Session()
-		{
-			CookieContainer cookies = new CookieContainer();
-			User.Url = Host.Url + new Uri(User.Url).Segments[2];
-			Basic.Url = Host.Url + "Basic.asmx";
-			Tool.Url = Host.Url + "ToolService.asmx";
-			Order.Url = Host.Url + "Order.asmx";
-			User.CookieContainer = Basic.CookieContainer = Tool.CookieContainer = Order.CookieContainer = cookies;
-		}
-
-		public object Scalar(string sql)
-		{
-			string err;
-			DataSet ds = Tool.ExcuteSqlQuery(sql, out err);
-			Assert.True(ds != null, err);
-			return ds.Tables[0].Rows.Count == 0 ? null : ds.Tables[0].Rows[0][0];
-		}
-
-		public decimal Sum(string sql)
-		{
-			object o = Scalar(sql);
-			return o == null || o == DBNull.Value ? 0 : Convert.ToDecimal(o);
-		}
-
-		// Made and audited in one call, as Request.ProofNewAudit does.
-		public void NewAudit(string xml)
-		{
-			string err;
-			Assert.True(Order.NewSettleProof(xml, out err), err);
-		}
-	}
-
 	// An account set with 商品 R1 (盒), 职员 E1 and the member cards M1 (top) and M2 (referred by M1),
 	// made by 添加会员; settleDay and settleMonth are its 月结日期 and 年结月份.
-	static Session NewAccount(string prefix, int settleDay, int settleMonth)
+	static Host.Session NewAccount(string prefix, int settleDay, int settleMonth)
 	{
 		string name = Host.NewAccountName(prefix);
 		string err;
 		Assert.True(Host.Maintenance().CreateAccount(name, "医药门店", "", settleDay, settleMonth, Host.BeginDate, "管理员", "", out err), err);
-		Session s = new Session();
+		Host.Session s = new Host.Session();
 		Assert.NotNull(s.User.UserLogin("管理员", "", name, out err));
 		Assert.True(s.Basic.Add("商品", "", "<单据组><项 编号='R1' 名称='感冒灵' 子类='' 默认单位='盒' 禁止='N'>"
 			+ "<单位 名称='盒' 类型='包装单位'>"
@@ -87,7 +42,7 @@ public class SettleRetailTests
 			+ "' 销售员号='' 销售员名='' 行号='0'/></明细></项></单据组>";
 	}
 
-	static decimal Points(Session s, string card, string column)
+	static decimal Points(Host.Session s, string card, string column)
 	{
 		return s.Sum("select " + column + " from 会员信息 where 会员卡编号 = '" + card + "'");
 	}
@@ -95,7 +50,7 @@ public class SettleRetailTests
 	[Fact]
 	public void RetailSaleWaitsForIssueAndAddsItsAmountToTheCardAndItsReferrers()
 	{
-		Session s = NewAccount("零售", 25, 12);
+		Host.Session s = NewAccount("零售", 25, 12);
 		string err;
 		Assert.True(s.Order.SaveRetailProof(Sale("0103100001", "M2", 2, 25.6m), out err), err);
 		Assert.Equal(2m, s.Sum("select 数量 from 零售未出商品"));
@@ -114,7 +69,7 @@ public class SettleRetailTests
 	public void DaySettleLocksTheAccountSumsTheDayAndMovesTheLoginDateOn()
 	{
 		// 月结日期 10, 年结月份 3: the account's first day (2026-03-10) is a month and a year end
-		Session s = NewAccount("结账", 10, 3);
+		Host.Session s = NewAccount("结账", 10, 3);
 		string err;
 		Assert.True(s.Order.SaveRetailProof(Sale("0103100001", "M2", 2, 25.6m), out err), err);
 		Assert.Contains("下一月结日=\"2026-03-10\"", s.User.GetSettleDayInfo(out err));
@@ -135,13 +90,13 @@ public class SettleRetailTests
 	}
 
 	// 报溢单 puts n 盒 of R1 on shelf H1, batches B1 (expiring 2027-06-30) and B2 (2027-12-31), at 5.00 a 盒.
-	static void OnShelf(Session s, string batch, string expiry, decimal n)
+	static void OnShelf(Host.Session s, string batch, string expiry, decimal n)
 	{
 		s.NewAudit("<项 名称='报溢单' 编号='' 日期='2026-03-10'><操作员 编号='' 名称='管理员'/><明细>"
 			+ "<行 行号='0' 编号='R1' 单位='盒' 货位='H1' 批号='" + batch + "' 失效期='" + expiry + "' 数量='" + n + "' 金额='" + (5 * n) + "'/></明细></项>");
 	}
 
-	static decimal Stock(Session s, string batch)
+	static decimal Stock(Host.Session s, string batch)
 	{
 		return s.Sum("select sum(数量) from 货位商品 where 货位 = 'H1' and 批号 = '" + batch + "'");
 	}
@@ -149,7 +104,7 @@ public class SettleRetailTests
 	[Fact]
 	public void RetailSummaryIssuesTheSoldArticlesFromTheEarliestBatchesFirst()
 	{
-		Session s = NewAccount("汇总", 25, 12);
+		Host.Session s = NewAccount("汇总", 25, 12);
 		string err;
 		OnShelf(s, "B2", "2027-12-31", 5);
 		OnShelf(s, "B1", "2027-06-30", 2);

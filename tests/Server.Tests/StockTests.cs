@@ -1,8 +1,6 @@
 using System;
 using System.Data;
-using System.Net;
 using System.Xml;
-using Common.localhostOrder;
 using Xunit;
 
 /// <summary>
@@ -16,7 +14,6 @@ public class StockTests
 {
 	const string Account = "库存价格";
 	readonly Host.Session s = new Host.Session();
-	readonly Order order = new Order();
 	readonly string shelf = "K" + Guid.NewGuid().ToString("N").Substring(0, 8);
 
 	public StockTests()
@@ -25,8 +22,6 @@ public class StockTests
 			Host.CreateAccount(Account, "管理员", "");
 		string err;
 		Assert.NotNull(s.User.UserLogin("管理员", "", Account, out err));
-		order.Url = Host.Url + "Order.asmx";
-		order.CookieContainer = s.User.CookieContainer;
 		if (Sql("select [ID] from [基本信息] where [类型]='职员' and [编号]='KC01'").Rows.Count == 0)
 			Assert.True(s.Basic.Add("职员", "", "<单据组><项 编号='KC01' 名称='库管员' 子类='' /></单据组>", out err), err);
 		if (Sql("select [ID] from [基本信息] where [类型]='商品' and [编号]='KC-1'").Rows.Count == 0)
@@ -60,7 +55,7 @@ public class StockTests
 		for (int i = 0; i < rows.Length; i++)
 			xml += "<行 行号='" + (i + 1) + "' " + rows[i] + " />";
 		string err;
-		Assert.True(order.New(xml + "</明细></项></单据组>", out err), err);
+		Assert.True(s.Order.New(xml + "</明细></项></单据组>", out err), err);
 		XmlDocument doc = new XmlDocument();
 		doc.LoadXml(err);
 		return doc.SelectSingleNode("//项/@编号").Value;
@@ -68,12 +63,12 @@ public class StockTests
 
 	string Check(string no) { return "<单据组><项 编号='" + no + "' 审核员='库管员' 审核员编号='KC01' /></单据组>"; }
 
-	bool Audit(string no, out string err) { return order.Audit(Check(no), out err); }
+	bool Audit(string no, out string err) { return s.Order.Audit(Check(no), out err); }
 
 	void Red(string no)
 	{
 		string err;
-		Assert.True(order.Red(Check(no), out err), err);
+		Assert.True(s.Order.Red(Check(no), out err), err);
 	}
 
 	string State(string no)
@@ -174,7 +169,7 @@ public class StockTests
 		string xml = "<项 名称='商品单位变换单' 编号='' 状态='普' 日期='" + DateTime.Today.ToString("yyyy-MM-dd") + "' 备注=''><明细 名称='明细'>"
 			+ "<行 行号='1' 编号='KC-1' 名称='阿莫西林胶囊' 批号='B1' 失效期='2027-06-30' 出库货位='" + shelf + "' 出库单位='盒' 入库货位='" + shelf
 			+ "' 入库单位='片' 出库数量='1' 入库数量='10' /></明细><业务员 编号='KC01' 名称='库管员' /><操作员 编号='KC01' 名称='库管员' /></项>";
-		Assert.True(order.NewSettleProof(xml, out err), err);
+		Assert.True(s.Order.NewSettleProof(xml, out err), err);
 		DataRow[] st = Stock(shelf);
 		Assert.Equal("片", st[0]["单位"]);
 		Assert.Equal(10m, st[0]["数量"]);

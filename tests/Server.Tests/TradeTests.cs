@@ -1,11 +1,5 @@
 using System;
 using System.Data;
-using System.Net;
-using System.Xml;
-using Common.localhostBasic;
-using Common.localhostOrder;
-using Common.localhostToolService;
-using Common.localhostUserManager;
 using Xunit;
 
 // The postings of purchase and sales (012, 014) through Order, as the forms send them: the stock
@@ -13,29 +7,11 @@ using Xunit;
 // and the queries of the forms. One account set per run, stock put on the shelf by a 报溢单.
 public class TradeTests
 {
-	class Session
-	{
-		public readonly UserManager User = new UserManager();
-		public readonly Basic Basic = new Basic();
-		public readonly ToolService Tool = new ToolService();
-		public readonly Order Order = new Order();
-
-		public Session()
-		{
-			CookieContainer cookies = new CookieContainer();
-			User.Url = Host.Url + new Uri(User.Url).Segments[2];
-			Basic.Url = Host.Url + "Basic.asmx";
-			Tool.Url = Host.Url + "ToolService.asmx";
-			Order.Url = Host.Url + "Order.asmx";
-			User.CookieContainer = Basic.CookieContainer = Tool.CookieContainer = Order.CookieContainer = cookies;
-		}
-	}
-
-	static Session s_Session;
+	static Host.Session s_Session;
 
 	// 商品 A1 (片, 盒 = 10 片, 件 = 20 盒; 税率 13), 客商 C1 (customer) and V1 (supplier), 职员 E1;
 	// 10 盒 of batch B1 on shelf H1 at a cost of 8.00 a 盒.
-	static Session S
+	static Host.Session S
 	{
 		get
 		{
@@ -43,7 +19,7 @@ public class TradeTests
 				return s_Session;
 			string name = Host.NewAccountName("贸易");
 			Host.CreateAccount(name, "管理员", "");
-			Session s = new Session();
+			Host.Session s = new Host.Session();
 			string err;
 			Assert.NotNull(s.User.UserLogin("管理员", "", name, out err));
 			Assert.True(s.Basic.Add("职员", "", "<单据组><项 编号='E1' 名称='王五' 子类='' 禁止='N'/></单据组>", out err), err);
@@ -59,29 +35,19 @@ public class TradeTests
 		}
 	}
 
-	// Made and audited in one call, as Request.ProofNewAudit does; returns the document's number.
-	static string NewAudit(Session s, string xml)
+	// Made and audited in one call; returns the document's number.
+	static string NewAudit(Host.Session s, string xml)
 	{
-		string err;
-		Assert.True(s.Order.NewSettleProof(xml, out err), err);
-		return Scalar(s, "select 编号 from 单据 order by ID desc limit 1").ToString();
+		s.NewAudit(xml);
+		return s.Scalar("select 编号 from 单据 order by ID desc limit 1").ToString();
 	}
 
-	static object Scalar(Session s, string sql)
+	static decimal Stock(Host.Session s)
 	{
-		string err;
-		DataSet ds = s.Tool.ExcuteSqlQuery(sql, out err);
-		Assert.True(ds != null, err);
-		return ds.Tables[0].Rows.Count == 0 ? null : ds.Tables[0].Rows[0][0];
+		return s.Sum("select sum(数量) from 货位商品 where 货位='H1' and 批号='B1'");
 	}
 
-	static decimal Stock(Session s)
-	{
-		object o = Scalar(s, "select sum(数量) from 货位商品 where 货位='H1' and 批号='B1'");
-		return o == null || o == DBNull.Value ? 0 : Convert.ToDecimal(o);
-	}
-
-	static decimal Receivable(Session s, string customer)
+	static decimal Receivable(Host.Session s, string customer)
 	{
 		string err;
 		return s.Tool.QueryDecimal("通用查询", new string[] { "select coalesce(sum(金额), 0) from 应收应付账款 e left join 基本信息 j on e.商户ID = j.ID where j.编号 = '" + customer + "'" }, out err);
@@ -100,13 +66,13 @@ public class TradeTests
 	[Fact]
 	public void 销售库房单TakesTheStockOffAndBooksTheReceivableAndRedReversesIt()
 	{
-		Session s = S;
+		Host.Session s = S;
 		decimal stock = Stock(s), receivable = Receivable(s, "C1");
 		string no = NewAudit(s, SaleXml(3));
 		Assert.Equal(stock - 3, Stock(s));
 		Assert.Equal(receivable + 33.90m, Receivable(s, "C1"));
 		// the line the returns read, with its cost at the moving average (8.00 a 盒)
-		Assert.Equal(24m, Convert.ToDecimal(Scalar(s, "select t.入库金额 from 商品销售出库单行表 t join 单据 d on d.ID = t.单据ID where d.编号 = '" + no + "'")));
+		Assert.Equal(24m, Convert.ToDecimal(s.Scalar("select t.入库金额 from 商品销售出库单行表 t join 单据 d on d.ID = t.单据ID where d.编号 = '" + no + "'")));
 		// the price the next sale to C1 starts from
 		string err;
 		Assert.Equal(12.5556m, s.Tool.QueryDecimal("上次销价", new string[] { "A1", "C1", "盒", "2026-03-10" }, out err));
@@ -119,12 +85,12 @@ public class TradeTests
 	[Fact]
 	public void ReturnsPutTheStockBackAtTheIssueCostAndReduceTheReceivable()
 	{
-		Session s = S;
+		Host.Session s = S;
 		string err;
 		string sale = NewAudit(s, SaleXml(4));
 		// the 销售出库单 the form makes after the audit; its audit keeps its own number for the returns
 		string issue = NewAudit(s, SaleXml(4).Replace("名称='销售库房单' 编号=''", "名称='销售出库单' 编号='' 源单编号='" + sale + "' 原单退货编号=''"));
-		Assert.Contains("原单退货编号=\"" + issue + "\"", (string)Scalar(s, "select 目录 from 单据 where 编号 = '" + issue + "'"));
+		Assert.Contains("原单退货编号=\"" + issue + "\"", (string)s.Scalar("select 目录 from 单据 where 编号 = '" + issue + "'"));
 		Assert.Single(s.Tool.LoadList("待退货销售出库单", new string[] { "E1", "" }, out err).Tables[0].Select("编号 = '" + issue + "'"));
 		DataTable lines = s.Tool.LoadList("销售出库单明细", new string[] { issue }, out err).Tables[0];
 		Assert.Equal(4m, lines.Rows[0]["数量"]);
@@ -142,7 +108,7 @@ public class TradeTests
 		string direct = NewAudit(s, ret.Replace("销售退货入库单", "销售直接退货单"));
 		Assert.Equal(stock + 4, Stock(s));
 		Assert.Equal(receivable - 45.20m, Receivable(s, "C1"));
-		Assert.Equal(16m, Convert.ToDecimal(Scalar(s, "select sum(f.金额) from 库存流水 f join 单据 d on d.ID = f.单据ID where d.编号 = '" + direct + "'")));
+		Assert.Equal(16m, Convert.ToDecimal(s.Scalar("select sum(f.金额) from 库存流水 f join 单据 d on d.ID = f.单据ID where d.编号 = '" + direct + "'")));
 		// a return red-reversed takes the stock off again and restores the receivable
 		Assert.True(s.Order.Red("<单据组><项 名称='销售直接退货单' 编号='" + direct + "' 审核员='王五' 审核员编号='E1'/></单据组>", out err), err);
 		Assert.Equal(stock + 2, Stock(s));
@@ -152,7 +118,7 @@ public class TradeTests
 	[Fact]
 	public void 采购订单BooksThePayableAndNamesTheSupplierOfTheArticle()
 	{
-		Session s = S;
+		Host.Session s = S;
 		string err;
 		decimal payable = Receivable(s, "V1");
 		NewAudit(s, "<项 名称='采购订单' 编号='' 日期='2026-03-10' 价税合计='113.00'><商户 编号='V1' 名称='供应商一'/><业务员 编号='E1' 名称='王五'/>"
@@ -166,7 +132,7 @@ public class TradeTests
 	[Fact]
 	public void SmartPurchaseListsArticlesBelowTheirLowerLimit()
 	{
-		Session s = S;
+		Host.Session s = S;
 		string err;
 		// a lower limit above the stock (in 件: 1 件 = 200 片), as a 商品库存上下限单 writes it
 		NewAudit(s, "<项 名称='商品库存上下限单' 编号='' 日期='2026-03-10' 货位='H1'><操作员 编号='E1' 名称='王五'/><明细>"
