@@ -54,7 +54,7 @@ namespace Client.Tests
 		{
 			string sShelf = "H" + s_Run;
 			if (!s_Stocked)
-				NewAudit("<项 名称='报溢单' 编号='' 日期='" + Global.LogDateString + "'><操作员 编号='P01' 名称='张三'/><明细 名称='明细'>"
+				D.NewAudit("<项 名称='报溢单' 编号='' 日期='" + Global.LogDateString + "'><操作员 编号='P01' 名称='张三'/><明细 名称='明细'>"
 					+ "<行 编号='G01' 单位='盒' 货位='" + sShelf + "' 批号='B1' 失效期='2027-06-30' 数量='10' 单价='2' 金额='20'/>"
 					+ "<行 编号='G02' 单位='盒' 货位='" + sShelf + "' 批号='B1' 失效期='2027-06-30' 数量='10' 单价='3' 金额='30'/></明细></项>");
 			s_Stocked = true;
@@ -62,31 +62,21 @@ namespace Client.Tests
 		}
 		static bool s_Stocked;
 
-		// Made and audited in one call (Request.ProofNewAudit); returns its number.
-		static string NewAudit(string sXml)
-		{
-			D.LogIn();
-			string sError;
-			Assert.True(Global.Request.ProofNewAudit(sXml, out sError), sError);
-			return Global.Request.ExecuteSQLQuery("select 编号 from 单据 order by ID desc limit 1", out sError).Tables[0].Rows[0][0].ToString();
-		}
-
 		// 2 盒 of G01 (batch B2, 24 months' shelf life) on shelf F<run> by a 报溢单, sold to K01 by a
 		// 销售库房单 and issued by the 销售出库单 made after it; returns the latter's number.
 		static string Issue()
 		{
 			string sRow = "<明细><行 行号='0' 编号='G01' 单位='盒' 货位='F" + s_Run + "' 批号='B2' 失效期='2027-03-31' ";
-			NewAudit("<项 名称='报溢单' 编号='' 日期='" + Global.LogDateString + "'><操作员 编号='P01' 名称='张三'/>" + sRow + "数量='2' 单价='2' 金额='4'/></明细></项>");
+			D.NewAudit("<项 名称='报溢单' 编号='' 日期='" + Global.LogDateString + "'><操作员 编号='P01' 名称='张三'/>" + sRow + "数量='2' 单价='2' 金额='4'/></明细></项>");
 			string sSale = "<项 名称='销售库房单' 编号='' 日期='" + Global.LogDateString + "' 价税合计='6'><商户 编号='K01' 名称=''/><业务员 编号='P02' 名称='李四'/>"
 				+ "<操作员 编号='P01' 名称='张三'/>" + sRow + "税率='13' 单价='3' 折扣率='100' 含税单价='3' 数量='2' 金额='6' 货款='0' 税额='0'/></明细></项>";
-			string sNo = NewAudit(sSale);
-			return NewAudit(sSale.Replace("名称='销售库房单' 编号=''", "名称='销售出库单' 编号='' 源单编号='" + sNo + "' 原单退货编号=''"));
+			return D.Issue(sSale);
 		}
 
 		static bool Waiting(string sSourceNo)
 		{
 			D.RefreshList();
-			return D.Sources.Cast<DataRowView>().Any(r => r["编号"].ToString() == sSourceNo);
+			return D.Waiting(sSourceNo);
 		}
 
 		/// <summary>
@@ -103,8 +93,7 @@ namespace Client.Tests
 				On(D.Form.GetType().Name, f =>
 				{
 					Assert.Single(Grid(f).SrcTable.Rows);
-					Grid(f).SrcGrid.CurrentRowIndex = 0;
-					Program.Call(Grid(f).SrcGrid, "OnDoubleClick", EventArgs.Empty);
+					SourceRow(f, 0);
 					foreach (string s in related)
 					{
 						object value = Rows(f).Single()[s.Split('=')[0]];
@@ -122,13 +111,6 @@ namespace Client.Tests
 			Assert.False(Waiting(sSourceNo));
 			// reopened with its row (the source row number keys the rows)
 			D.Open(sNo, On(D.Form.GetType().Name, f => { Assert.Single(Rows(f)); f.Close(); }));
-		}
-
-		static void Add(string sType, string sItem)
-		{
-			string sError;
-			if (!Global.Request.FoundationAdd(sType, "", "<单据组>" + sItem + "</单据组>", out sError))
-				Assert.Contains("已经存在", sError);
 		}
 
 		static readonly string[] P004 = { "单据", "台帐人事其它管理记录" }, P011 = { "单据", "设备养护质量投诉管理记录" }, P021 = { "单据", "GSP" };
@@ -296,8 +278,8 @@ namespace Client.Tests
 		{
 			Pick(r, "编号", sGoods);
 			Text(r, "批号", "B" + sGoods);
-			((IXControl)Program.Field(r, "数量")).ChangeValue(dQuantity);
-			((IXControl)Program.Field(r, "单价")).ChangeValue(dPrice);
+			Set(r, "数量", dQuantity);
+			Set(r, "单价", dPrice);
 		}
 
 		[Fact]
@@ -362,10 +344,10 @@ namespace Client.Tests
 				D.New(
 					On(sForm, f =>
 					{
-						((IXControl)Program.Field(f, "养护日期")).ChangeValue(Global.LogDate.AddDays(-1));
+						Set(f, "养护日期", Global.LogDate.AddDays(-1));
 						Key(f, Keys.F7);
 						Assert.Empty(onShelf(f));
-						((IXControl)Program.Field(f, "养护日期")).ChangeValue(Global.LogDate);
+						Set(f, "养护日期", Global.LogDate);
 						Key(f, Keys.F7);
 						DataRow row = onShelf(f).Single();
 						Assert.Equal(sGoods, row["编号"]);
@@ -406,7 +388,7 @@ namespace Client.Tests
 		[Fact]
 		public void 药品质量验收记录()
 		{
-			string sOrder = NewAudit("<项 名称='采购订单' 编号='' 日期='" + Global.LogDateString + "' 价税合计='20' 货款合计='17.7' 税额合计='2.3'><商户 编号='K01' 名称=''/>"
+			string sOrder = D.NewAudit("<项 名称='采购订单' 编号='' 日期='" + Global.LogDateString + "' 价税合计='20' 货款合计='17.7' 税额合计='2.3'><商户 编号='K01' 名称=''/>"
 				+ "<业务员 编号='P02' 名称='李四'/><操作员 编号='P01' 名称='张三'/><明细 名称='明细'><行 行号='0' 编号='G01' 名称='阿莫西林胶囊' 规格='0.25g' 单位='盒' "
 				+ "含税单价='2' 数量='10' 金额='20' 单价='1.77' 货款='17.7' 税额='2.3' 税率='13'/></明细></项>");
 			FromSource(Path(P021, "药品质量验收记录"), sOrder, new[] { "批号=B2403", "包装质量=完好", "处理意见=入库", "验收人=张三", "说明=抽检" },
@@ -471,7 +453,7 @@ namespace Client.Tests
 		public void 销后退回药品验收记录()
 		{
 			string sIssue = Issue();
-			string sReturn = NewAudit("<项 名称='销售直接退货单' 编号='' 日期='" + Global.LogDateString + "' 原单退货编号='" + sIssue + "' 价税合计='6'><商户 编号='K01' 名称=''/>"
+			string sReturn = D.NewAudit("<项 名称='销售直接退货单' 编号='' 日期='" + Global.LogDateString + "' 原单退货编号='" + sIssue + "' 价税合计='6'><商户 编号='K01' 名称=''/>"
 				+ "<业务员 编号='P02' 名称='李四'/><操作员 编号='P01' 名称='张三'/><明细><行 行号='0' 编号='G01' 单位='盒' 货位='F" + s_Run + "' 批号='B2' "
 				+ "失效期='2027-03-31' 含税单价='3' 数量='2' 金额='6' 入库单价='2' 入库金额='4'/></明细></项>");
 			FromSource(Path(P021, "销后退回药品验收记录"), sReturn, new[] { "退回原因=破损", "质量状况=外包装破损", "验收结论=不合格", "验收人=@P01" },

@@ -80,6 +80,29 @@ namespace Client.Tests
 			}
 		}
 
+		/// <summary>A record saved through the server call its 基础信息 form makes (kept when it is there already).</summary>
+		public static void Add(string sType, string sXml)
+		{
+			string sError;
+			if (!Global.Request.FoundationAdd(sType, "", "<单据组>" + sXml + "</单据组>", out sError))
+				Assert.Contains("已经存在", sError);
+		}
+
+		/// <summary>Made and audited in one call (Request.ProofNewAudit); returns its number.</summary>
+		public string NewAudit(string sXml)
+		{
+			string sError;
+			Assert.True(Global.Request.ProofNewAudit(sXml, out sError), sError);
+			return Global.Request.ExecuteSQLQuery("select 编号 from 单据 order by ID desc limit 1", out sError).Tables[0].Rows[0][0].ToString();
+		}
+
+		/// <summary>A 销售库房单 (its XML) audited and the 销售出库单 the form makes after it; returns the latter's number.</summary>
+		public string Issue(string sSale)
+		{
+			string sNo = NewAudit(sSale);
+			return NewAudit(sSale.Replace("名称='销售库房单' 编号=''", "名称='销售出库单' 编号='' 源单编号='" + sNo + "' 原单退货编号=''"));
+		}
+
 		#region 桌面节点和目录
 		/// <summary>Selects a proof type's desktop node: its XDirProof loads the template and makes the form.</summary>
 		public void Select(params string[] titles)
@@ -131,6 +154,12 @@ namespace Client.Tests
 
 		/// <summary>The waiting sources (查询/整单处理) as listed.</summary>
 		public DataView Sources { get { return (DataView)((DataGrid)Program.Field(Dir, "dataGrid1")).DataSource; } }
+
+		/// <summary>Whether a source document waits in the list of waiting sources.</summary>
+		public bool Waiting(string sSourceNo)
+		{
+			return Sources.Cast<DataRowView>().Any(r => r["编号"].ToString() == sSourceNo);
+		}
 
 		/// <summary>Double click on a listed document: the form shows it.</summary>
 		public void Open(string sNo, params Step[] steps)
@@ -358,6 +387,12 @@ namespace Client.Tests
 			((Control)Program.Field(f, sName)).Text = sText;
 		}
 
+		/// <summary>A field set as the user leaves it (its Changed handlers run: combo boxes, number boxes, dates).</summary>
+		public static void Set(Form f, string sName, object value)
+		{
+			((IXControl)Program.Field(f, sName)).ChangeValue(value);
+		}
+
 		/// <summary>A picker (XFoundation): its code typed and Enter, as the forms' Enter handlers select.</summary>
 		public static void Pick(Form f, string sName, string sNo)
 		{
@@ -386,6 +421,14 @@ namespace Client.Tests
 		public static void EditRow(Form f, int nRow)
 		{
 			DataGrid grid = Grid(f).DesGrid;
+			grid.CurrentRowIndex = nRow;
+			Program.Call(grid, "OnDoubleClick", EventArgs.Empty);
+		}
+
+		/// <summary>Double click on a row of the source grid: the row form opens on it.</summary>
+		public static void SourceRow(Form f, int nRow)
+		{
+			DataGrid grid = Grid(f).SrcGrid;
 			grid.CurrentRowIndex = nRow;
 			Program.Call(grid, "OnDoubleClick", EventArgs.Empty);
 		}

@@ -83,12 +83,6 @@ namespace Client.Tests
 			q.DialogResult = DialogResult.OK;
 		}
 
-		// A value typed into a field (its Changed handlers run).
-		static void Value(Form f, string sName, object value)
-		{
-			((IXControl)Program.Field(f, sName)).ChangeValue(value);
-		}
-
 		static decimal Amount(Form f, string sName)
 		{
 			return (decimal)((IXControl)Program.Field(f, sName)).Value;
@@ -107,14 +101,14 @@ namespace Client.Tests
 					Activate(f);
 					Pick(f, "业务员", "J01");
 					// F7 with 50.00: the line of 45.20 fits, the one of 67.80 does not
-					Value(f, "付款金额", 50m);
+					Set(f, "付款金额", 50m);
 					Key(f, Keys.F7);
 					Assert.Single(Grid(f).SrcTable.Rows);
 					Key(f, Keys.F5);
 					Assert.Equal(45.20m, Amount(f, "结算金额"));
 					Key(f, Keys.F11);
 					// 40.00 paid for 45.20: 调帐金额 -5.20, the audit asks first
-					Value(f, "付款金额", 40m);
+					Set(f, "付款金额", 40m);
 					Assert.Equal(-5.20m, Amount(f, "调帐金额"));
 					Key(f, Keys.F3);
 					sNo = (string)Program.Field(f, "m_sProofNo");
@@ -147,7 +141,7 @@ namespace Client.Tests
 					Key(f, Keys.F5);
 					Assert.Equal(24m, Amount(f, "结算金额"));
 					// the customer pays it all: no 调帐金额
-					Value(f, "付款金额", 24m);
+					Set(f, "付款金额", 24m);
 					Assert.Equal(0m, Amount(f, "调帐金额"));
 					Key(f, Keys.F3);
 					Key(f, Keys.F8);
@@ -174,7 +168,7 @@ namespace Client.Tests
 			{
 				Pick(f, "商户", "V1");
 				Pick(f, "业务员", "J01");
-				Value(f, "金额", 30m);
+				Set(f, "金额", 30m);
 				Key(f, Keys.F3);
 				Key(f, Keys.F8);
 				Assert.Equal("审", Program.Field(f, "m_State").ToString());
@@ -191,7 +185,7 @@ namespace Client.Tests
 				Pick(f, "业务员", "J01");
 				Assert.Equal(prepaid + 30m, Amount(f, "预付总额"));
 				// this run's second order: 30.00 of the prepayment offset, the rest paid
-				Value(f, "预付冲抵", 30m);
+				Set(f, "预付冲抵", 30m);
 				Key(f, Keys.F6);
 				Key(f, Keys.F5);
 				settled = Amount(f, "结算金额");

@@ -52,12 +52,6 @@ namespace Client.Tests
 
 		static readonly string s_Run = DateTime.Now.ToString("HHmmss");
 
-		// A field of a form set as the user sets it (combo boxes, number boxes, dates).
-		static void Set(Form f, string sName, object value)
-		{
-			((IXControl)Program.Field(f, sName)).ChangeValue(value);
-		}
-
 		static decimal Stock(string sArticle, string sUnit, string sShelf)
 		{
 			string sError;
@@ -272,6 +266,8 @@ namespace Client.Tests
 		public void 商品库存上下限单F7FillsAClassAndTheAuditedLimitsAreWhatTheQueryReturns()
 		{
 			string sStore = "W" + s_Run, sNo = null;
+			// F7's class picker: the class KC chosen
+			Step classKC = On<FormFoundationClass>(c => { c.Controls.OfType<TreeView>().First().SelectedNode = c.Controls.OfType<TreeView>().First().Nodes.Cast<TreeNode>().First(n => (string)n.Tag == "KC"); ((Button)Program.Field(c, "buttonOK")).PerformClick(); });
 			D.Select("单据", "库存单据", "商品库存上下限单");
 			D.New(On("Proof商品库存上下限单", f =>
 				{
@@ -296,9 +292,9 @@ namespace Client.Tests
 					Assert.Equal(300m, Rows(f).First(r => (string)r["编号"] == "KS01")["现上限"]);
 					f.Close();
 				}),
-				On<FormFoundationClass>(c => { c.Controls.OfType<TreeView>().First().SelectedNode = c.Controls.OfType<TreeView>().First().Nodes.Cast<TreeNode>().First(n => (string)n.Tag == "KC"); ((Button)Program.Field(c, "buttonOK")).PerformClick(); }),
+				classKC,
 				On("Proof商品库存上下限单行", r => { Set(r, "建议上限", 300m); Set(r, "建议下限", 40m); OK(r); }),
-				On<FormFoundationClass>(c => { c.Controls.OfType<TreeView>().First().SelectedNode = c.Controls.OfType<TreeView>().First().Nodes.Cast<TreeNode>().First(n => (string)n.Tag == "KC"); ((Button)Program.Field(c, "buttonOK")).PerformClick(); }));
+				classKC);
 			string sError;
 			DataSet ds = Global.Request.QueryList("商品库存上下限", out sError, "KS01", "片", sStore);
 			Assert.Equal(300m, ds.Tables[0].Rows[0]["上限"]);

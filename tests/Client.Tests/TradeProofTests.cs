@@ -38,22 +38,6 @@ namespace Client.Tests
 			}
 		}
 
-		static void Add(string sType, string sXml)
-		{
-			string sError;
-			bool bAdded = Global.Request.FoundationAdd(sType, "", "<单据组>" + sXml + "</单据组>", out sError);
-			Assert.True(bAdded || sError.Contains("已经存在"), sError);
-		}
-
-		// Made and audited in one call (Request.ProofNewAudit); returns its number.
-		static string NewAudit(string sXml)
-		{
-			D.LogIn();
-			string sError;
-			Assert.True(Global.Request.ProofNewAudit(sXml, out sError), sError);
-			return Global.Request.ExecuteSQLQuery("select 编号 from 单据 order by ID desc limit 1", out sError).Tables[0].Rows[0][0].ToString();
-		}
-
 		static string Head(string sName, string sMerchant, string sAttributes)
 		{
 			return "<项 名称='" + sName + "' 编号='' 日期='" + Global.LogDateString + "' " + sAttributes + "><商户 编号='" + sMerchant
@@ -63,7 +47,7 @@ namespace Client.Tests
 		// A 采购订单 of 10 盒 from V1, as the smart purchase's audit makes it.
 		static string Order()
 		{
-			return NewAudit(Head("采购订单", "V1", "价税合计='113' 货款合计='100' 税额合计='13'") + "<明细 名称='明细'><行 行号='0' 编号='A1' 名称='阿莫西林' "
+			return D.NewAudit(Head("采购订单", "V1", "价税合计='113' 货款合计='100' 税额合计='13'") + "<明细 名称='明细'><行 行号='0' 编号='A1' 名称='阿莫西林' "
 				+ "规格='0.25g' 产地='广州' 单位='盒' 含税单价='11.3' 数量='10' 金额='113' 单价='10' 货款='100' 税额='13' 税率='13' 说明='' GSP商品=''/></明细></项>");
 		}
 
@@ -80,14 +64,6 @@ namespace Client.Tests
 			return (string)Program.Field(f, "m_sProofNo");
 		}
 
-		// Double click on a row of the source grid: the row form opens on it.
-		static void SourceRow(Form f, int nRow)
-		{
-			DataGrid grid = Grid(f).SrcGrid;
-			grid.CurrentRowIndex = nRow;
-			Program.Call(grid, "OnDoubleClick", EventArgs.Empty);
-		}
-
 		// A value as shown: numbers compared as numbers.
 		static void Same(string sExpected, object value)
 		{
@@ -97,18 +73,13 @@ namespace Client.Tests
 				Assert.Equal(sExpected, value.ToString());
 		}
 
-		static bool Waiting(string sSourceNo)
-		{
-			return D.Sources.Cast<DataRowView>().Any(r => r["编号"].ToString() == sSourceNo);
-		}
-
 		// A record made from its source: the source waits in the list; 新开单据 on it brings its rows,
 		// a row is taken (the row form, filled), saved (F3) and audited (F8); the source no longer waits.
 		static string FromSource(string sTitle, string sSourceNo, string[] row, params string[] related)
 		{
 			D.Select("单据", "采购销售管理记录", sTitle);
 			D.RefreshList();
-			Assert.True(Waiting(sSourceNo));
+			Assert.True(D.Waiting(sSourceNo));
 			string sNo = null;
 			D.NewFrom(sSourceNo,
 				On("Proof" + sTitle, f =>
@@ -124,20 +95,12 @@ namespace Client.Tests
 					sNo = ProofNo(f);
 					f.Close();
 				}),
-				On("Proof" + sTitle + "行", r =>
-				{
-					foreach (string s in row)
-						if (s.Split('=')[1].StartsWith("@"))
-							Pick(r, s.Split('=')[0], s.Split('=')[1].Substring(1));
-						else
-							Text(r, s.Split('=')[0], s.Split('=')[1]);
-					OK(r);
-				}));
+				On("Proof" + sTitle + "行", r => { Fill(r, row); OK(r); }));
 			Assert.Empty(D.Messages);
 			D.RefreshList();
 			Assert.Equal("审", D.Listed(sNo)["状态"]);
 			Assert.Equal(sSourceNo, D.Listed(sNo)["源单编号"]);
-			Assert.False(Waiting(sSourceNo));
+			Assert.False(D.Waiting(sSourceNo));
 			return sNo;
 		}
 
@@ -182,16 +145,10 @@ namespace Client.Tests
 			Assert.Contains("已生成采购订单,单号为  " + sOrder, sLog);
 		}
 
-		// A field set as the user leaves it (its Changed handlers run).
-		static void Set(Form f, string sName, object value)
-		{
-			((IXControl)Program.Field(f, sName)).ChangeValue(value);
-		}
-
 		// 10 盒 of A1, batch B1, on shelf H1 at 8.00 a 盒 (报溢单)
 		static void Stock()
 		{
-			NewAudit("<项 名称='报溢单' 编号='' 日期='" + Global.LogDateString + "'><操作员 编号='T01' 名称='赵六'/><明细>"
+			D.NewAudit("<项 名称='报溢单' 编号='' 日期='" + Global.LogDateString + "'><操作员 编号='T01' 名称='赵六'/><明细>"
 				+ "<行 行号='0' 编号='A1' 单位='盒' 货位='H1' 批号='B1' 失效期='2027-12-31' 数量='10' 金额='80'/></明细></项>");
 		}
 
@@ -275,8 +232,7 @@ namespace Client.Tests
 			string sSale = Head("销售库房单", "C1", "价税合计='" + dAmount + "'") + "<明细><行 行号='0' 编号='A1' 名称='阿莫西林' 单位='盒' 货位='H1' 批号='B1' "
 				+ "失效期='2027-12-31' 税率='13' 单价='11.3' 折扣率='100' 含税单价='11.3' 数量='" + n + "' 金额='" + dAmount + "' 货款='0' 税额='0'/></明细></项>";
 			Stock();
-			string sNo = NewAudit(sSale);
-			return NewAudit(sSale.Replace("名称='销售库房单' 编号=''", "名称='销售出库单' 编号='' 源单编号='" + sNo + "' 原单退货编号=''"));
+			return D.Issue(sSale);
 		}
 
 		// From a 销售出库单: F5 brings its rows with the ex-tax price and the cost they left at; the
@@ -289,7 +245,7 @@ namespace Client.Tests
 			decimal dStock = OnShelf(), dReceivable = Receivable();
 			D.Select("单据", "销售单据", "销售退货入库单");
 			D.RefreshList();
-			Assert.True(Waiting(sIssue));
+			Assert.True(D.Waiting(sIssue));
 			D.NewFrom(sIssue,
 				On("Proof销售退货入库单", f =>
 				{
@@ -309,7 +265,7 @@ namespace Client.Tests
 				On("Proof销售退货入库单行", r => { Pick(r, "货位", "H1"); OK(r); }));
 			Assert.Equal(dStock + 4, OnShelf());
 			Assert.Equal(dReceivable - 45.2m, Receivable());
-			Assert.False(Waiting(sIssue));
+			Assert.False(D.Waiting(sIssue));
 		}
 
 		// F6 picks a 销售出库单 and copies the lines of its sale; audited, the stock comes back at the
@@ -355,7 +311,7 @@ namespace Client.Tests
 			string sIssue = Issue(2);
 			D.Select("单据", "采购销售管理记录", "配送记录");
 			D.RefreshList();
-			Assert.True(Waiting(sIssue));
+			Assert.True(D.Waiting(sIssue));
 			string sNo = null;
 			D.NewFrom(sIssue, On("Proof配送记录", f =>
 			{
@@ -371,7 +327,7 @@ namespace Client.Tests
 			}));
 			D.RefreshList();
 			Assert.Equal("审", D.Listed(sNo)["状态"]);
-			Assert.False(Waiting(sIssue));
+			Assert.False(D.Waiting(sIssue));
 			// reopened with its row (the source row number keys the rows)
 			D.Open(sNo, On("Proof配送记录", f => { Same("A1", Rows(f).Single()["编号"]); f.Close(); }));
 		}
@@ -381,7 +337,7 @@ namespace Client.Tests
 		{
 			D.LogIn();
 			string sIssue = Issue(2);
-			string sReturn = NewAudit(Head("销售直接退货单", "C1", "原单退货编号='" + sIssue + "' 价税合计='22.6'") + "<明细><行 行号='0' 编号='A1' "
+			string sReturn = D.NewAudit(Head("销售直接退货单", "C1", "原单退货编号='" + sIssue + "' 价税合计='22.6'") + "<明细><行 行号='0' 编号='A1' "
 				+ "单位='盒' 货位='H1' 批号='B1' 失效期='2027-12-31' 含税单价='11.3' 数量='2' 金额='22.6' 入库单价='8' 入库金额='16'/></明细></项>");
 			FromSource("销售退回药品记录", sReturn, new[] { "退货原因=破损", "处理结果=退回供应商" }, "编号=A1", "数量=2", "退货单位=客户一");
 		}
