@@ -131,7 +131,7 @@ namespace 库存单据
 											  });
 			foreach (DataRow row in view.Table.Rows)
 			{
-				// Only products whose 级别 equals the chosen class number are listed, not those of
+				// Only products whose 级别编号 equals the chosen class number are listed, not those of
 				// its subclasses.
 				if(row["级别编号"].ToString()!=fmClass.ClassNo)
 				{

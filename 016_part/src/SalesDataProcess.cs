@@ -20,7 +20,7 @@ namespace 零售收款台
 		private string m_sMemberNo, m_sEmployeeNo, m_sEmployeeName, m_sShief;
 		private decimal m_dPayAmount, m_dGetAmount, m_dGetAmount1, m_dGetAmount2, m_dGetAmount3, m_dGetAmount4;
 		private string m_sRemark2, m_sRemark3, m_sRemark4;
-		private const string csSettingFile = @"Sys/零售前台设置.xml";	// Data 下的 Sys 文件夹 (Mono 6 不再映射反斜杠和大小写)
+		private const string csSettingFile = @"Sys/零售前台设置.xml";	// Data 下的 Sys 文件夹 (Mono 下文件名区分大小写)
 		private XmlDocument m_xmlSettingFile; 
 		private string m_sPrintXml;
 		private string m_sCashDeskNo;

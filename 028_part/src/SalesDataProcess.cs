@@ -10,7 +10,7 @@ namespace 零售退货台
     /// </summary>
     public class SalesDataProcess
     {
-        private const string csSettingFile = @"Sys/零售前台设置.xml";  // 本机销售设置文件 (Data 下的 Sys 文件夹; Mono 6 不再映射反斜杠和大小写)
+        private const string csSettingFile = @"Sys/零售前台设置.xml";  // 本机销售设置文件 (Data 下的 Sys 文件夹; Mono 下文件名区分大小写)
         private DataTable m_DataTable;          // 数据表
         private decimal m_dTotalAmount;         // 销售合计
         private string m_sArticleNo;            // 商品编码
