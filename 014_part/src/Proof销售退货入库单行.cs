@@ -684,7 +684,7 @@ namespace 销售单据
 		}
 
 		/// <summary>
-		/// 从待选的源单行双击打开时还没有除税单价和入库单价: 与批量带入(F5)时一样计算
+		/// 从待选的源单行双击打开时还没有入库单价: 取原单出库时的成本价, 查不到时取系统成本价
 		/// </summary>
 		public override void MakeInputRowUserControl()
 		{
