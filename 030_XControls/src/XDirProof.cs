@@ -776,8 +776,8 @@ namespace XControls
 				}
 				dr[dc]=node.Value;
 			}
-			// As for the source rows: Mono's DataGrid locks its current cell for good when the first
-			// row comes into a list that takes no new rows.
+			// Mono's DataGrid locks its current cell for good when the first row comes into a list
+			// that takes no new rows, so new rows are allowed while it comes in (as in ProofAdded).
 			m_DirTable.DefaultView.AllowNew=true;
 			m_DirTable.Rows.Add(dr);
 			m_DirTable.DefaultView.AllowNew=false;
