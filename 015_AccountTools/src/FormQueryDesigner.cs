@@ -52,7 +52,7 @@ namespace AccountTools
 			textBoxRemark.Text = Global.GetUriValue(elQuery, "说明");
 			textBoxSql.Text = Global.GetUriValue(elQuery, "sql").Replace("\r\n", "\n").Replace("\n", "\r\n");
 			m_Params = ParamTable(elQuery);
-			dataGridParams.SetDataBinding(m_Params, null);
+			BindGrid(dataGridParams, m_Params);
 		}
 
 		protected override void Dispose( bool disposing )
@@ -322,6 +322,18 @@ namespace AccountTools
 				table.Rows.Add(new object[] { el.GetAttribute("名称"), el.GetAttribute("标题"), el.GetAttribute("值类型"),
 					el.GetAttribute("区域值") == "Y", el.GetAttribute("必填值") == "Y", el.GetAttribute("条件"), el.GetAttribute("提示信息") });
 			return table;
+		}
+
+		/// <summary>
+		/// Mono的DataGrid在空表上一开始就编辑最后的新行, 却不添加这一行(当前格移到新行时才添加):
+		/// 先输入的值丢了, 复选框还写到没有的行上(出错)。所以空表先打开一个新行再绑定
+		/// (文字列要有默认值"", 不然这一行显示(null), 输入的字接在它后面)。
+		/// </summary>
+		internal static void BindGrid(DataGrid grid, DataTable table)
+		{
+			if (table.Rows.Count == 0)
+				table.DefaultView.AddNew();
+			grid.SetDataBinding(table, null);
 		}
 
 		internal static void SaveParams(XmlElement elItem, DataTable table)

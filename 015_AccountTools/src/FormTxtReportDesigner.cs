@@ -59,7 +59,7 @@ namespace AccountTools
 			textBoxView.Text = elReport.GetAttribute("查询表");
 			textBoxRemark.Text = Global.GetUriValue(elReport, "说明");
 			m_Params = FormQueryDesigner.ParamTable(elReport);
-			dataGridParams.SetDataBinding(m_Params, null);
+			FormQueryDesigner.BindGrid(dataGridParams, m_Params);
 
 			XmlElement elPage = (XmlElement)elReport.SelectSingleNode("分页查询");
 			textBoxPageSize.Text = elPage == null ? "100" : elPage.GetAttribute("页大小");
@@ -69,10 +69,10 @@ namespace AccountTools
 			textBoxSum.Text = Global.GetUriValue(elReport, "合计查询");
 
 			m_Where = new DataTable("WHERE");
-			m_Where.Columns.Add("条件", typeof(string));
+			m_Where.Columns.Add("条件", typeof(string)).DefaultValue = "";
 			m_Where.Columns.Add("可选", typeof(bool)).DefaultValue = false;
 			m_Order = new DataTable("ORDER");
-			m_Order.Columns.Add("字段", typeof(string));
+			m_Order.Columns.Add("字段", typeof(string)).DefaultValue = "";
 			m_Order.Columns.Add("降序", typeof(bool)).DefaultValue = false;
 			m_Order.Columns.Add("数值", typeof(bool)).DefaultValue = false;
 			if (elPage != null)
@@ -82,8 +82,8 @@ namespace AccountTools
 				foreach (XmlElement el in elPage.SelectNodes("ORDER/参数"))
 					m_Order.Rows.Add(new object[] { el.InnerText, el.GetAttribute("序") == "降", el.GetAttribute("数值") == "Y" });
 			}
-			dataGridWhere.SetDataBinding(m_Where, null);
-			dataGridOrder.SetDataBinding(m_Order, null);
+			FormQueryDesigner.BindGrid(dataGridWhere, m_Where);
+			FormQueryDesigner.BindGrid(dataGridOrder, m_Order);
 		}
 
 		protected override void Dispose( bool disposing )

@@ -329,6 +329,45 @@ namespace Client.Tests
 			((Button)Program.Field(f, "buttonOK")).PerformClick();
 		}
 
+		// A click into the grid's current cell (its edit box), then keys as the message loop hands them
+		// to the focused control: Tab and Esc as key downs, the rest as characters.
+		static void TypeInto(Form f, string grid, string keys)
+		{
+			f.ActiveControl = (Control)Program.Field(f, grid);
+			Control c = f.ActiveControl;
+			Program.Call(c, "WndProc", Message.Create(c.Handle, 0x201 /*WM_LBUTTONDOWN*/, (IntPtr)1, (IntPtr)0x50005));
+			Program.Call(c, "WndProc", Message.Create(c.Handle, 0x202 /*WM_LBUTTONUP*/, IntPtr.Zero, (IntPtr)0x50005));
+			foreach (char ch in keys)
+			{
+				c = f.ActiveControl;
+				Keys key = ch == '\t' ? Keys.Tab : ch == '\x1b' ? Keys.Escape : Keys.None;
+				Message m = key == Keys.None ? Message.Create(c.Handle, 0x102 /*WM_CHAR*/, (IntPtr)ch, IntPtr.Zero)
+					: Message.Create(c.Handle, 0x100 /*WM_KEYDOWN*/, (IntPtr)key, IntPtr.Zero);
+				if (!c.PreProcessMessage(ref m))
+					Program.Call(c, "WndProc", m);
+			}
+		}
+
+		// A new report's rows typed into its empty grids: the first row takes what is typed, Tab goes
+		// over the check boxes, Esc drops a half-typed row.
+		[Fact]
+		public void 报表设计的参数WHERE和ORDER行由键盘输入()
+		{
+			using (FormTxtReportDesigner f = new FormTxtReportDesigner(new XmlDocument(), null))
+			{
+				f.Show();
+				Set(f, "textBoxTitle", "键入的报表");
+				TypeInto(f, "dataGridParams", "编号\t商品编号\t文本\t");
+				TypeInto(f, "dataGridWhere", "B.[编号] = {编号}\t\tB.[类型] = '商品'\t\t半行\x1b\x1b");
+				TypeInto(f, "dataGridOrder", "编号\t\t\t");
+				((Button)Program.Field(f, "buttonOK")).PerformClick();
+				XmlElement el = f.QueryTemplate.DocumentElement;
+				Assert.Equal("<参数集><参数 名称=\"编号\" 标题=\"商品编号\" 值类型=\"文本\" /></参数集>", el.SelectSingleNode("参数集").OuterXml);
+				Assert.Equal("<WHERE><参数>B.[编号] = {编号}</参数><参数>B.[类型] = '商品'</参数></WHERE><ORDER><参数>编号</参数></ORDER>",
+					el.SelectSingleNode("分页查询/WHERE").OuterXml + el.SelectSingleNode("分页查询/ORDER").OuterXml);
+			}
+		}
+
 		[Fact]
 		public void 报表列表和工具列表保存到服务器后管理器和权限读到它()
 		{
