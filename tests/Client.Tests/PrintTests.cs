@@ -91,6 +91,23 @@ namespace Client.Tests
 			Assert.Contains("操作员：王五", text);
 		}
 
+		// Every template of Data/Template (proofs and foundation lists) has its 打印 list, and each
+		// print template it names is in Data/ProofPrint and loads (F4 and 打印单据 print with them).
+		[Fact]
+		public void C7_每个模板的打印列表指向存在的打印模板()
+		{
+			ClientFolder.Use();
+			foreach (string file in System.IO.Directory.GetFiles(Path.Template, "*.xml"))
+			{
+				XmlDocument template = new XmlDocument();
+				template.Load(file);
+				XmlNodeList list = template.SelectNodes("/*/打印/模版");
+				Assert.True(list.Count > 0, file + ": no 打印 list");
+				foreach (XmlElement e in list)
+					new XmlDocument().Load(Path.ProofPrint + e.GetAttribute("模版"));
+			}
+		}
+
 		[Fact]
 		public void C7_基础信息记录按列表模板的打印列表打印()
 		{

@@ -144,6 +144,47 @@ namespace Client.Tests
 			Assert.Equal(0m, Stock("KS01", "盒", sShelf));
 		}
 
+		// C7 for the nine types printed with a template of their own (the same mechanism for each): F4
+		// on an audited 报溢单 of two rows prints it with its 打印 list; the PDF holds the number, both
+		// rows and the total.
+		[Fact]
+		public void 报溢单审核后F4打印()
+		{
+			string sShelf = "P" + s_Run, sNo = null;
+			Func<string, string, decimal, decimal, Step> row = (sArticle, sBatch, dQuantity, dPrice) => On("Proof报溢单行", r =>
+				{
+					Pick(r, "编号", sArticle);
+					Set(r, "单位", "盒");
+					Text(r, "货位", sShelf);
+					Text(r, "批号", sBatch);
+					Set(r, "失效期", "2027-06-30");
+					Set(r, "数量", dQuantity);
+					Set(r, "单价", dPrice);
+					OK(r);
+				});
+			DateTime since = DateTime.Now;
+			D.Select("单据", "库存单据", "报溢单");
+			D.New(On("Proof报溢单", f =>
+				{
+					Pick(f, "业务员", "K01");
+					Row(f, 0);
+					Row(f, 1);
+					Key(f, Keys.F3);
+					Key(f, Keys.F8);
+					sNo = (string)Program.Field(f, "m_sProofNo");
+					Key(f, Keys.F4);
+					f.Close();
+				}),
+				row("KS01", "B1", 2m, 2.5m),
+				row("KS02", "B2", 3m, 4m),
+				On("FormPrintDlg", p => ((Button)Program.Field(p, "buttonOK")).PerformClick()));
+			string text = Printer.PdfText(since, "编号：" + sNo);
+			Assert.Contains("业务员：王五", text);
+			Assert.Matches("1 +KS01 +阿莫西林胶囊 +0.25g +盒 +" + sShelf + " +B1 +2027-06-30 +2.00 +2.5000 +5.00", text);
+			Assert.Matches("2 +KS02 +维生素C注射液 +2ml +盒 +" + sShelf + " +B2 +2027-06-30 +3.00 +4.0000 +12.00", text);
+			Assert.Contains("合计金额：17.00", text);
+		}
+
 		/// <summary>A row's 货位 picker (XShelf): Enter opens FormArticleOnShelf, the shelf's row is chosen.</summary>
 		static Step OnShelf(string sShelf, string sUnit)
 		{
