@@ -23,7 +23,7 @@ namespace Client.Tests
 				if (s_D == null)
 				{
 					s_D = new ProofDriver("trade", new[] { "01 业务员" }, new[] { "T01 赵六 业务部 01", "T02 钱七 仓储部 01" },
-						new[] { "智能采购建议表", "药品购进记录", "配送记录", "药品入库验收记录", "销售退回药品记录", "药品销售人员审验记录",
+						new[] { "智能采购建议表", "进货调价单", "药品购进记录", "配送记录", "药品入库验收记录", "销售退回药品记录", "药品销售人员审验记录",
 							"销售库房单", "销售退货入库单", "销售直接退货单" });
 					// 管理员 adds the article and the merchants (kept across runs)
 					Program.LogIn("trade", "管理员", "trade");
@@ -143,6 +143,34 @@ namespace Client.Tests
 				On("Proof智能采购建议表", f => { Key(f, Keys.F11); f.Close(); }),
 				On("Info", i => { sLog = ((Control)Program.Field(i, "textBoxInfo")).Text; i.Close(); }));
 			Assert.Contains("已生成采购订单,单号为  " + sOrder, sLog);
+		}
+
+		// A 进货调价单's row in A1's default unit (盒) also sets A1's own 进货价, its 件 row does not; after
+		// 刷新 a new 智能采购建议表's row form takes that price, and the 采购订单 its audit makes has it.
+		[Fact]
+		public void 进货调价单SetsThePriceOfA智能采购建议表Row()
+		{
+			D.LogIn();
+			decimal dPrice = 7m + DateTime.Now.Second / 100m;
+			D.Select("单据", "价格管理", "进货调价单");
+			D.New(On("Proof进货调价单", f => { Pick(f, "业务员", "T01"); Row(f, 0); Row(f, 1); Key(f, Keys.F3); Key(f, Keys.F8); f.Close(); }),
+				On("Proof进货调价单行", r => { Pick(r, "编号", "A1"); Set(r, "现进货价", dPrice); OK(r); }),
+				On("Proof进货调价单行", r => { Pick(r, "编号", "A1"); Set(r, "单位", "件"); Set(r, "现进货价", 1m); OK(r); }));
+			Program.Refresh();
+			D.Select("单据", "采购单据", "智能采购建议表");
+			D.New(On("Proof智能采购建议表", f =>
+				{
+					Pick(f, "业务员", "T01");
+					Row(f, 0);
+					DataRow row = Rows(f).Single();
+					Same(dPrice.ToString(), row["进货价"]);
+					Same((3 * dPrice).ToString(), row["金额"]);
+					Key(f, Keys.F8);
+					f.Close();
+				}),
+				On("Proof智能采购建议表行", r => { Pick(r, "编号", "A1"); Set(r, "单位", "盒"); Set(r, "建议采购数量", 3m); Pick(r, "供应商编号", "V1"); OK(r); }),
+				Answer(DialogResult.Yes));
+			Same(dPrice.ToString(), Scalar("select 含税单价 from 采购订单行表 order by ID desc limit 1"));
 		}
 
 		// 10 盒 of A1, batch B1, on shelf H1 at 8.00 a 盒 (报溢单)
