@@ -20,5 +20,19 @@ namespace 模板设计器
 				nCha++;
 			}
 		}
+
+		/// <summary>
+		/// Ctrl+V pastes the clipboard's text: Mono's own paste takes its "Rich Text Format", which it
+		/// reports for any text and reads as ASCII, so Chinese comes out as '?'.
+		/// </summary>
+		protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
+		{
+			if (keyData == (Keys.Control | Keys.V))
+			{
+				Paste(DataFormats.GetFormat(DataFormats.UnicodeText));
+				return true;
+			}
+			return base.ProcessCmdKey(ref msg, keyData);
+		}
 	}
 }

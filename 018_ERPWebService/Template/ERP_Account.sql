@@ -503,6 +503,14 @@ CREATE TABLE [零售未出商品] (
 	[数量] decimal(18,4) NOT NULL DEFAULT 0
 )
 GO
+CREATE TABLE [零售未出流水] (
+	[ID] int NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	[借贷] varchar(2) NOT NULL,
+	[商品ID] int NOT NULL,
+	[单位] varchar(20) NOT NULL,
+	[数量] decimal(18,4) NOT NULL DEFAULT 0
+)
+GO
 -- 库存 (006): 台账模板/库存成本 的状态表, 每个商品, 单位, 货位, 批号, 失效期一行
 CREATE TABLE [货位商品] (
 	[ID] int NOT NULL AUTO_INCREMENT PRIMARY KEY,

@@ -79,4 +79,32 @@ public class TemplateDesignerTests
 		Assert.Contains("没有定义", ex.Message);
 		Check.CheckAccountTemplate(item("<甲 类型='成本' 引用='库存台账'/>"), root);
 	}
+
+	// The shipped business template passes 检查 (the whole 单据模板) and each item's 校验, except 会员积分: the
+	// server's 模块 ledger (GlobalFunc.GetAccountBook loads IntegralRefresh.dll), a 类型 that Check refuses.
+	[Fact]
+	public void ShippedTemplatePassesItsChecks()
+	{
+		XmlDocument doc = new XmlDocument();
+		doc.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../018_ERPWebService/Template/Cyclostyle.xml"));
+		XmlElement root = doc.DocumentElement;
+		ArrayList messages = new ArrayList();
+		Timer timer = new Timer();
+		timer.Interval = 100;
+		timer.Tick += delegate
+		{
+			foreach (Form f in new ArrayList(Application.OpenForms))
+				if (f.GetType().Name == "MessageBoxForm" && f.Visible) { messages.Add(Field(f, "msgbox_text")); f.DialogResult = DialogResult.OK; }
+		};
+		timer.Start();
+		Check.CheckProofTemplate((XmlElement)root.SelectSingleNode("单据模板"), root);
+		timer.Dispose();
+		foreach (XmlElement e in root.SelectNodes("台账模板/*[not(@类型='模块')]"))
+			try { Check.CheckAccountTemplate(e, root); } catch (Exception ex) { messages.Add(ex.Message); }
+		foreach (XmlElement e in root.SelectNodes("单据表模板/*"))
+			try { Check.CheckTableTemplate(e, root); } catch (Exception ex) { messages.Add(ex.Message); }
+		foreach (XmlElement e in root.SelectNodes("单据模板/*"))
+			try { Check.CheckOneProofTemplate(e, root); } catch (Exception ex) { messages.Add(ex.Message); }
+		Assert.Equal("", string.Join("\n", messages.ToArray()));
+	}
 }
