@@ -150,13 +150,10 @@ namespace Client.Tests
 			Assert.Contains("本地客商" + run, FoundationJobTests.Names(dir));
 		}
 
-		// 接收总店下发的单据 and 提交本店单据 run only for an operator (管理员 has no 职员 编号): both
-		// lists are read (Shop.ProofDowndLoadList at the head office, Order.UpLoadList here) without
-		// an error; nothing in either account set queues a document yet (待下载/待上传单据目录)
-		[Fact]
-		public void 操作员收发单据()
+		// 接收总店下发的单据 and 提交本店单据 run only for an operator (管理员 has no 职员 编号): the
+		// branch's 收发员 (E17, login i17op) with the rights on 与总店通讯 and the 退货通知单总店 node
+		static ProofDriver LogInOperator()
 		{
-			HeadRequest();
 			LogInShop();
 			string sError;
 			if (!Global.Request.FoundationAdd("职员", "", "<单据组><项 子类='' 编号='E17' 名称='收发员'/></单据组>", out sError))
@@ -164,10 +161,84 @@ namespace Client.Tests
 			LoginRightsTests.DropUser("i17op");
 			Assert.True(Global.Request.AddUser("E17", "i17op", Password, out sError), sError);
 			Assert.True(Global.Request.SaveNameCredence("工具", "<权限><项 名称='与总店通讯'><职员 编号='E17' 查看='Y'/></项></权限>", out sError), sError);
-			Program.LogIn(Shop, "i17op", Password);
+			Assert.True(Global.Request.SaveNameCredence("单据", "<权限><项 名称='退货通知单总店'><职员 编号='E17' 查看='Y'/></项></权限>", out sError), sError);
+			return new ProofDriver(Shop, "i17op", Password);
+		}
+
+		static string Last(Request request, string sql)
+		{
+			string sError;
+			DataSet ds = request.ExecuteSQLQuery(sql, out sError);
+			Assert.True(ds != null, sError);
+			return ds.Tables[0].Rows.Count == 0 ? null : ds.Tables[0].Rows[0][0].ToString();
+		}
+
+		// The head office's 退货通知单, audited (its 审核 queues it for every store: 待下载单据目录), come to
+		// the branch as 退货通知单·总店 once; an unaudited one does not.
+		[Fact]
+		public void 门店接收总店审核过的退货通知单()
+		{
+			Request head = HeadRequest();
+			string run = Stamp(), sError;
+			string[] nos = new string[3];
+			for (int i = 0; i < 3; i++)
+			{
+				string sXml = "<项 名称='退货通知单' 编号='' 日期='" + DateTime.Today.ToString("yyyy-MM-dd") + "' 退货单位名称='康民医药' 通用名='' 生产企业='' 规格='' 来函日期='"
+					+ DateTime.Today.ToString("yyyy-MM-dd") + "' 答复意见='同意退货' 生产批号='T" + run + i + "'><品名 编号='LS01' 名称='连锁甲'/><退货单位 编号='' 名称='康民医药'/><操作员 编号='' 名称='管理员'/></项>";
+				Assert.True(i < 2 ? head.ProofNewAudit(sXml, out sError) : head.ProofNew("<单据组>" + sXml + "</单据组>", out sError), sError);
+				nos[i] = Last(head, "select 编号 from 单据 order by ID desc limit 1");
+			}
+			ProofDriver shop = LogInOperator();
 			Assert.Equal(new[] { "与总店的信息通讯完成！" }, Run(StorePassword));
-			Assert.DoesNotContain("出错", s_Log);
 			Assert.Contains("经手人：收发员", s_Log);
+			Assert.Contains("接收[退货通知单]单据--" + nos[0] + "\r\n接收[退货通知单]单据--" + nos[1] + "\r\n**接收单据共 2 张, 成功接收 2 张, 失败 0 张**", s_Log);
+
+			// listed by their date in the 退货通知单总店 node (after 刷新: the goods came with them), each
+			// opened in its form
+			Program.Refresh();
+			shop.Select("单据", "设备养护质量投诉管理记录", "退货通知单总店");
+			shop.RefreshList();
+			for (int i = 0; i < 2; i++)
+			{
+				DataRowView row = shop.List.Cast<DataRowView>().Single(r => (string)r["生产批号"] == "T" + run + i);
+				Assert.Equal("收", row["状态"]);
+				shop.Open((string)row["编号"], ProofDriver.On("Proof退货通知单总店", f =>
+				{
+					Assert.Equal("LS01", ((IXControl)Program.Field(f, "品名")).Value);
+					Assert.Equal("连锁甲", ((Label)Program.Field(f, "品名名称")).Text);
+					Assert.Equal("T" + run + i, ((IXControl)Program.Field(f, "生产批号")).Value);
+					Assert.Equal("康民医药", ((IXControl)Program.Field(f, "退货单位名称")).Value);
+					f.Close();
+				}));
+			}
+			Assert.Equal(new[] { "与总店的信息通讯完成！" }, Run(StorePassword));
+			Assert.DoesNotContain("接收[退货通知单]", s_Log);
+		}
+
+		// A till sale and 零售汇总 in the branch: the 零售汇总单's 审核 queues it (待上传单据目录); the head office
+		// keeps it as 零售汇总单·分店 in state 收 without moving its stock; it is sent once.
+		[Fact]
+		public void 门店的零售汇总单发送到总店()
+		{
+			Request head = HeadRequest();
+			string run = Stamp(), sError;
+			LogInOperator();
+			ProofDriver.Add("商品", "<项 子类='' 编号='LH1' 名称='本店药品' 默认单位='盒'>" + Units + "</项>");
+			Assert.True(Global.Request.ProofNewAudit("<项 名称='报溢单' 编号='' 日期='" + Global.LogDateString + "'><操作员 编号='E17' 名称='收发员'/><明细>"
+				+ "<行 行号='0' 编号='LH1' 单位='盒' 货位='H1' 批号='B1' 失效期='2027-06-30' 数量='5' 金额='10'/></明细></项>", out sError), sError);
+			Assert.True(Global.Request.SaveRetailProof("<单据组><项 名称='零售单' 日期='" + Global.LogDateString + "' 编号='09" + run + "' 合计金额='3' 会员卡编号=''>"
+				+ "<操作员 编号='E17' 名称='收发员'/><明细><行 商品编号='LH1' 商品名称='本店药品' 单位='盒' 数量='1' 单价='3' 金额='3' 销售员号='' 行号='0'/></明细></项></单据组>", out sError), sError);
+			Assert.True(Global.Request.SettleRetail(out sError), sError);
+			string no = Last(Global.Request, "select 编号 from 单据 order by ID desc limit 1");
+			string stock = Last(head, "select sum(数量) from 货位商品");
+
+			Assert.Equal(new[] { "与总店的信息通讯完成！" }, Run(StorePassword));
+			Assert.Contains("发送单据--" + no + "\r\n**应发送单据共 1 张, 成功发送 1 张, 失败 0 张 **", s_Log);
+			Assert.Equal("零售汇总单·分店 收", Last(head, "select concat(N.名称, ' ', D.状态) from 单据 D join 单据名称 N on N.类型 = D.类型"
+				+ " join 分店上传单据目录 U on U.新编号 = D.编号 where U.原编号 = '" + no + "'"));
+			Assert.Equal(stock, Last(head, "select sum(数量) from 货位商品"));
+			Assert.Equal(new[] { "与总店的信息通讯完成！" }, Run(StorePassword));
+			Assert.DoesNotContain("发送单据--", s_Log);
 		}
 	}
 }

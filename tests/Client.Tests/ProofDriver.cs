@@ -62,6 +62,15 @@ namespace Client.Tests
 			Program.LogIn(sAccount, m_sUser, m_sPassword);
 		}
 
+		/// <summary>An operator whose account set and rights are made elsewhere, logged in.</summary>
+		public ProofDriver(string sAccount, string sUser, string sPassword)
+		{
+			m_sAccount = sAccount;
+			m_sUser = sUser;
+			m_sPassword = sPassword;
+			Program.LogIn(sAccount, sUser, sPassword);
+		}
+
 		/// <summary>Logs the operator in again when another test area has logged in since.</summary>
 		public void LogIn()
 		{
