@@ -42,14 +42,6 @@ namespace Client.Tests
 		// FormPrintDlg of a 打印 list: 确认 prints the ticked templates to the printer.
 		static ProofDriver.Step PrintDlg = ProofDriver.On("FormPrintDlg", f => Click(f, "buttonOK"));
 
-		// Common.Print.ShowPrintDialog(template document, data): the printer dialog, then the preview.
-		// Under Mono, OK in the printer dialog sends the pages the preview draws to the printer.
-		static Dialogs PrintAndPreview(Dialogs d)
-		{
-			return d.On("DialogForm", f => Click(Program.Field(f, "owner"), "accept_button"))
-				.On("PrintPreviewDialog", f => f.Close());
-		}
-
 		// A document of 员工个人培训教育档案, saved (F3) and printed (F4); 打印单据 from the list prints it
 		// again. The PDF holds the number, the row and the totals.
 		[Fact]
@@ -150,12 +142,18 @@ namespace Client.Tests
 				D.LogIn();
 				Control panel = Program.Select(Program.Node(node));
 				DateTime since = DateTime.Now;
-				using (Dialogs d = PrintAndPreview(new Dialogs().On(sResultForm, f => { Program.Call(f, "PrintResult"); f.Close(); })))
+				string text = null;
+				// Common.Print.ShowPrintDialog(template document, data): the printer dialog, then the
+				// preview. Under Mono, OK in the printer dialog sends the pages to the printer as the
+				// preview draws them: it is closed once they are printed.
+				using (Dialogs d = new Dialogs().On(sResultForm, f => { Program.Call(f, "PrintResult"); f.Close(); })
+					.On("DialogForm", f => Click(Program.Field(f, "owner"), "accept_button"))
+					.On("PrintPreviewDialog", f => { text = Printer.PdfText(since, sTitle); f.Close(); }))
 				{
 					Program.Call(panel, "buttonShow_Click", null, EventArgs.Empty);
 					d.Done();
 				}
-				return Printer.PdfText(since, sTitle);
+				return text;
 			}
 			finally
 			{

@@ -161,19 +161,24 @@ namespace Client.Tests
 			}
 			if (m_Steps.Count == 0)
 				return;
-			// posted, so that the timer ticks again in a dialog the step opens
-			if (form != null && form.GetType().Name == m_Steps.Peek().Item1)
+			// posted, so that the timer ticks again in a dialog the step opens; not on a form whose
+			// step has not returned yet (a user's next step waits until the command that opened the
+			// dialog is done, e.g. 保存's reset of the form after its message box)
+			if (form != null && form.GetType().Name == m_Steps.Peek().Item1 && !m_Busy.Contains(form))
 			{
 				Action<Form> act = m_Steps.Dequeue().Item2;
 				form.BeginInvoke((Action)delegate
 				{
+					m_Busy.Add(form);
 					try { act(form); }
 					catch (Exception e) { m_Error = e; }
+					finally { m_Busy.Remove(form); }
 				});
 			}
 		}
 
 		Exception m_Error;
+		readonly HashSet<Form> m_Busy = new HashSet<Form>();
 
 		public void Dispose()
 		{

@@ -186,11 +186,12 @@ public class DesignTests
 			Assert.Equal("#账套名称", ((DrawRect)view.Document.m_objects[3]).Data.uri);
 
 			DateTime since = DateTime.Now;
+			string text = null;
 			When<PrintDialog>(d => Click(d, "accept_button"));
-			// under Mono, OK in the printer dialog sends the pages the preview draws to the printer
-			When<PrintPreviewDialog>(d => d.Close());
+			// under Mono, OK in the printer dialog sends the pages to the printer as the preview draws
+			// them: it is closed once they are printed
+			When<PrintPreviewDialog>(d => { text = Printer.PdfText(since, "员工培训记录表"); d.Close(); });
 			Modal(form, "menuItem2_Click");
-			string text = Printer.PdfText(since, "员工培训记录表");
 			Assert.Contains("培训主题：培训主题", text);
 			Assert.Equal(2, text.Split(new[] { Account }, StringSplitOptions.None).Length - 1);
 		}
