@@ -10,6 +10,7 @@ using Xunit;
 namespace Client.Tests
 {
 	// The desktop tree is cut down by the login's rights (DesktopCredence) and by FormStartup.InitTree.
+	[Collection(Program.Collection)]
 	public class DesktopRightsTests
 	{
 		const string Desktop =

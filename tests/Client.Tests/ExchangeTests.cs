@@ -13,6 +13,7 @@ namespace Client.Tests
 	// 与总店通讯 (其它 node, XExchange) of the branch account set i17shop (医药门店, its store 001
 	// from DalnoTro's Sys\UserInfo.Xml) with its head office i17head (医药总店, store 001 with
 	// its store login) on the same server, through the Shop service.
+	[Collection(Program.Collection)]
 	public class ExchangeTests
 	{
 		const string Head = "i17head";

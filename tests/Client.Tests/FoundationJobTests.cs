@@ -10,6 +10,7 @@ namespace Client.Tests
 {
 	// C2: the 基础信息 nodes of the main window, logged in as the account set's 管理员; the record
 	// forms come from the list templates' DLL/Class (基础信息.dll, AccountTools.dll).
+	[Collection(Program.Collection)]
 	public class FoundationJobTests
 	{
 		internal const string Account = "foundtest";

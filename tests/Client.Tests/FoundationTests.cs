@@ -7,6 +7,7 @@ namespace Client.Tests
 {
 	// Foundation: the client's cache of 基础信息, downloaded with Basic.GetUpdate and kept up to date
 	// by the forms' local updates.
+	[Collection(Program.Collection)]
 	public class FoundationTests
 	{
 		[Fact]

@@ -11,6 +11,7 @@ namespace Client.Tests
 {
 	// Logins made from the 基础信息 forms (职员 and 门店 登录账号), rights given in 用户权限设置 and
 	// a 岗位's rights (权限管理). The trial allows 管理员 + 2 users: fop1 and fop2, made again each run.
+	[Collection(Program.Collection)]
 	public class LoginRightsTests
 	{
 		const string Account = FoundationJobTests.Account;

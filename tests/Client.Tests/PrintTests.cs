@@ -11,6 +11,7 @@ namespace Client.Tests
 	// C7: 打印 to the default printer (scripts/printer.sh: cups-pdf), read back from the PDF it makes:
 	// a document (F4 on the form, 打印单据 on the list) and a foundation record (F4) with the 打印 lists
 	// of their templates (print templates in Data/ProofPrint), a query result and a report page.
+	[Collection(Program.Collection)]
 	public class PrintTests
 	{
 		// The account set of the printing area (管理员's password is its name; Tools.Tests' Design test

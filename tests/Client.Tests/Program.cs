@@ -13,6 +13,7 @@ namespace Client.Tests
 	static class Program
 	{
 		public static readonly string Url = Environment.GetEnvironmentVariable("ERP_SERVER_URL") ?? "http://127.0.0.1:8080/ERPWebService/";
+		public const string Collection = "客户端";
 		const BindingFlags Any = BindingFlags.Instance | BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public;
 
 		public static object Field(object o, string name)
@@ -103,6 +104,21 @@ namespace Client.Tests
 		public static void Refresh()
 		{
 			Call(m_Main, "menuItemRefresh_Click", null, EventArgs.Empty);
+		}
+	}
+
+	// Every test class is in this one collection, run on one thread. After its last test the windows
+	// still open are disposed there and what waits to be finalized is finalized, while their thread
+	// runs: left to Mono, its finalizer thread would do both as it unloads the test AppDomain.
+	[CollectionDefinition(Program.Collection)]
+	public class ClientWindows : ICollectionFixture<ClientWindows>, IDisposable
+	{
+		public void Dispose()
+		{
+			foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
+				f.Dispose();
+			GC.Collect();
+			GC.WaitForPendingFinalizers();
 		}
 	}
 

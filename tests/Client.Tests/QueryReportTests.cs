@@ -17,6 +17,7 @@ namespace Client.Tests
 {
 	// C4, C5 and the lists of the desktop's 其它 nodes: 查询设计管理器, 报表设计管理器, 报表列表 and
 	// 工具列表 as the 管理员 uses them; the 查询 and 报表 nodes as an operator with the rights sees them.
+	[Collection(Program.Collection)]
 	public class QueryReportTests
 	{
 		const string Account = "querytest";

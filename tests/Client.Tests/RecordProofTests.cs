@@ -11,6 +11,7 @@ namespace Client.Tests
 	// Job C3 for the proof types of 007_part 文件管理 and 009_part 管理职责, each from its desktop
 	// node through XDirProof and the form of its template's DLL/Class to the server (account set
 	// i10test, shared with 003's tests).
+	[Collection(Program.Collection)]
 	public class RecordProofTests
 	{
 		const string Account = "i10test";

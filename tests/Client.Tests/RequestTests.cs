@@ -6,6 +6,7 @@ using Xunit;
 namespace Client.Tests
 {
 	// Global.Request: a failed call returns null/false/-1 and hands the error on in its out argument.
+	[Collection(Program.Collection)]
 	public class RequestTests
 	{
 		static readonly string Url = Environment.GetEnvironmentVariable("ERP_SERVER_URL") ?? "http://127.0.0.1:8080/ERPWebService/";

@@ -10,6 +10,7 @@ namespace Client.Tests
 	// The retail tills (016 零售收款台, 028 零售退货台): libraries, driven through SalesDataProcess as the
 	// README's examples drive them, and 零售汇总 (其它 node), as 管理员 of the area's own account set. 10 盒 of LS1 and LS2 are
 	// put on shelf H1 (batch B1) by a 报溢单 each run.
+	[Collection(Program.Collection)]
 	public class RetailTillTests
 	{
 		const string Account = "i14零售";

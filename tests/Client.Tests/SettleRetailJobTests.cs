@@ -7,6 +7,7 @@ using Xunit;
 namespace Client.Tests
 {
 	// 每日结账 (其它 node), as 管理员 of the area's own account set.
+	[Collection(Program.Collection)]
 	public class SettleRetailJobTests
 	{
 		const string Account = "i14结账";

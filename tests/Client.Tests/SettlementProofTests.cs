@@ -12,6 +12,7 @@ namespace Client.Tests
 	// 结算单据 (010) through the proof driver, as an operator with 单据 rights. 管理员 makes the
 	// trade each run: two 采购订单 from V1 (4 盒 at 11.30, 6 盒 at 11.30: a payable of 113.00 each) and a
 	// 销售库房单 to C1 (2 盒 at 12.00: a receivable of 24.00), 10 盒 of JS1 put on shelf H1 first.
+	[Collection(Program.Collection)]
 	public class SettlementProofTests
 	{
 		const string Account = "i14结算";

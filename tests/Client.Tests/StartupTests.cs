@@ -12,6 +12,7 @@ using Xunit;
 namespace Client.Tests
 {
 	// Job C1 against the running server (tests/run.sh starts it; ERP_SERVER_URL from scripts/settings.sh).
+	[Collection(Program.Collection)]
 	public class StartupTests
 	{
 		static readonly string Url = Environment.GetEnvironmentVariable("ERP_SERVER_URL") ?? "http://127.0.0.1:8080/ERPWebService/";

@@ -13,6 +13,7 @@ namespace Client.Tests
 	// XDirProof and the form of its template's DLL/Class to the server (account set trade): the
 	// smart purchase and its orders, the records made from a source, the sales slip with its stock
 	// and receivable, and the returns.
+	[Collection(Program.Collection)]
 	public class TradeProofTests
 	{
 		static ProofDriver s_D;
