@@ -166,14 +166,6 @@ namespace Client.Tests
 			return new ProofDriver(Shop, "i17op", Password);
 		}
 
-		static string Last(Request request, string sql)
-		{
-			string sError;
-			DataSet ds = request.ExecuteSQLQuery(sql, out sError);
-			Assert.True(ds != null, sError);
-			return ds.Tables[0].Rows.Count == 0 ? null : ds.Tables[0].Rows[0][0].ToString();
-		}
-
 		// The head office's 退货通知单, audited (its 审核 queues it for every store: 待下载单据目录), come to
 		// the branch as 退货通知单·总店 once; an unaudited one does not.
 		[Fact]
@@ -187,7 +179,7 @@ namespace Client.Tests
 				string sXml = "<项 名称='退货通知单' 编号='' 日期='" + DateTime.Today.ToString("yyyy-MM-dd") + "' 退货单位名称='康民医药' 通用名='' 生产企业='' 规格='' 来函日期='"
 					+ DateTime.Today.ToString("yyyy-MM-dd") + "' 答复意见='同意退货' 生产批号='T" + run + i + "'><品名 编号='LS01' 名称='连锁甲'/><退货单位 编号='' 名称='康民医药'/><操作员 编号='' 名称='管理员'/></项>";
 				Assert.True(i < 2 ? head.ProofNewAudit(sXml, out sError) : head.ProofNew("<单据组>" + sXml + "</单据组>", out sError), sError);
-				nos[i] = Last(head, "select 编号 from 单据 order by ID desc limit 1");
+				nos[i] = (string)ProofDriver.Scalar("select 编号 from 单据 order by ID desc limit 1", head);
 			}
 			ProofDriver shop = LogInOperator();
 			Assert.Equal(new[] { "与总店的信息通讯完成！" }, Run(StorePassword));
@@ -230,14 +222,14 @@ namespace Client.Tests
 			Assert.True(Global.Request.SaveRetailProof("<单据组><项 名称='零售单' 日期='" + Global.LogDateString + "' 编号='09" + run + "' 合计金额='3' 会员卡编号=''>"
 				+ "<操作员 编号='E17' 名称='收发员'/><明细><行 商品编号='LH1' 商品名称='本店药品' 单位='盒' 数量='1' 单价='3' 金额='3' 销售员号='' 行号='0'/></明细></项></单据组>", out sError), sError);
 			Assert.True(Global.Request.SettleRetail(out sError), sError);
-			string no = Last(Global.Request, "select 编号 from 单据 order by ID desc limit 1");
-			string stock = Last(head, "select sum(数量) from 货位商品");
+			string no = (string)ProofDriver.Scalar("select 编号 from 单据 order by ID desc limit 1");
+			object stock = ProofDriver.Scalar("select sum(数量) from 货位商品", head);
 
 			Assert.Equal(new[] { "与总店的信息通讯完成！" }, Run(StorePassword));
 			Assert.Contains("发送单据--" + no + "\r\n**应发送单据共 1 张, 成功发送 1 张, 失败 0 张 **", s_Log);
-			Assert.Equal("零售汇总单·分店 收", Last(head, "select concat(N.名称, ' ', D.状态) from 单据 D join 单据名称 N on N.类型 = D.类型"
-				+ " join 分店上传单据目录 U on U.新编号 = D.编号 where U.原编号 = '" + no + "'"));
-			Assert.Equal(stock, Last(head, "select sum(数量) from 货位商品"));
+			Assert.Equal("零售汇总单·分店 收", ProofDriver.Scalar("select concat(N.名称, ' ', D.状态) from 单据 D join 单据名称 N on N.类型 = D.类型"
+				+ " join 分店上传单据目录 U on U.新编号 = D.编号 where U.原编号 = '" + no + "'", head));
+			Assert.Equal(stock, ProofDriver.Scalar("select sum(数量) from 货位商品", head));
 			Assert.Equal(new[] { "与总店的信息通讯完成！" }, Run(StorePassword));
 			Assert.DoesNotContain("发送单据--", s_Log);
 		}

@@ -41,7 +41,7 @@ namespace Client.Tests
 		}
 
 		// FormPrintDlg of a 打印 list: 确认 prints the ticked templates to the printer.
-		static ProofDriver.Step PrintDlg = ProofDriver.On("FormPrintDlg", f => Click(f, "buttonOK"));
+		internal static ProofDriver.Step PrintDlg = ProofDriver.On("FormPrintDlg", f => Click(f, "buttonOK"));
 
 		// A document of 员工个人培训教育档案, saved (F3) and printed (F4); 打印单据 from the list prints it
 		// again. The PDF holds the number, the row and the totals.

@@ -97,6 +97,15 @@ namespace Client.Tests
 				Assert.Contains("已经存在", sError);
 		}
 
+		/// <summary>The first value the SQL reads (through the login's request, or the one given); null for no row.</summary>
+		public static object Scalar(string sSql, Request request = null)
+		{
+			string sError;
+			DataSet ds = (request ?? Global.Request).ExecuteSQLQuery(sSql, out sError);
+			Assert.True(ds != null, sError);
+			return ds.Tables.Count == 0 || ds.Tables[0].Rows.Count == 0 ? null : ds.Tables[0].Rows[0][0];
+		}
+
 		/// <summary>Made and audited in one call (Request.ProofNewAudit); returns its number.</summary>
 		public string NewAudit(string sXml)
 		{

@@ -178,7 +178,7 @@ namespace Client.Tests
 				}),
 				row("KS01", "B1", 2m, 2.5m),
 				row("KS02", "B2", 3m, 4m),
-				On("FormPrintDlg", p => ((Button)Program.Field(p, "buttonOK")).PerformClick()));
+				PrintTests.PrintDlg);
 			string text = Printer.PdfText(since, "编号：" + sNo);
 			Assert.Contains("业务员：王五", text);
 			Assert.Matches("1 +KS01 +阿莫西林胶囊 +0.25g +盒 +" + sShelf + " +B1 +2027-06-30 +2.00 +2.5000 +5.00", text);

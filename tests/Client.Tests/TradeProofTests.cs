@@ -52,14 +52,6 @@ namespace Client.Tests
 				+ "规格='0.25g' 产地='广州' 单位='盒' 含税单价='11.3' 数量='10' 金额='113' 单价='10' 货款='100' 税额='13' 税率='13' 说明='' GSP商品=''/></明细></项>");
 		}
 
-		static object Scalar(string sSql)
-		{
-			string sError;
-			DataSet ds = Global.Request.ExecuteSQLQuery(sSql, out sError);
-			Assert.True(ds != null, sError);
-			return ds.Tables.Count == 0 || ds.Tables[0].Rows.Count == 0 ? null : ds.Tables[0].Rows[0][0];
-		}
-
 		static string ProofNo(Form f)
 		{
 			return (string)Program.Field(f, "m_sProofNo");
@@ -149,7 +141,7 @@ namespace Client.Tests
 		// A 进货调价单's row in A1's default unit (盒) also sets A1's own 进货价, its 件 row does not; after
 		// 刷新 a new 智能采购建议表's row form takes that price, and the 采购订单 its audit makes has it.
 		[Fact]
-		public void 进货调价单SetsThePriceOfA智能采购建议表Row()
+		public void 进货调价单改了商品的进货价后智能采购建议表行取它()
 		{
 			D.LogIn();
 			decimal dPrice = 7m + DateTime.Now.Second / 100m;
