@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Drawing;
 using System.Windows.Forms;
 using System.Xml;
 using Common;
@@ -52,7 +53,7 @@ namespace AccountTools
 			textBoxRemark.Text = Global.GetUriValue(elQuery, "说明");
 			textBoxSql.Text = Global.GetUriValue(elQuery, "sql").Replace("\r\n", "\n").Replace("\n", "\r\n");
 			m_Params = ParamTable(elQuery);
-			BindGrid(dataGridParams, m_Params);
+			BindGrid(dataGridParams, m_Params, ParamWidths);
 		}
 
 		protected override void Dispose( bool disposing )
@@ -325,15 +326,74 @@ namespace AccountTools
 		}
 
 		/// <summary>
+		/// 参数表格各列的宽度: 对话框的大小下不用横向滚动就看得到所有的列
+		/// </summary>
+		internal static readonly int[] ParamWidths = { 60, 60, 50, 42, 42, 110, 62 };
+
+		/// <summary>
 		/// Mono的DataGrid在空表上一开始就编辑最后的新行, 却不添加这一行(当前格移到新行时才添加):
 		/// 先输入的值丢了, 复选框还写到没有的行上(出错)。所以空表先打开一个新行再绑定
 		/// (文字列要有默认值"", 不然这一行显示(null), 输入的字接在它后面)。
+		/// 各列按widths的宽度, 打勾的列只在打勾和不打勾之间切换(BoolColumn)。
 		/// </summary>
-		internal static void BindGrid(DataGrid grid, DataTable table)
+		internal static void BindGrid(DataGrid grid, DataTable table, params int[] widths)
 		{
+			DataGridTableStyle ts = new DataGridTableStyle();
+			ts.MappingName = table.TableName;
+			for (int i = 0; i < table.Columns.Count; i++)
+			{
+				DataGridColumnStyle cs = table.Columns[i].DataType == typeof(bool) ? (DataGridColumnStyle)new BoolColumn() : new DataGridTextBoxColumn();
+				cs.MappingName = table.Columns[i].ColumnName;
+				cs.HeaderText = table.Columns[i].ColumnName;
+				cs.Width = widths[i];
+				ts.GridColumnStyles.Add(cs);
+			}
+			grid.TableStyles.Add(ts);
 			if (table.Rows.Count == 0)
 				table.DefaultView.AddNew();
 			grid.SetDataBinding(table, null);
+		}
+
+		/// <summary>
+		/// 打勾的列: 不要空值(灰色), 保存时是bool。Mono的DataGridBoolColumn开始时把第0行当作正在编辑的行,
+		/// 没有编辑过就按不打勾画这一行, 提交时也写成不打勾(当前格移到首列或末列时, DataGrid先让新的当前格
+		/// EndEdit再Edit)。所以第一次用到时先结束这个编辑(Abort第0行)。
+		/// </summary>
+		private class BoolColumn : DataGridBoolColumn
+		{
+			private bool m_bStarted;
+
+			public BoolColumn()
+			{
+				AllowNull = false;
+			}
+
+			private void Start()
+			{
+				if (!m_bStarted)
+				{
+					m_bStarted = true;
+					Abort(0);
+				}
+			}
+
+			protected override void Edit(CurrencyManager source, int rowNum, Rectangle bounds, bool readOnly, string instantText, bool cellIsVisible)
+			{
+				Start();
+				base.Edit(source, rowNum, bounds, readOnly, instantText, cellIsVisible);
+			}
+
+			protected override bool Commit(CurrencyManager dataSource, int rowNum)
+			{
+				Start();
+				return base.Commit(dataSource, rowNum);
+			}
+
+			protected override void Paint(Graphics g, Rectangle bounds, CurrencyManager source, int rowNum, Brush backBrush, Brush foreBrush, bool alignToRight)
+			{
+				Start();
+				base.Paint(g, bounds, source, rowNum, backBrush, foreBrush, alignToRight);
+			}
 		}
 
 		internal static void SaveParams(XmlElement elItem, DataTable table)

@@ -59,7 +59,7 @@ namespace AccountTools
 			textBoxView.Text = elReport.GetAttribute("查询表");
 			textBoxRemark.Text = Global.GetUriValue(elReport, "说明");
 			m_Params = FormQueryDesigner.ParamTable(elReport);
-			FormQueryDesigner.BindGrid(dataGridParams, m_Params);
+			FormQueryDesigner.BindGrid(dataGridParams, m_Params, FormQueryDesigner.ParamWidths);
 
 			XmlElement elPage = (XmlElement)elReport.SelectSingleNode("分页查询");
 			textBoxPageSize.Text = elPage == null ? "100" : elPage.GetAttribute("页大小");
@@ -82,8 +82,8 @@ namespace AccountTools
 				foreach (XmlElement el in elPage.SelectNodes("ORDER/参数"))
 					m_Order.Rows.Add(new object[] { el.InnerText, el.GetAttribute("序") == "降", el.GetAttribute("数值") == "Y" });
 			}
-			FormQueryDesigner.BindGrid(dataGridWhere, m_Where);
-			FormQueryDesigner.BindGrid(dataGridOrder, m_Order);
+			FormQueryDesigner.BindGrid(dataGridWhere, m_Where, 100, 36);
+			FormQueryDesigner.BindGrid(dataGridOrder, m_Order, 54, 36, 36);
 		}
 
 		protected override void Dispose( bool disposing )
@@ -259,14 +259,13 @@ namespace AccountTools
 			this.dataGridWhere.DataMember = "";
 			this.dataGridWhere.Location = new System.Drawing.Point(80, 302);
 			this.dataGridWhere.Name = "dataGridWhere";
-			this.dataGridWhere.PreferredColumnWidth = 150;
-			this.dataGridWhere.Size = new System.Drawing.Size(240, 100);
+			this.dataGridWhere.Size = new System.Drawing.Size(210, 100);
 			this.dataGridWhere.TabIndex = 15;
 			// 
 			// labelOrder
 			// 
 			this.labelOrder.AutoSize = true;
-			this.labelOrder.Location = new System.Drawing.Point(326, 305);
+			this.labelOrder.Location = new System.Drawing.Point(296, 305);
 			this.labelOrder.Name = "labelOrder";
 			this.labelOrder.TabIndex = 16;
 			this.labelOrder.Text = "ORDER";
@@ -275,9 +274,9 @@ namespace AccountTools
 			// 
 			this.dataGridOrder.CaptionVisible = false;
 			this.dataGridOrder.DataMember = "";
-			this.dataGridOrder.Location = new System.Drawing.Point(372, 302);
+			this.dataGridOrder.Location = new System.Drawing.Point(342, 302);
 			this.dataGridOrder.Name = "dataGridOrder";
-			this.dataGridOrder.Size = new System.Drawing.Size(170, 100);
+			this.dataGridOrder.Size = new System.Drawing.Size(200, 100);
 			this.dataGridOrder.TabIndex = 17;
 			// 
 			// labelGroup

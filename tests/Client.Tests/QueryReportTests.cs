@@ -330,17 +330,32 @@ namespace Client.Tests
 			((Button)Program.Field(f, "buttonOK")).PerformClick();
 		}
 
+		// A click at the point (x, y) of the control, as the mouse gives it.
+		static void Click(Control c, int x, int y)
+		{
+			IntPtr point = (IntPtr)((y << 16) | x);
+			Program.Call(c, "WndProc", Message.Create(c.Handle, 0x201 /*WM_LBUTTONDOWN*/, (IntPtr)1, point));
+			Program.Call(c, "WndProc", Message.Create(c.Handle, 0x202 /*WM_LBUTTONUP*/, IntPtr.Zero, point));
+		}
+
 		// A click into the grid's current cell (its edit box), then keys as the message loop hands them
-		// to the focused control: Tab and Esc as key downs, the rest as characters.
+		// to the focused control: Tab and Esc as key downs, ✓ a click on the current cell (a check box
+		// ticks or unticks), the rest as characters.
 		static void TypeInto(Form f, string grid, string keys)
 		{
 			f.ActiveControl = (Control)Program.Field(f, grid);
 			Control c = f.ActiveControl;
-			Program.Call(c, "WndProc", Message.Create(c.Handle, 0x201 /*WM_LBUTTONDOWN*/, (IntPtr)1, (IntPtr)0x50005));
-			Program.Call(c, "WndProc", Message.Create(c.Handle, 0x202 /*WM_LBUTTONUP*/, IntPtr.Zero, (IntPtr)0x50005));
+			Click(c, 5, 5);
 			foreach (char ch in keys)
 			{
 				c = f.ActiveControl;
+				if (ch == '✓')
+				{
+					DataGrid g = (DataGrid)Program.Field(f, grid);
+					System.Drawing.Rectangle cell = g.GetCurrentCellBounds();
+					Click(g, cell.X + cell.Width / 2, cell.Y + cell.Height / 2);
+					continue;
+				}
 				Keys key = ch == '\t' ? Keys.Tab : ch == '\x1b' ? Keys.Escape : Keys.None;
 				Message m = key == Keys.None ? Message.Create(c.Handle, 0x102 /*WM_CHAR*/, (IntPtr)ch, IntPtr.Zero)
 					: Message.Create(c.Handle, 0x100 /*WM_KEYDOWN*/, (IntPtr)key, IntPtr.Zero);
@@ -350,23 +365,36 @@ namespace Client.Tests
 		}
 
 		// A new report's rows typed into its empty grids: the first row takes what is typed, Tab goes
-		// over the check boxes, Esc drops a half-typed row.
+		// over the check boxes, Esc drops a half-typed row. Reopened, a click takes a tick off and puts
+		// another on, and a tick that Tab goes over stays.
 		[Fact]
 		public void 报表设计的参数WHERE和ORDER行由键盘输入()
 		{
-			using (FormTxtReportDesigner f = new FormTxtReportDesigner(new XmlDocument(), null))
-			{
-				f.Show();
-				Set(f, "textBoxTitle", "键入的报表");
-				TypeInto(f, "dataGridParams", "编号\t商品编号\t文本\t");
-				TypeInto(f, "dataGridWhere", "B.[编号] = {编号}\t\tB.[类型] = '商品'\t\t半行\x1b\x1b");
-				TypeInto(f, "dataGridOrder", "编号\t\t\t");
-				((Button)Program.Field(f, "buttonOK")).PerformClick();
-				XmlElement el = f.QueryTemplate.DocumentElement;
-				Assert.Equal("<参数集><参数 名称=\"编号\" 标题=\"商品编号\" 值类型=\"文本\" /></参数集>", el.SelectSingleNode("参数集").OuterXml);
-				Assert.Equal("<WHERE><参数>B.[编号] = {编号}</参数><参数>B.[类型] = '商品'</参数></WHERE><ORDER><参数>编号</参数></ORDER>",
-					el.SelectSingleNode("分页查询/WHERE").OuterXml + el.SelectSingleNode("分页查询/ORDER").OuterXml);
-			}
+			string sReport = null;
+			string[][] steps = {
+				new[] { "编号\t商品编号\t文本\t✓", "B.[编号] = {编号}\t✓\tB.[类型] = '商品'\t\t半行\x1b\x1b", "编号\t✓\t✓\t",
+					"<参数集><参数 名称=\"编号\" 标题=\"商品编号\" 值类型=\"文本\" 区域值=\"Y\" /></参数集>",
+					"<WHERE><参数 可选=\"Y\">B.[编号] = {编号}</参数><参数>B.[类型] = '商品'</参数></WHERE><ORDER><参数 序=\"降\" 数值=\"Y\">编号</参数></ORDER>" },
+				new[] { "\t\t\t✓\t✓", "\t✓\t\t✓", "\t✓\t\t",
+					"<参数集><参数 名称=\"编号\" 标题=\"商品编号\" 值类型=\"文本\" 必填值=\"Y\" /></参数集>",
+					"<WHERE><参数>B.[编号] = {编号}</参数><参数 可选=\"Y\">B.[类型] = '商品'</参数></WHERE><ORDER><参数 数值=\"Y\">编号</参数></ORDER>" } };
+			foreach (string[] step in steps)
+				using (FormTxtReportDesigner f = new FormTxtReportDesigner(new XmlDocument(), sReport))
+				{
+					f.Show();
+					Set(f, "textBoxTitle", "键入的报表");
+					// Every column, tick boxes too, is in sight without scrolling sideways.
+					foreach (string grid in new[] { "dataGridParams", "dataGridWhere", "dataGridOrder" })
+						Assert.False(((ScrollBar)Program.Call(Program.Field(f, grid), "get_HorizScrollBar")).Visible, grid);
+					TypeInto(f, "dataGridParams", step[0]);
+					TypeInto(f, "dataGridWhere", step[1]);
+					TypeInto(f, "dataGridOrder", step[2]);
+					((Button)Program.Field(f, "buttonOK")).PerformClick();
+					XmlElement el = f.QueryTemplate.DocumentElement;
+					Assert.Equal(step[3], el.SelectSingleNode("参数集").OuterXml);
+					Assert.Equal(step[4], el.SelectSingleNode("分页查询/WHERE").OuterXml + el.SelectSingleNode("分页查询/ORDER").OuterXml);
+					sReport = el.OuterXml;
+				}
 		}
 
 		[Fact]
