@@ -1,6 +1,5 @@
 using System;
 using System.Data;
-using System.Drawing;
 using System.Windows.Forms;
 using System.Xml;
 using Common;
@@ -352,47 +351,26 @@ namespace AccountTools
 			if (table.Rows.Count == 0)
 				table.DefaultView.AddNew();
 			grid.SetDataBinding(table, null);
+			foreach (DataGridColumnStyle cs in ts.GridColumnStyles)
+				if (cs is BoolColumn)
+					((BoolColumn)cs).EndFirstEdit();
 		}
 
 		/// <summary>
 		/// 打勾的列: 不要空值(灰色), 保存时是bool。Mono的DataGridBoolColumn开始时把第0行当作正在编辑的行,
 		/// 没有编辑过就按不打勾画这一行, 提交时也写成不打勾(当前格移到首列或末列时, DataGrid先让新的当前格
-		/// EndEdit再Edit)。所以第一次用到时先结束这个编辑(Abort第0行)。
+		/// EndEdit再Edit)。所以绑定以后先结束这个编辑(Abort第0行)。
 		/// </summary>
 		private class BoolColumn : DataGridBoolColumn
 		{
-			private bool m_bStarted;
-
 			public BoolColumn()
 			{
 				AllowNull = false;
 			}
 
-			private void Start()
+			internal void EndFirstEdit()
 			{
-				if (!m_bStarted)
-				{
-					m_bStarted = true;
-					Abort(0);
-				}
-			}
-
-			protected override void Edit(CurrencyManager source, int rowNum, Rectangle bounds, bool readOnly, string instantText, bool cellIsVisible)
-			{
-				Start();
-				base.Edit(source, rowNum, bounds, readOnly, instantText, cellIsVisible);
-			}
-
-			protected override bool Commit(CurrencyManager dataSource, int rowNum)
-			{
-				Start();
-				return base.Commit(dataSource, rowNum);
-			}
-
-			protected override void Paint(Graphics g, Rectangle bounds, CurrencyManager source, int rowNum, Brush backBrush, Brush foreBrush, bool alignToRight)
-			{
-				Start();
-				base.Paint(g, bounds, source, rowNum, backBrush, foreBrush, alignToRight);
+				Abort(0);
 			}
 		}
 
