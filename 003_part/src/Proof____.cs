@@ -1033,7 +1033,7 @@ namespace 会员管理
             // This lookup runs the same query as the duplicate check, this time keyed by the old
             // card number.
             DataSet ds = Common.Global.Request.QueryList("修改会员信息", out ProcName, this.原卡号.Text);
-            if (ds.Tables[0].Rows.Count <= 0)
+            if (ds == null || ds.Tables[0].Rows.Count <= 0)
             {
                 MessageBox.Show("无此会员编号,请重新输入!");
                 // Clearing the text means leaving the field again does nothing until a new number

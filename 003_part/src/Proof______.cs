@@ -970,7 +970,7 @@ namespace 会员管理
 			DataSet ds = Global.Request.QueryList("修改会员信息", out myError, this.会员卡编号.Text);
 			// When no member matches, focus goes back to the card box and the form keeps whatever
 			// values it already shows.
-			if( ds.Tables[0].Rows.Count <= 0 )
+			if( ds == null || ds.Tables[0].Rows.Count <= 0 )
 			{
 				MessageBox.Show("无此会员编号,请重新输入!");
 				this.会员卡编号.Select();
