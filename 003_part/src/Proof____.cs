@@ -1056,11 +1056,11 @@ namespace 会员管理
                 this.会员状态.Value = dr["会员状态"].ToString();
                 this.身份证号.Text = dr["身份证号"].ToString();
                 this.性别.Text = dr["性别"].ToString();
-                this.出生日期.Value = Convert.ToDateTime(dr["出生日期"]);
+                this.出生日期.Value = Convert.IsDBNull(dr["出生日期"]) ? DateTime.Today : Convert.ToDateTime(dr["出生日期"]);
 
-                this.发卡日期.Value = Convert.ToDateTime(dr["发卡日期"]);
+                this.发卡日期.Value = Convert.IsDBNull(dr["发卡日期"]) ? DateTime.Today : Convert.ToDateTime(dr["发卡日期"]);
                 this.职业.Text = dr["职业"].ToString();
-                this.生效日期.Value = Convert.ToDateTime(dr["生效日期"]);
+                this.生效日期.Value = Convert.IsDBNull(dr["生效日期"]) ? DateTime.Today : Convert.ToDateTime(dr["生效日期"]);
                 this.职务.Text = dr["职务"].ToString();
                 this.联系电话.Text = dr["联系电话"].ToString();
                 this.邮编.Text = dr["邮编"].ToString();
