@@ -239,9 +239,8 @@ namespace 台帐人事其它管理记录
 				DateTime xDate;
 				foreach(DataRow oRow in oTable.Rows)
 				{
-					// No guard here: an empty or unparsable expiry cell throws and stops the whole
-					// load.
-					xDate= DateTime.Parse(oRow["失效期"].ToString());
+					// An empty or unparsable expiry cell leaves the production date blank.
+					bool hasDate = DateTime.TryParse(oRow["失效期"].ToString(), out xDate);
 					try
 					{
 						Expiry = int.Parse(oRow["有效期"].ToString());
@@ -249,7 +248,8 @@ namespace 台帐人事其它管理记录
 					catch{	Expiry = 36;	}
 					// Production date is expiry minus shelf life, e.g. expiry 2005-06-30 with 24
 					// months gives 2003-06-30.
-					oRow["生产日期"] = xDate.AddMonths(-Expiry);
+					if(hasDate)
+						oRow["生产日期"] = xDate.AddMonths(-Expiry);
 					oRow["质量状况"] = "合格";
 					oRow["说明"] = "";
 				}

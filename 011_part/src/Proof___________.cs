@@ -171,12 +171,14 @@ namespace 设备养护质量投诉管理记录
 				r["行号"]=i;
 				i++;
                 r["养护日期"] = this.养护日期.Value.ToString();
-                DT =System.DateTime.Parse(r["失效期"].ToString()); 
+                // An empty or unparsable expiry cell leaves the production date blank.
+                bool hasDate = System.DateTime.TryParse(r["失效期"].ToString(), out DT); 
 // A blank or single-space shelf life defaults to 60 months. Any other non-numeric value makes
 // int.Parse throw.
 if( (r["有效期"].ToString()==""||r["有效期"].ToString()==" ")  ) r["有效期"] = "60"; 
                 // Example: 失效期 2005-06-30 with 有效期 24 gives 生产日期 2003-06-30.
-                r["生产日期"]=DT.AddMonths(-  int.Parse(r["有效期"].ToString()));
+                if (hasDate)
+                    r["生产日期"]=DT.AddMonths(-  int.Parse(r["有效期"].ToString()));
 			}
 
 			明细.SetDataTableToDetails(dt);

@@ -171,9 +171,8 @@ namespace 设备养护质量投诉管理记录
                 tempDataRow["行号"] = i;
                 i++;
                 tempDataRow["养护日期"] = this.养护日期.Value.ToString();
-                // Each row must carry a parseable expiry date; otherwise DateTime.Parse throws and
-                // the whole load stops.
-                temp = DateTime.Parse(tempDataRow["失效期"].ToString()) ;
+                // An empty or unparsable expiry cell leaves the production date blank.
+                bool hasDate = DateTime.TryParse(tempDataRow["失效期"].ToString(), out temp) ;
                 // A blank or single-space shelf life is treated as 60 months. The default is also
                 // written back into the row, so the grid shows 60.
                 if (tempDataRow["有效期"].ToString() == "" || tempDataRow["有效期"].ToString() == " ")
@@ -181,7 +180,8 @@ namespace 设备养护质量投诉管理记录
                 // Production date is the expiry date minus the shelf life in months. For example,
                 // an expiry date of 2005-06-30 with 24 months gives 2003-06-30. A non-numeric
                 // shelf-life value makes int.Parse throw, and no rows are loaded then.
-                tempDataRow["生产日期"] = temp.AddMonths(-int.Parse(tempDataRow["有效期"].ToString()));
+                if (hasDate)
+                    tempDataRow["生产日期"] = temp.AddMonths(-int.Parse(tempDataRow["有效期"].ToString()));
             }
             this.明细.SetDataTableToDetails(dtSource);
         }
