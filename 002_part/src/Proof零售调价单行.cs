@@ -358,10 +358,10 @@ namespace 价格管理
 		{
 			base.ArticleChanged (ctrl);
 
-			m_nOldUnit = this.编号.Property("默认单位").ToString();
+			m_nOldUnit = Convert.ToString(this.编号.Property("默认单位"));
 			单位.Value = m_nOldUnit;
 
-			原零售价.Value = FirstManage.Manage.GetDecimal("商品价格查询", "零售价", Common.Global.LogDateString, this.编号.Value.ToString(),this.编号.Property("默认单位").ToString());
+			原零售价.Value = FirstManage.Manage.GetDecimal("商品价格查询", "零售价", Common.Global.LogDateString, this.编号.Value.ToString(),Convert.ToString(this.编号.Property("默认单位")));
 			现零售价.Value = 原零售价.Value;
 		}
 

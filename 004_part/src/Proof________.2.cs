@@ -455,9 +455,9 @@ namespace 台帐人事其它管理记录
 		protected override void ArticleChanged(IXControl ctrl)
 		{
 			base.ArticleChanged (ctrl);
-			// Overwrites any unit the user picked earlier; ToString throws if the product has no
+			// Overwrites any unit the user picked earlier; the unit is left empty if the product has no
 			// 默认单位 value.
-			this.单位.Value = this.品名.Property("默认单位").ToString();
+			this.单位.Value = Convert.ToString(this.品名.Property("默认单位"));
 		}
 	}
 }

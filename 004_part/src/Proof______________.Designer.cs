@@ -362,7 +362,7 @@ namespace 台帐人事其它管理记录
 		protected override void ArticleChanged(XControls.IXControl ctrl)
 		{
 			base.ArticleChanged (ctrl);
-			单位.Value = this.品名.Property("默认单位").ToString();
+			单位.Value = System.Convert.ToString(this.品名.Property("默认单位"));
 		}
 	}
 }

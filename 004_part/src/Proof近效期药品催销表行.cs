@@ -408,7 +408,7 @@ namespace 台帐人事其它管理记录
 		protected override void ArticleChanged(IXControl ctrl)
 		{
 			base.ArticleChanged(ctrl);
-			this.单位.Value = this.编号.Property("默认单位").ToString();
+			this.单位.Value = Convert.ToString(this.编号.Property("默认单位"));
 		}
 
 	}

@@ -389,7 +389,7 @@ namespace 设备养护质量投诉管理记录
 		protected override void ArticleChanged(IXControl ctrl)
 		{
 			base.ArticleChanged(ctrl);
-			this.单位.Value = this.编号.Property("默认单位").ToString();
+			this.单位.Value = Convert.ToString(this.编号.Property("默认单位"));
 		}
 
 	}

@@ -916,7 +916,7 @@ namespace GSP {
 		private void 品名规格_Changed(XControls.IXControl ctrl) {
 			// Runs on every product change and overwrites any unit already picked, so the unit
 			// always follows the newly chosen product's default unit.
-			单位.Value = 品名规格.Property("默认单位").ToString();
+			单位.Value = Convert.ToString(品名规格.Property("默认单位"));
 		}
     }
 }

@@ -439,7 +439,7 @@ namespace GSP
 			base.ArticleChanged (ctrl);
 			// Sets the unit to the item's default unit, which must then be one of the list's
 			// entries.
-			this.单位.Value = this.商品编号.Property("默认单位").ToString();
+			this.单位.Value = Convert.ToString(this.商品编号.Property("默认单位"));
 		}
     }
 }

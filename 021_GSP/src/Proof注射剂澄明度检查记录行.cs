@@ -464,7 +464,7 @@ namespace GSP
 		protected override void ArticleChanged(IXControl ctrl)
 		{
 			base.ArticleChanged(ctrl);
-			this.单位.Value = this.商品编号.Property("默认单位").ToString();
+			this.单位.Value = Convert.ToString(this.商品编号.Property("默认单位"));
 		}
 
 	}

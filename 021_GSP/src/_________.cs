@@ -524,7 +524,7 @@ namespace GSP
         private void 品名_Changed(IXControl ctrl)
         {
             // Each product change overwrites any unit already picked with that product's 默认单位.
-            this.单位.Value = 品名.Property("默认单位").ToString();
+            this.单位.Value = System.Convert.ToString(品名.Property("默认单位"));
         }
 	}
 }
