@@ -220,13 +220,20 @@ namespace 库存单据
 			}
 			DataRow rParameter=dt.Rows[0];
 
-			// Parse throws on a DBNull or non-numeric field; only the first row is read.
-			curCg1 = decimal.Parse(rParameter["采购提前期"].ToString());
-			curCg2 = decimal.Parse(rParameter["采购周期"].ToString());
-			curCg3 = decimal.Parse(rParameter["旺季调整系数"].ToString());
-			curCg4 = decimal.Parse(rParameter["淡季调整系数"].ToString());
-			Wj1 = DateTime.Parse(rParameter["旺季开始时间"].ToString());
-			Wj2 = DateTime.Parse(rParameter["旺季结束时间"].ToString());
+			// A DBNull or non-numeric field leaves it and the fields after it at their defaults;
+			// only the first row is read.
+			try
+			{
+				curCg1 = decimal.Parse(rParameter["采购提前期"].ToString());
+				curCg2 = decimal.Parse(rParameter["采购周期"].ToString());
+				curCg3 = decimal.Parse(rParameter["旺季调整系数"].ToString());
+				curCg4 = decimal.Parse(rParameter["淡季调整系数"].ToString());
+				Wj1 = DateTime.Parse(rParameter["旺季开始时间"].ToString());
+				Wj2 = DateTime.Parse(rParameter["旺季结束时间"].ToString());
+			}
+			catch
+			{
+			}
 		}
 
 		//计算平均值的函数
@@ -324,7 +331,7 @@ namespace 库存单据
 			}
 			else
 			{
-				return (curQn - curQnl);
+				return Math.Abs(curQn - curQnl);
 			}
 		}
 		//求绝对换算率
