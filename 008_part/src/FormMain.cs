@@ -471,10 +471,13 @@ namespace 模板设计器
 				xmlLocation = m_xmlConfig.CreateElement("位置");
 				xmlLocation =(XmlElement) m_xmlConfig.DocumentElement.AppendChild(xmlLocation);
 			}
-			xmlLocation.SetAttribute("X",this.Location.X.ToString());
-			xmlLocation.SetAttribute("Y",this.Location.Y.ToString());
-			xmlLocation.SetAttribute("W",this.Size.Width.ToString());
-			xmlLocation.SetAttribute("H",this.Size.Height.ToString());
+			if(this.WindowState != FormWindowState.Minimized)
+			{
+				xmlLocation.SetAttribute("X",this.Location.X.ToString());
+				xmlLocation.SetAttribute("Y",this.Location.Y.ToString());
+				xmlLocation.SetAttribute("W",this.Size.Width.ToString());
+				xmlLocation.SetAttribute("H",this.Size.Height.ToString());
+			}
 		}
 
 		private void SaveConfigFile()
@@ -833,6 +836,7 @@ namespace 模板设计器
 			string strItemName = fa.NewItemText;
 			// An empty name is ignored without a message.
 			if(strItemName == "") return;
+			if(m_xml == null) return;
 
 			XmlNode root =  m_xml.DocumentElement.SelectSingleNode(strRootPath);
 			XmlNode item ;
@@ -862,6 +866,8 @@ namespace 模板设计器
             fe.TagItem = lvItem;
 			fe.CloseItem += new EditItemEvent(EditItemClosed);
 			fe.SaveChange += new EditItemEvent(EditItemSaveChange);
+			fe.SaveAll += new EditItemEvent(EditItemSaveAll);
+			fe.CheckItem += new EditItemEvent(EditItemCheck);
 			m_formEditList.Add(fe);
 			fe.Show();
 		}
