@@ -351,11 +351,11 @@ namespace 采购单据
 
 				decimal	rate		= Convert.ToDecimal(node.Attributes["税率"].Value);
 				// The tax-exclusive amount is derived from the tax-inclusive amount. For example,
-				// 113.00 at a rate of 13 gives 100.00, with a tax of 13.00. A quantity of 0 makes
-				// the division below throw.
+				// 113.00 at a rate of 13 gives 100.00, with a tax of 13.00. A quantity of 0 takes
+				// the unit price from the tax-inclusive price instead.
 				decimal	noTaxje		= Roundfor(hsje / (1 + (rate / 100)), 2);
 				sumhk += noTaxje;//货款合计
-				decimal	noTaxPrice	= Roundfor(noTaxje / sl, 4);
+				decimal	noTaxPrice	= sl == 0 ? Roundfor(hsjg / (1 + (rate / 100)), 4) : Roundfor(noTaxje / sl, 4);
 
 
 				detailrow.SetAttribute("含税单价", hsjg.ToString());
