@@ -593,7 +593,9 @@ namespace 采购销售管理记录
 		/// </summary>
 		private void calcAmount()
 		{
-			this.失效期.Value = (Convert.ToInt32(this.生产日期.Value) + Convert.ToInt32(this.有效期.Value)).ToString();
+			int months;
+			if (Int32.TryParse(Convert.ToString(this.有效期.Value), out months))
+				this.失效期.Value = Convert.ToDateTime(this.生产日期.Value).AddMonths(months).ToString("yyyy-MM-dd");
 		}
 
 	}
