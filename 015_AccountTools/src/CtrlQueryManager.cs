@@ -554,9 +554,8 @@ namespace AccountTools
 
 			// 装入现有设置进行编辑
 			ListViewItem item = listView.SelectedItems[0];
-			// The name is searched across the whole document, and the first 项 with that 名称 in any
-			// category is taken.
-			XmlElement elQuery = (XmlElement)m_XmlDir.SelectSingleNode("//项[@名称='"+item.Text+"']");
+			// The query is matched by 名称 among the selected category's own queries.
+			XmlElement elQuery = (XmlElement)elClass.SelectSingleNode("项[@名称='"+item.Text+"']");
 			if (elQuery == null)	return;
 
 			FormQueryDesigner dlgQueryDesigner = new FormQueryDesigner(m_XmlDir, elQuery.OuterXml);
@@ -583,8 +582,10 @@ namespace AccountTools
 				MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes)	
 				return;
 
+			XmlNode nodeClass = FindXmlNode(treeView.SelectedNode.FullPath);
+			if (nodeClass == null)	return;
 			XmlElement elQuery = (XmlElement)
-				m_XmlDir.SelectSingleNode("//项[@名称='"+item.Text+"']");
+				nodeClass.SelectSingleNode("项[@名称='"+item.Text+"']");
 			if (elQuery == null)	return;
 			elQuery.ParentNode.RemoveChild(elQuery);
 			listView.Items.Remove(item);
@@ -625,6 +626,7 @@ namespace AccountTools
 			XmlElement newClassEl = elClass.OwnerDocument.CreateElement("级别");
 			newClassEl.SetAttribute("名称", dlgNewClass.ClassName);
 			elClass.AppendChild(newClassEl);
+			m_bModified = true;
 
 			// The tree node text must equal the new 名称 attribute, or later FullPath lookups for
 			// this node return null.
@@ -641,10 +643,14 @@ namespace AccountTools
 			if (result != DialogResult.Yes)	return;
 			XmlElement elClass = (XmlElement)FindXmlNode(treeView.SelectedNode.FullPath);
 			if (elClass == null)	return;
-			// The tree node is removed first; the XML element is then emptied of its attributes
-			// and children.
+			// The tree node is removed first; the XML element is then removed, or emptied when it
+			// is the root.
 			treeView.SelectedNode.Remove();
-			elClass.RemoveAll();
+			if (elClass.ParentNode.NodeType == XmlNodeType.Document)
+				elClass.RemoveAll();
+			else
+				elClass.ParentNode.RemoveChild(elClass);
+			m_bModified = true;
 		}
 
 		private void menuItemEditClass_Click(object sender, System.EventArgs e)
@@ -657,6 +663,7 @@ namespace AccountTools
 			XmlElement elClass = (XmlElement)FindXmlNode(treeView.SelectedNode.FullPath);
 			if (elClass == null)	return;
 			elClass.SetAttribute("名称", dlgNewClass.ClassName );
+			m_bModified = true;
 
 			// The tree text and the XML attribute are changed together so that FullPath keeps
 			// resolving.
@@ -674,8 +681,8 @@ namespace AccountTools
 
 		private void Control_Leave(object sender, System.EventArgs e)
 		{
-			// The prompt appears only when a query was added, edited or deleted since the flag was
-			// cleared.
+			// The prompt appears only when a query or a category was added, changed or deleted
+			// since the flag was cleared.
 			if (!m_bModified)	return;
 			if (MessageBox.Show(FindForm(), "文件还未保存.\n保存吗?", "提示", MessageBoxButtons.YesNo, MessageBoxIcon.Question) 
 				!= DialogResult.Yes) return;
@@ -699,6 +706,7 @@ namespace AccountTools
 		private void LoadServerFile(bool bHideError)
 		{
 			m_XmlDir = new XmlDocument();
+			m_sFileName = null;
 			// With no resolver, external DTDs and entities in the loaded XML are not fetched.
 			m_XmlDir.XmlResolver = null;
 			string sError;

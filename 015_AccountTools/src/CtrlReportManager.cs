@@ -600,9 +600,8 @@ namespace AccountTools
 			System.Xml.XmlElement elClass = (System.Xml.XmlElement)FindXmlNode(treeView.SelectedNode.FullPath);
 
 			ListViewItem item = listView.SelectedItems[0];
-			// "//项" searches the whole document, so the report is matched by display name across
-			// all categories, not only the selected one.
-			System.Xml.XmlElement el = SelectByName(m_XmlDir, "//项", item.Text);
+			// The report is matched by display name among the selected category's own reports.
+			System.Xml.XmlElement el = SelectByName(elClass, "项", item.Text);
 			if (el == null)
 				return;
 
@@ -649,7 +648,11 @@ namespace AccountTools
 			if (result != DialogResult.Yes)
 				return;
 
-			System.Xml.XmlElement el = SelectByName(m_XmlDir, "//项", item.Text);
+			System.Xml.XmlNode nodeClass = FindXmlNode(treeView.SelectedNode.FullPath);
+			if (nodeClass == null)
+				return;
+
+			System.Xml.XmlElement el = SelectByName(nodeClass, "项", item.Text);
 			if (el == null)
 				return;
 
@@ -726,6 +729,7 @@ namespace AccountTools
 			elChild.SetAttribute("名称", newClassForm.ClassName);
 
 			el.AppendChild(elChild);
+			m_bModified = true;
 
 			treeView.SelectedNode.Nodes.Add(newClassForm.ClassName);
 			treeView.SelectedNode.Expand();
@@ -748,7 +752,11 @@ namespace AccountTools
 				return;
 
 			treeView.SelectedNode.Remove();
-			el.RemoveAll();
+			if (el.ParentNode.NodeType == System.Xml.XmlNodeType.Document)
+				el.RemoveAll();
+			else
+				el.ParentNode.RemoveChild(el);
+			m_bModified = true;
 		}
 
 		private void menuItemEditClass_Click(object sender, System.EventArgs e)
@@ -766,6 +774,7 @@ namespace AccountTools
 				return;
 
 			el.SetAttribute("名称", newClassForm.ClassName);
+			m_bModified = true;
 
 			treeView.SelectedNode.Text = newClassForm.ClassName;
 		}
@@ -864,6 +873,7 @@ namespace AccountTools
 		private void LoadServerFile(bool bHideError)
 		{
 			m_XmlDir = new System.Xml.XmlDocument();
+			m_sFileName = null;
 			
 			string sError;
 			string sText = Common.Global.Request.LoadXmlFromServer("报表列表", out sError);
