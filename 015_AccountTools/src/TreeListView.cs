@@ -325,7 +325,7 @@ namespace AccountTools
 			if (result == DialogResult.Yes)
 			{
 				XmlElement elFolder = (XmlElement)m_CurrentNode.Tag;
-				elFolder.RemoveAll();
+				if (elFolder != null) elFolder.ParentNode.RemoveChild(elFolder);
 				m_CurrentNode.Remove();
 			}
 
@@ -424,7 +424,7 @@ namespace AccountTools
 			ListView.SelectedListViewItemCollection items = 
 				(ListView.SelectedListViewItemCollection)e.Data.GetData(typeof(ListView.SelectedListViewItemCollection));
 			
-			if (node == null) return;
+			if (node == null || node.Tag == null) return;
 			
 			foreach(ListViewItem li in items)
 			{
