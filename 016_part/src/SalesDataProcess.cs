@@ -374,7 +374,7 @@ namespace 零售收款台
 		}
 		public void CalcuTotalAmount()
 		{
-			m_dTotalAmount= 0;
+			m_dTotalAmount= m_dAmount;
 			if(m_DataTable.Rows.Count == 0)
 				return;
 			foreach(DataRow row in m_DataTable.Rows)
@@ -442,23 +442,25 @@ namespace 零售收款台
 				ele.AppendChild(newRow);
 				foreach( DataColumn colTmp in this.m_DataTable.Columns)
 				{
-					// When saving, quantity and amount are changed in the grid rows themselves,
-					// not only in the XML.
+					string sValue = one[colTmp].ToString();
+					// When saving, quantity and amount are changed in the XML only, not in the
+					// grid rows.
 					if(SaveFlag)
 						if(colTmp.ColumnName == "数量" ||
 							colTmp.ColumnName == "金额")
 						{
-							one[colTmp] = (decimal)one[colTmp] * SaleQty;
+							decimal dValue = (decimal)one[colTmp] * SaleQty;
 							// The rounding adjustment goes into the first line's amount only,
 							// matching the header total.
 							if(nRow == 0 && colTmp.ColumnName == "金额")
-								one[colTmp] = (decimal)one[colTmp] + m_dEraseZero;
+								dValue = dValue + m_dEraseZero;
 							// Returns store negative quantities and amounts.
 							if(m_bBackFlag)
-								one[colTmp] = (decimal)one[colTmp] * -1;
+								dValue = dValue * -1;
+							sValue = dValue.ToString();
 						}
 
-					newRow.SetAttribute(colTmp.ColumnName, one[colTmp].ToString());
+					newRow.SetAttribute(colTmp.ColumnName, sValue);
 				}
 				// Line numbers are written only for saved sales, starting at 0.
 				if(SaveFlag)
@@ -477,10 +479,10 @@ namespace 零售收款台
 			EmployeeNo = root.GetAttribute("主表销售员编号");
 			EmployeeName = root.GetAttribute("主表销售员名称");
 			// The DisCount setter runs CalcuAmount and changes the total, so the total is reset
-			// after it.
+			// after it to the amount of the item being entered.
 			DisCount = Convert.ToDecimal(root.GetAttribute("主表折扣"));
 			m_DataTable.Rows.Clear();
-			m_dTotalAmount = 0;
+			m_dTotalAmount = m_dAmount;
 			foreach(XmlElement one in root.SelectSingleNode("明细").ChildNodes)
 			{
 				DataRow row = m_DataTable.NewRow();	
