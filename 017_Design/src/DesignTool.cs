@@ -286,12 +286,13 @@ namespace Design
 
 		public override void OnLButtonUp(DrawView view, MouseButtons nFlags, Point point)
 		{
-			// Differences are signed, so a drag up or left always counts as small on that axis.
-			bool smallX = (point.X - c_down.X <= DrawObj.SmallestSize.Width);
-			bool smallY = (point.Y - c_down.Y <= DrawObj.SmallestSize.Height);
+			// Distances are absolute, so a drag in any direction is measured by its extent.
+			bool smallX = (Math.Abs(point.X - c_down.X) <= DrawObj.SmallestSize.Width);
+			bool smallY = (Math.Abs(point.Y - c_down.Y) <= DrawObj.SmallestSize.Height);
 
-			// Small on both axes means a click, which is handled as a selection.
-			if (smallX && smallY)
+			// Small on both axes means a click, which is handled as a selection; so is a drag
+			// that started on an existing item.
+			if ((smallX && smallY) || c_SelectMode != SelectMode.netSelect)
 			{
 				c_SelectTool.OnLButtonUp(view, nFlags, point);
 				c_DrawTool = c_SelectTool;
@@ -312,8 +313,10 @@ namespace Design
 				GridFix(ref point);
 				GridFix(ref c_down);
 
-				DrawObj o = NewDrawObj(new Rectangle(c_down.X, c_down.Y, point.X - c_down.X,
-					point.Y - c_down.Y));
+				// A line keeps its direction; any other shape spans the drag from its top left.
+				DrawObj o = NewDrawObj(shape == Shape.line ? new Rectangle(c_down.X, c_down.Y, point.X - c_down.X,
+					point.Y - c_down.Y) : Rectangle.FromLTRB(Math.Min(c_down.X, point.X), Math.Min(c_down.Y, point.Y),
+					Math.Max(c_down.X, point.X), Math.Max(c_down.Y, point.Y)));
 				view.Document.Add(o);
 				view.Select(o, false);
 				c_DrawTool = c_SelectTool;
