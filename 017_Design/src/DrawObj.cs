@@ -516,7 +516,7 @@ namespace Design
             // original's.
             m_pen = (Pen)obj.m_pen.Clone();
             m_brush = (SolidBrush)obj.m_brush.Clone();
-            m_color = Color.FromName(obj.m_color.Name);
+            m_color = obj.m_color;
         }
     }
 }
