@@ -67,7 +67,7 @@ namespace Design
 
 		/// <summary>
 		/// Snaps a size down to the nearest step of the EnumToSize table, so 13 becomes 12 and 30
-		/// becomes 28. Exactly 28 matches no bound and gives 12, not 28.
+		/// becomes 28. Exactly 28 gives 28.
 		/// </summary>
 		public float AjustSize(float size)
 		{
@@ -83,7 +83,7 @@ namespace Design
 				return 18;
 			else if (size < 28)
 				return 22;
-			else if (size > 28)
+			else if (size >= 28)
 				return 28;
 			else
 				return 12;
@@ -327,6 +327,8 @@ namespace Design
 			m_font = ((DrawRect)obj).m_font;
 			m_horizontal = ((DrawRect)obj).m_horizontal;
 			m_vertical = ((DrawRect)obj).m_vertical;
+			m_bFrame = ((DrawRect)obj).m_bFrame;
+			m_roundness = ((DrawRect)obj).m_roundness;
 			m_data.Copy(((DrawRect)obj).m_data);
 		}
 	}
