@@ -1137,15 +1137,15 @@ namespace Design
 			DrawObj drawobj;
 
 			int totalheight=0;
-			root=template.DocumentElement;
-			el=(XmlElement)root.SelectSingleNode("表体");
-			page.Parse(root,el.GetAttribute("排序"));
-			// page.ContentWidth is multiplied by 10 to give tenths of a millimetre, then converted
-			// to hundredths of an inch; 190 becomes 1900, then 748 after truncation.
-			this.ContentWidth=(int)PrinterUnitConvert.Convert(page.ContentWidth*10.0f,PrinterUnit.TenthsOfAMillimeter,PrinterUnit.Display);
-
 			try
 			{
+				root=template.DocumentElement;
+				el=(XmlElement)root.SelectSingleNode("表体");
+				page.Parse(root,el.GetAttribute("排序"));
+				// page.ContentWidth is multiplied by 10 to give tenths of a millimetre, then converted
+				// to hundredths of an inch; 190 becomes 1900, then 748 after truncation.
+				this.ContentWidth=(int)PrinterUnitConvert.Convert(page.ContentWidth*10.0f,PrinterUnit.TenthsOfAMillimeter,PrinterUnit.Display);
+
 				for(int j=0;j<7;j++)
 				{
 					drawdoc=this.sections[j].Document;
@@ -1200,8 +1200,21 @@ namespace Design
 			}
 			catch (Exception ex) 
 			{
+				ClearBandsAndDisableSave();
 				MessageBox.Show (ex.Message ,"模板设计器" , MessageBoxButtons.OK);
 			}
+		}
+
+		private void ClearBandsAndDisableSave()
+		{
+			for(int k=0;k<7;k++)
+			{
+				this.sections[k].Document.Clear();
+				this.sections[k].Document.Modified=false;
+				this.sections[k].Invalidate(true);
+			}
+			this.Save.Enabled=false;
+			this.menuItem3.Enabled=false;
 		}
 
 		private bool SaveFile(string path) 
@@ -1437,20 +1450,22 @@ namespace Design
 			OpenFileDialog1.CheckPathExists = true;
 			if (OpenFileDialog1.ShowDialog(this) == DialogResult.OK)
 			{
-				path=OpenFileDialog1.FileName;
-				template=new XmlDocument();
+				XmlDocument doc=new XmlDocument();
 				try
 				{
-					template.Load(path );
-					this.ParseTemplate();
+					doc.Load(OpenFileDialog1.FileName);
+					path=OpenFileDialog1.FileName;
+					template=doc;
 					this.Text="报表样式设计器--"+path;
                     sTmpName = GetTmpName(path);
                     this.menuItem2.Enabled = true;
                     this.menuItem13.Enabled = true;
-                    // These are enabled only if Load and page.Parse do not throw; ParseTemplate
-                    // shows band errors itself, so a band error still leaves them enabled.
+                    this.menuItem3.Enabled = true;
+                    // These are enabled once Load succeeds; ParseTemplate shows band errors itself
+                    // and disables saving again on a band error.
                     foreach (ToolBarButton tbb in this.toolBar1.Buttons)
                         tbb.Enabled = true;
+                    this.ParseTemplate();
 				}
 				catch (Exception ex)
 				{
