@@ -15,6 +15,7 @@ namespace Design
 		private TitleBar titleBar1;
 
 		private System.ComponentModel.Container components = null;
+		private bool m_bShowRuler = true;
 
 		public Section()
 		{
@@ -104,9 +105,9 @@ namespace Design
 			// height.
 			ruler1.Height = this.Height - ruler1.Top>0?this.Height - ruler1.Top:0;
 	
-			// Reads ruler visibility, so IsShowRuler must change Visible before it raises the
+			// Reads the requested ruler state, so IsShowRuler must store it before it raises the
 			// resize.
-			if(ruler1.Visible)
+			if(m_bShowRuler)
 			{
 				drawView1.Left = ruler1.Right ;
 				drawView1.Width = this.Width - ruler1.Width ;
@@ -146,6 +147,7 @@ namespace Design
 			}
 			set
 			{
+				m_bShowRuler = value;
 				ruler1.Visible = value;
 				// Hiding the ruler also hides the caption head button, keeping both left columns
 				// aligned.
