@@ -15,6 +15,7 @@ namespace Design
 		private System.Windows.Forms.PictureBox pictureBox1;
 		private System.Windows.Forms.Label lblCaption;
 		private System.ComponentModel.Container components = null;
+		private bool showHead = true;
 		public TitleBar()
 		{
 			// 该调用是 Windows.Forms 窗体设计器所必需的。
@@ -24,6 +25,7 @@ namespace Design
 			btnBack.Height = 20;
 			lblCaption.Height =16;
 			pictureBox1.Height =16;
+			showHead = btnHead.Visible;
 		}
 
 		/// <summary>
@@ -52,7 +54,7 @@ namespace Design
 			btnHead.Left  =0;
 			// When the head button is hidden the background button and icon move left to fill its
 			// space.
-			if(btnHead.Visible )
+			if(showHead )
 			{
 				btnBack.Left = btnHead.Right ;
 				btnBack.Width = this.Width - btnHead.Right;
@@ -118,6 +120,7 @@ namespace Design
 			set
 			{
 				this.btnHead.Visible = value ;
+				showHead = value;
 				// Re-lays out at once so the head button's visibility change shifts the other
 				// parts.
 				this.OnResize(new EventArgs());
