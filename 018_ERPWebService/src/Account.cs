@@ -384,7 +384,10 @@ namespace ERPWebService
                 m_dvBranch = new DataView(m_dtBranch);
                 m_dvBranch.Sort = "编号";
             }
-            catch { }
+            catch (Exception e)
+            {
+                throw new Exception("系统错误: 加载编号表失败, " + GlobalFunc.GetExceptionMessage(e));
+            }
 
         }
         public string GetUserID(string strUser, string strPwd)
