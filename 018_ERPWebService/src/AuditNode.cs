@@ -474,10 +474,33 @@ namespace ERPWebService
 			if(nodeSql==null)
 				throw new Exception(@"系统错误: 过程中没有定义Sql语句");
 			string sql			= nodeSql.InnerText;
+			SqlParameter[] aryDbParam = null;
 			if(aryParam != null)
-				sql				= string.Format(sql, aryParam);
+			{
+				string[] aryName	= new string[aryParam.Length];
+				aryDbParam			= new SqlParameter[aryParam.Length];
+				for(int n = 0; n < aryParam.Length; n++)
+				{
+					aryName[n]		= "@auditParam" + n;
+					sql				= sql.Replace("'{" + n + "}'", "{" + n + "}");
+					aryDbParam[n]	= new SqlParameter(aryName[n], aryParam[n] == null ? (object)DBNull.Value : aryParam[n]);
+					m_command.Parameters.Add(aryDbParam[n]);
+				}
+				sql				= string.Format(sql, (object[])aryName);
+			}
 			m_command.CommandText = sql;
-			m_command.ExecuteNonQuery();
+			try
+			{
+				m_command.ExecuteNonQuery();
+			}
+			finally
+			{
+				if(aryDbParam != null)
+				{
+					foreach(SqlParameter p in aryDbParam)
+						m_command.Parameters.Remove(p);
+				}
+			}
 		}//end of OperateSql
 
 		protected object[] LoadParam(XmlNode node, XmlElement opTpl)
@@ -514,7 +537,7 @@ namespace ERPWebService
 						string sMinus = XmlFunc.GetString(nodeTpl, "@负值", "");
 						if(sMinus=="Y" || sMinus=="y")
 							objVal = -(Decimal)objVal;
-						ary[i] = objVal.ToString().Replace("'", "''");
+						ary[i] = objVal.ToString();
 						break;
 					}
 					default:

@@ -197,6 +197,11 @@ public sealed class SqlParameterCollection
 		m_list.Clear();
 	}
 
+	public void Remove(object value)
+	{
+		m_list.Remove(value);
+	}
+
 	public int Count
 	{
 		get { return m_list.Count; }
