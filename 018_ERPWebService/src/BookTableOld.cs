@@ -39,13 +39,14 @@ namespace ERPWebService
 
 			comm.CommandText = "select * from [" + strName + "] where ID=" + idLocal.ToString();
 			SqlDataAdapter dap = new SqlDataAdapter(comm);
+			SqlCommandBuilder builder = new SqlCommandBuilder(dap);
 			DataSet dst = new DataSet();
 			dap.Fill(dst, "t1");
 			DataRow drCurr = dst.Tables[0].Rows[0];
 			FillRow(drCurr, htParam, nodeTemplate);
 
-			// No command builder is attached to this adapter, so Update depends on update commands
-			// it can find for the modified row.
+			// A command builder attached to this adapter generates the update command for the
+			// modified row.
 			dap.Update(dst, "t1");
 		}
 		/// <summary>
