@@ -225,6 +225,7 @@ namespace ERPWebService
 		{
 			SqlConnection sqlConn=null;
 			SqlTransaction trans=null;
+			bool bDbCreated=false;
 			try
 			{
 				sqlConn=new SqlConnection(m_gState.ConnectString);
@@ -232,6 +233,7 @@ namespace ERPWebService
 				//generate database
 				SqlCommand cmd=new SqlCommand("Create DataBase ["+strAccountName.Replace("]","]]")+"]",sqlConn);
 				cmd.ExecuteNonQuery();
+				bDbCreated=true;
 				
 				//generate tables
 				trans=sqlConn.BeginTransaction();
@@ -276,6 +278,18 @@ namespace ERPWebService
 				if(trans!=null)
 				{
 					trans.Rollback();	
+				}
+				if(bDbCreated)
+				{
+					try
+					{
+						sqlConn.ChangeDatabase("master");
+						SqlCommand cmdDrop=new SqlCommand("Drop DataBase ["+strAccountName.Replace("]","]]")+"]",sqlConn);
+						cmdDrop.ExecuteNonQuery();
+					}
+					catch
+					{
+					}
 				}
 				return false;
 			}

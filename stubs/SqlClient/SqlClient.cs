@@ -56,9 +56,10 @@ public sealed class SqlConnection
 		return new SqlTransaction(this, m_conn.BeginTransaction());
 	}
 
+	// SQL Server's system database master is MariaDB's mysql.
 	public void ChangeDatabase(string strDatabase)
 	{
-		m_conn.ChangeDatabase(strDatabase);
+		m_conn.ChangeDatabase(string.Compare(strDatabase, "master", true) == 0 ? "mysql" : strDatabase);
 	}
 
 	// Every open (also the ones a data adapter makes itself) gets the MSSQL mode.
