@@ -69,9 +69,9 @@ namespace ERPWebService
             {
                 //获取父类型
                 string strParentName = XmlFunc.GetString(nodeTemplate, "@父类");
-                // Parent levels go through the overload above, so only the requested subtype
-                // carries strFlag. The root row written by the parent chain still gets 'N'.
-                id = Add(strFoundType, node, strParentName, strNo, sqlComm);
+                // Parent levels pass strFlag on, so the root row written by the parent chain
+                // carries it.
+                id = Add(strFoundType, node, strParentName, strNo, strFlag, sqlComm);
             }
 
             AddSub(node, id, nodeTemplate, sqlComm);
