@@ -430,7 +430,8 @@ namespace ERPWebService
 			row["类型"] = strClassType;
 			row["连锁"] = strBranchFlag;
 			row["删除"] = "N";
-			ds.Tables[0].Rows.Add(row);
+			if (row.RowState == DataRowState.Detached)
+				ds.Tables[0].Rows.Add(row);
 			sqlAda.Update(ds, "t1");
 		}
 
