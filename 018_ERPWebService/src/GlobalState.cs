@@ -428,11 +428,13 @@ namespace ERPWebService
 		{
 			SqlConnection con = new SqlConnection(ConnectString);
 			SqlCommand sqlComm = new SqlCommand("CREATE DATABASE ERP_NET", con);
+			bool created = false;
 
 			try 
 			{
 				con.Open();
 				sqlComm.ExecuteNonQuery();
+				created = true;
 				con.Close();
 
 				// create database
@@ -451,6 +453,25 @@ namespace ERPWebService
 			{
 				con.Close();
 				//exists database
+				if (created)
+				{
+					// setup incomplete: remove the new database so the next call creates it again
+					try
+					{
+						SqlConnection.ClearPool(con);
+						con.ConnectionString = ConnectString;
+						con.Open();
+						sqlComm.CommandText = "DROP DATABASE ERP_NET";
+						sqlComm.ExecuteNonQuery();
+					}
+					catch
+					{
+					}
+					finally
+					{
+						con.Close();
+					}
+				}
 			}
 		}
 	}

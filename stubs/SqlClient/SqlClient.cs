@@ -62,6 +62,11 @@ public sealed class SqlConnection
 		m_conn.ChangeDatabase(string.Compare(strDatabase, "master", true) == 0 ? "mysql" : strDatabase);
 	}
 
+	public static void ClearPool(SqlConnection connection)
+	{
+		MySqlConnection.ClearPool(connection.m_conn);
+	}
+
 	// Every open (also the ones a data adapter makes itself) gets the MSSQL mode.
 	private void OnStateChange(object sender, StateChangeEventArgs e)
 	{
