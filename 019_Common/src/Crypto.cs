@@ -76,7 +76,10 @@ namespace Common
             byte[] message = new byte[(uint)EncryptData.Length];
             try
             {
-                csEncrypt.Read(message, 0, message.Length);
+                int total = 0, read;
+                while ((read = csEncrypt.Read(message, total, message.Length - total)) > 0)
+                    total += read;
+                Array.Resize(ref message, total);
             }
             catch (Exception e)
             {
