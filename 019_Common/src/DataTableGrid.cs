@@ -97,6 +97,7 @@ namespace Common
 		}
 		protected override void OnCurrentCellChanged(EventArgs e)
 		{
+			base.OnCurrentCellChanged(e);
 			try
 			{
 				// Check against the view's count because rows may have been removed since the last
