@@ -16,8 +16,7 @@ namespace Common
 			// Each element is stored as its name followed by its text. Character 0 is the initial
 			// letter, and the remaining characters are the characters sharing that initial.
 			doc.Load(Path.SysData+"拼音.xml");
-			// The array is sized by all child nodes. Skipped non-element nodes leave null slots at
-			// the end.
+			// The array is sized by all child nodes, then trimmed to the element nodes kept.
 			g_strGBPY = new string[doc.DocumentElement.ChildNodes.Count];
 			int k=0;
 			foreach (XmlNode node in doc.DocumentElement.ChildNodes)
@@ -26,6 +25,7 @@ namespace Common
 				g_strGBPY[k] = node.Name + node.InnerText;
 				k++;
 			}
+			Array.Resize(ref g_strGBPY, k);
 		}
 		/// <summary>
 		/// 获取汉字首字母
