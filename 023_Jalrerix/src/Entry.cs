@@ -66,8 +66,8 @@ namespace Jalrerix
 
 		private static IAppStartupForm LoadMainForm()
 		{
-			// Relative path, so the library is resolved against the current working directory.
-			System.Reflection.Assembly assembly = System.Reflection.Assembly.LoadFrom("XControls.dll");
+			// Resolved against the application's install folder.
+			System.Reflection.Assembly assembly = System.Reflection.Assembly.LoadFrom(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "XControls.dll"));
 			if (assembly == null)
 			{
 				MessageBox.Show("'XControls.dll'不存在.");
