@@ -22,6 +22,21 @@ namespace MoneyBox
         [DllImport("winspool.drv", EntryPoint = "WritePrinter")]
         public static extern int WritePrinter(Int32 phPrinter, char[] pBuf, UInt32 cdBuf, ref UInt32 pcWritten);
 
+        [DllImport("winspool.drv", EntryPoint = "OpenPrinterA")]
+        private static extern int OpenPrinter(string pPrinterName, ref IntPtr phPrinter, IntPtr pDefault);
+        [DllImport("winspool.drv", EntryPoint = "ClosePrinter")]
+        private static extern int ClosePrinter(IntPtr phPrinter);
+        [DllImport("winspool.drv", EntryPoint = "StartDocPrinter")]
+        private static extern int StartDocPrinter(IntPtr phPrinter, Int32 Level, ref DOCINFO pDocInfo);
+        [DllImport("winspool.drv", EntryPoint = "EndDocPrinter")]
+        private static extern int EndDocPrinter(IntPtr phPrinter);
+        [DllImport("winspool.drv", EntryPoint = "StartPagePrinter")]
+        private static extern int StartPagePrinter(IntPtr phPrinter);
+        [DllImport("winspool.drv", EntryPoint = "EndPagePrinter")]
+        private static extern int EndPagePrinter(IntPtr phPrinter);
+        [DllImport("winspool.drv", EntryPoint = "WritePrinter")]
+        private static extern int WritePrinter(IntPtr phPrinter, char[] pBuf, UInt32 cdBuf, ref UInt32 pcWritten);
+
 
         public struct DOCINFO
         {
@@ -39,13 +54,13 @@ namespace MoneyBox
         /// </summary>
         public static bool Process(char[] sWrittenData, UInt32 buf)
         {
-            Int32 pdh;
+            IntPtr pdh;
             Int32 lError;
             UInt32 dwWritten = 0;
             Int32 dwRetValue;
             DOCINFO di = new DOCINFO();
 
-            pdh = 0;
+            pdh = IntPtr.Zero;
             dwWritten = 0;
 
             // A new PrintDialog's PrinterSettings hold the default printer, so its name selects
@@ -53,7 +68,7 @@ namespace MoneyBox
             PrintDialog prntDig = new PrintDialog();
             prntDig.Document = null;
 
-            lError = OpenPrinter(prntDig.PrinterSettings.PrinterName, ref pdh, 0);
+            lError = OpenPrinter(prntDig.PrinterSettings.PrinterName, ref pdh, IntPtr.Zero);
 
             // Nothing was opened at this point, so returning here needs no closing calls.
             if (lError == 0) return false; 

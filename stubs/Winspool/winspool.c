@@ -3,11 +3,12 @@
  * MoneyBox.dll.config maps "winspool.drv" to this library (libwinspool.so). It hands the raw
  * bytes a program writes between StartDocPrinter and EndDocPrinter to the CUPS printer it opened
  * (the default printer here) as one raw job. Only the calls MoneyBox makes are here; handles are
- * small integers because MoneyBox declares them as Int32. Built by 025_MoneyBox/MoneyBox.csproj:
+ * small integers held in the pointer-sized handles MoneyBox declares (IntPtr). Built by 025_MoneyBox/MoneyBox.csproj:
  *   gcc -shared -fPIC -o libwinspool.so winspool.c -l:libcups.so.2
  */
 #include <stdlib.h>
 #include <string.h>
+#include <stdint.h>
 
 /* the few libcups 2 calls used (libcups.so.2; declared here so no -dev package is needed) */
 typedef struct _http_s http_t;
@@ -24,9 +25,9 @@ typedef struct { char *pDocName; char *pOutputFile; char *pDatatype; } DOC_INFO_
 #define MAXPRINTERS 8
 static struct { char *name; int job; } printers[MAXPRINTERS];	/* handle = index + 1 */
 
-static int valid(int h) { return h > 0 && h <= MAXPRINTERS && printers[h - 1].name; }
+static int valid(intptr_t h) { return h > 0 && h <= MAXPRINTERS && printers[h - 1].name; }
 
-int OpenPrinterA(const char *pPrinterName, int *phPrinter, int pDefault)
+int OpenPrinterA(const char *pPrinterName, intptr_t *phPrinter, void *pDefault)
 {
 	int i;
 	if (!pPrinterName || !*pPrinterName) return 0;
@@ -40,7 +41,7 @@ int OpenPrinterA(const char *pPrinterName, int *phPrinter, int pDefault)
 	return 0;
 }
 
-int ClosePrinter(int hPrinter)
+int ClosePrinter(intptr_t hPrinter)
 {
 	if (!valid(hPrinter)) return 0;
 	free(printers[hPrinter - 1].name);
@@ -49,7 +50,7 @@ int ClosePrinter(int hPrinter)
 }
 
 /* returns the job id, 0 on failure; the datatype is always raw */
-int StartDocPrinterA(int hPrinter, int Level, DOC_INFO_1 *pDocInfo)
+int StartDocPrinterA(intptr_t hPrinter, int Level, DOC_INFO_1 *pDocInfo)
 {
 	const char *title;
 	int job;
@@ -63,11 +64,11 @@ int StartDocPrinterA(int hPrinter, int Level, DOC_INFO_1 *pDocInfo)
 	return job;
 }
 
-int StartPagePrinter(int hPrinter) { return valid(hPrinter) && printers[hPrinter - 1].job; }
+int StartPagePrinter(intptr_t hPrinter) { return valid(hPrinter) && printers[hPrinter - 1].job; }
 
-int EndPagePrinter(int hPrinter) { return valid(hPrinter) && printers[hPrinter - 1].job; }
+int EndPagePrinter(intptr_t hPrinter) { return valid(hPrinter) && printers[hPrinter - 1].job; }
 
-int WritePrinter(int hPrinter, const char *pBuf, unsigned int cbBuf, unsigned int *pcWritten)
+int WritePrinter(intptr_t hPrinter, const char *pBuf, unsigned int cbBuf, unsigned int *pcWritten)
 {
 	*pcWritten = 0;
 	if (!valid(hPrinter) || !printers[hPrinter - 1].job) return 0;
@@ -76,7 +77,7 @@ int WritePrinter(int hPrinter, const char *pBuf, unsigned int cbBuf, unsigned in
 	return 1;
 }
 
-int EndDocPrinter(int hPrinter)
+int EndDocPrinter(intptr_t hPrinter)
 {
 	int ok;
 	if (!valid(hPrinter) || !printers[hPrinter - 1].job) return 0;
