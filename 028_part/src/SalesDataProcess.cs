@@ -505,6 +505,7 @@ namespace 零售退货台
                 // would read a deleted row and throw.
                 m_DataTable.AcceptChanges();
                 CalcuTotalAmount();
+                m_dTotalAmount += m_dAmount;  // 加回正在录入的金额
             }
             catch
             {
@@ -623,7 +624,7 @@ namespace 零售退货台
             XmlElement root = xml.DocumentElement;
             DataRow row;
             m_DataTable.Rows.Clear();
-            m_dTotalAmount = 0;
+            m_dTotalAmount = m_dAmount;
             // A document without a 明细 element throws NullReferenceException here.
             foreach(XmlElement xe in root.SelectSingleNode("明细").ChildNodes)
             {
@@ -634,8 +635,8 @@ namespace 零售退货台
                     // parked slip must carry every column.
                     row[column] = xe.GetAttribute(column.ColumnName);
                 }
-                // The total is rebuilt from the loaded rows, replacing the earlier one; the item
-                // being entered is not touched.
+                // The total is rebuilt from the loaded rows and the item being entered, replacing
+                // the earlier one.
                 m_dTotalAmount += (decimal)row["金额"];
                 m_DataTable.Rows.Add(row);
             }
