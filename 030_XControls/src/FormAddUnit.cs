@@ -303,11 +303,20 @@ namespace XControls
         }
 
         /// <summary>
-        /// Runs only when closing with OK. Setting e.Cancel keeps the dialog open for a new name.
+        /// Runs only when closing with OK. Setting e.Cancel keeps the dialog open for a new name or rate.
         /// </summary>
         private void Form_Closing(object sender, System.ComponentModel.CancelEventArgs e)
         {
             if (DialogResult != DialogResult.OK) return;
+
+            if (this.LeftRate == 0)
+            {
+                MessageBox.Show(this, "换算率不能为零, 请重新输入. ");
+                this.textBoxLeftRate.Select();
+                this.textBoxLeftRate.SelectAll();
+                e.Cancel = true;
+                return;
+            }
 
             if (!m_bAddFlag)
             {
