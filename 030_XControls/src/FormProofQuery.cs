@@ -125,6 +125,8 @@ namespace XControls
 			xmlDeskTop.LoadXml (Global.XmlDeskTop.OuterXml);
 			XmlDocument xmlTree = DesktopCredence.DesktopXml (xmlDeskTop);
 			TreeNode tn = this.InitTreeNode (xmlTree.DocumentElement);
+			if (tn == null)
+				return;
             treeView.Nodes.Add(tn);
 			tn.Expand();
 
