@@ -981,8 +981,11 @@ namespace XControls
 				elEmp.SetAttribute("名称",Global.OperatorName);
 				elResult.AppendChild(elEmp);
 
-				XmlNode nodeNew = xml.ImportNode(m_ParamValues.DocumentElement,true);
-				elResult.AppendChild(nodeNew);
+				if(m_ParamValues != null && m_ParamValues.DocumentElement != null)
+				{
+					XmlNode nodeNew = xml.ImportNode(m_ParamValues.DocumentElement,true);
+					elResult.AppendChild(nodeNew);
+				}
 
 				elEmp = xml.CreateElement("明细");
 				elResult.AppendChild(elEmp);

@@ -421,8 +421,11 @@ namespace XControls
                         root.AppendChild(el);
                         // The parameter root belongs to another document, so it has to be imported
                         // (deep) before it can be appended here.
-                        XmlNode node = doc.ImportNode(m_ParamValues.DocumentElement, true);
-                        root.AppendChild(node);
+                        if (m_ParamValues != null && m_ParamValues.DocumentElement != null)
+                        {
+                            XmlNode node = doc.ImportNode(m_ParamValues.DocumentElement, true);
+                            root.AppendChild(node);
+                        }
 
                         // 查询结果体
                         el = doc.CreateElement("明细");
