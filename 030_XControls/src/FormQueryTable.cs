@@ -114,7 +114,7 @@ namespace XControls
 			set {dataGrid.DataTable = value;}
 		}
 		/// <summary>
-		/// Index into the bound table's rows; null when no row is current or the table has no rows.
+		/// Row shown at the grid's current position; null when no row is current or the table has no rows.
 		/// </summary>
 		public DataRow DataRow
 		{
@@ -123,7 +123,8 @@ namespace XControls
 				if (dataGrid.CurrentRowIndex < 0) return null;
 				DataTable dataTable = dataGrid.DataTable;
 				if (dataTable.Rows.Count <= 0) return null;
-				return dataTable.Rows[dataGrid.CurrentRowIndex];
+				CurrencyManager cm = (CurrencyManager)dataGrid.BindingContext[dataGrid.DataSource, dataGrid.DataMember];
+				return ((DataRowView)cm.List[dataGrid.CurrentRowIndex]).Row;
 			}
 		}
 	}
