@@ -356,6 +356,9 @@ namespace XControls
 				if (Node == null)
 					Node = m_Node;
 				
+				// The root has an empty number and cannot be deleted.
+				if (Node.No == "")
+					return;
 				string sError;
 				XmlDocument doc = new XmlDocument();
 				doc.LoadXml("<级别组/>");
