@@ -79,7 +79,7 @@ namespace XControls
 		#region Selected
 		/// <summary>
 		/// The template file is loaded on first selection and then kept. If loading fails,
-		/// m_XmlTemplate stays non-null, so later selections do not retry.
+		/// m_XmlTemplate is reset to null, so a later selection retries.
 		/// </summary>
 		public void Selected(TreeNode node)
 		{
@@ -93,9 +93,10 @@ namespace XControls
 				catch(Exception ex)
 				{
 					MessageBox.Show(ex.Message);
+					m_XmlTemplate = null;
 				}
 			}
-			m_Dir.LoadTemplate(m_XmlTemplate.DocumentElement, node.Text);
+			m_Dir.LoadTemplate(m_XmlTemplate == null ? null : m_XmlTemplate.DocumentElement, node.Text);
 			m_Dir.RefreshGrid();
 		}
 		#endregion
