@@ -489,7 +489,7 @@ namespace XControls
 		/// </summary>
 		public override string Text
 		{
-			get{return Value.ToString();}
+			get{return Convert.ToString(Value);}
 			set
 			{
 				try
