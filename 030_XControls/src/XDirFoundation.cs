@@ -383,7 +383,7 @@ namespace XControls
 				string sPostNo = Common.Global.OperatorPostNo == null ? null : Common.Global.OperatorPostNo.Replace( "'", "''" );
 				string sSafeProofName = sProofName == null ? null : sProofName.Replace( "'", "''" );
 				ds = Common.Global.Request.ExecuteSQLQuery( "Select * From 岗位权限_基础信息 Where 编号='"+sPostNo+"' And 名称='"+sSafeProofName+"'", out sSQLResult );
-				if( ds != null )
+				if( ds != null && ds.Tables[0].Rows.Count > 0 )
 				{
 					xmlProof = new XmlDocument();
 					dr = ds.Tables[0].Rows[0];
@@ -427,6 +427,7 @@ namespace XControls
 		{
 			// The bound is checked against the table's row count, not the filtered view's count.
 			if( nIndex < 0 || nIndex >= dv.Table.Rows.Count ) return;
+			if( m_Form == null ) return;
 			string sNo = dv[nIndex]["编号"].ToString();
 			string sClassNo;
 			string sXml = Common.Foundation.GetXml( m_sFoundationType, sNo, out sClassNo );
@@ -704,7 +705,15 @@ namespace XControls
 					sRowFilter = m_sClassFilter + " And " + sRowFilter;
 				else
 					sRowFilter = m_sClassFilter;
-			dataView.RowFilter = sRowFilter;
+			try
+			{
+				dataView.RowFilter = sRowFilter;
+			}
+			catch( Exception ee )
+			{
+				dataView.RowFilter = m_sClassFilter;
+				MessageBox.Show( this, ee.Message, "错误", MessageBoxButtons.OK, MessageBoxIcon.Information );
+			}
 		}
 
 		private void SearchProof()
