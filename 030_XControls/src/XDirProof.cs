@@ -945,7 +945,7 @@ namespace XControls
 				// The bottom new button is used only when the source grid is hidden, so exactly
 				// one new button is visible.
 				button1.Visible=this.m_bNewButtonVisible && (!value);
-				buttonNew.Visible =value;
+				buttonNew.Visible =this.m_bNewButtonVisible && value;
 				buttonRefresh1.Visible =!value;
 			}
 		}
@@ -1054,13 +1054,20 @@ namespace XControls
                 if (strFilter.Trim()!="")
                     strFilter+=" And ";
                 if (dc.DataType==typeof(System.String))
-                    strFilter+=dc.ColumnName+" Like '*"+strKey+"*' ";
+                    strFilter+=dc.ColumnName+" Like '*"+strKey.Replace("'","''")+"*' ";
                 else if (dc.DataType==typeof(System.DateTime))
-                    strFilter+=dc.ColumnName+" Like '*"+strKey+"*' ";
+                    strFilter+=dc.ColumnName+" Like '*"+strKey.Replace("'","''")+"*' ";
                 else
                     strFilter+=dc.ColumnName+" ="+strKey+" ";
 			}
-			dv.RowFilter=strFilter;
+			try
+			{
+				dv.RowFilter=strFilter;
+			}
+			catch (Exception err)
+			{
+				MessageBox.Show(this,err.Message);
+			}
 		}
 
 		private void textBoxSearch_Leave(object sender, System.EventArgs e)
@@ -1075,6 +1082,8 @@ namespace XControls
 			if (sFilter==m_sFilter)
 				return;
 			DataView dv=(DataView)dataGrid1.DataSource;
+			if (dv==null)
+				return;
 			if (sFilter=="")
 				dv.RowFilter="";
 			else
@@ -1096,6 +1105,8 @@ namespace XControls
 			if (sFilter==m_sFilter1)
 				return;
 			DataView dv=(DataView)dataGrid.DataSource;
+			if (dv==null)
+				return;
 			if (sFilter=="")
 				dv.RowFilter="";
 			else
@@ -1110,7 +1121,8 @@ namespace XControls
 		{
 			textBoxSearch.Text="";
 			DataView dv=(DataView)dataGrid1.DataSource;
-			dv.RowFilter="";
+			if (dv!=null)
+				dv.RowFilter="";
 			m_sFilter="";
 		}
 
@@ -1118,7 +1130,8 @@ namespace XControls
 		{
 			textBoxSearch1.Text="";
 			DataView dv=(DataView)dataGrid.DataSource;
-			dv.RowFilter="";
+			if (dv!=null)
+				dv.RowFilter="";
 			m_sFilter1="";
 		}
 
