@@ -236,6 +236,9 @@ namespace XControls
 		private void buttonDo_Click(object sender, System.EventArgs e)
 		{
             if ( !Common.Global.BranchLogin() ) return;
+            buttonDo.Enabled = false;
+            try
+            {
 			//读取提示信息文件
             m_xmlWarning = new XmlDocument();
             // A missing or unreadable settings file falls back to an empty root element. Every
@@ -278,6 +281,11 @@ namespace XControls
             System.IO.StreamWriter oStreamWriter = new System.IO.StreamWriter(oFileStream);
             oStreamWriter.Write(this.textBoxLog.Text);
             oStreamWriter.Close();
+            }
+            finally
+            {
+                buttonDo.Enabled = true;
+            }
 		}
 
         #region 辅助函数
@@ -341,7 +349,7 @@ namespace XControls
                 {
                     textBoxLog.AppendText("读取[" + sType + "]的更新时间时发生错误: \n" + sErr);
                     End(labelFoundation, "出错");
-                    return 0;
+                    return -1;
                 }
 
                 // Index by section: 商品 uses LastTime[0], 级别 uses [1] and 对应 uses [2]. Any other
@@ -365,14 +373,14 @@ namespace XControls
                 {
                     textBoxLog.AppendText("下载[" + sType + "]时发生错误: \n" + sErr);
                     End(labelFoundation, "出错");
-                    return 0;
+                    return -1;
                 }
 
                 if (Common.Global.Request.UpdateArticle(xmlData, out sErr) == false)
                 {
                     textBoxLog.AppendText("保存[" + sType + "]的更新时间时发生错误: \n" + sErr);
                     End(labelFoundation, "出错");
-                    return 0;
+                    return -1;
                 }
 
                 // A batch with nCount 0 ends the loop. For example, batches of 200, 200 and 0 give
@@ -406,6 +414,7 @@ namespace XControls
                 // covers one entry only.
                 int nCount=0;
                 nCount += UploadSection(sName);
+                if (nCount < 0) continue;
 
                 textBoxLog.AppendText("**发送[" + sName + "]定义共 " + nCount.ToString() + " 个**\r\n\r\n");
                 End(labelFoundation, nCount);
@@ -428,7 +437,7 @@ namespace XControls
             {
                 textBoxLog.AppendText("读取[" + sName + "]的更新时间时发生错误: \n" + sErr);
                 End(labelFoundation, "出错");
-                return 0;
+                return -1;
             }
             do
             {
@@ -437,7 +446,7 @@ namespace XControls
                 {
                     textBoxLog.AppendText("下载[" + sName + "]时发生错误: \n" + sErr);
                     End(labelFoundation, "出错");
-                    return 0;
+                    return -1;
                 }
 				// No rows means everything after the watermark has been sent. Nothing is uploaded,
 				// and the watermark stays as it is.
@@ -455,7 +464,7 @@ namespace XControls
                 {
                     textBoxLog.AppendText("上传[" + sName + "]时发生错误: \n" + sErr);
                     End(labelFoundation, "出错");
-                    return 0;
+                    return -1;
                 }
                 // The watermark advances only after head office accepts the batch. A failed upload
                 // leaves it unchanged, so the same rows are picked up again on the next run.
@@ -464,7 +473,7 @@ namespace XControls
                 {
                     textBoxLog.AppendText("保存[" + sName + "]的更新时间时发生错误: \n" + sErr);
                     End(labelFoundation, "出错");
-                    return 0;
+                    return -1;
                 }
 
                 if (nCount > 0)
@@ -490,6 +499,7 @@ namespace XControls
                 if (sName.Trim() == "") continue;
                 Begin(labelFoundation);
                 int nCount = DownloadTable(sName);
+                if (nCount < 0) continue;
 
                 textBoxLog.AppendText("**接收[" + sName + "]定义共 " + nCount.ToString() + " 个**\r\n\r\n");
                 End(labelFoundation, nCount);
