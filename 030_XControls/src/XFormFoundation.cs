@@ -862,7 +862,7 @@ namespace XControls
 			switch (result)
 			{
 				case DialogResult.Yes:
-					SaveData();
+					if (!SaveData()) return false;
 					break;
 
 				case DialogResult.No:
@@ -924,7 +924,8 @@ namespace XControls
 
 		private void Form_Closing(object sender, System.ComponentModel.CancelEventArgs e)
 		{
-			// Closing is cancelled only when the user picks Cancel in the save prompt.
+			// Closing is cancelled when the user picks Cancel in the save prompt, or Yes and the
+			// save fails.
 			e.Cancel = !QuerySave();
 		}
 

@@ -962,6 +962,7 @@ namespace XControls
 					return;
 				case DialogResult.Yes:
 					SaveAndRefreshDir();
+					if (Modified) return;
 					break;
 				case DialogResult.No:
 					break;
