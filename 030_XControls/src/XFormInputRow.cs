@@ -57,6 +57,7 @@ namespace XControls
 			{
 				unitBox.ComboBox.Items.Clear();
 
+				m_sName = "";
 				m_DataTable.Clear();
 				SetUnitPrice(unitBox, sArticleNo);
 
@@ -137,10 +138,10 @@ namespace XControls
 							{
 								nSearch = t;
 								nMove = 1;
-								dRate = 1;
+								dRate = (decimal)row["绝对换算率"];
 							}
 
-							if( nSearch == m_DataTable.Rows.Count - 1)
+							if( nSearch == m_DataTable.Rows.Count - 1 && nMove == 1)
 								break;
 
 							nSearch += nMove;
@@ -153,7 +154,7 @@ namespace XControls
 
 								nMove = 1;
 								nSearch = t;
-								dRate = 1;
+								dRate = (decimal)row["绝对换算率"];
 								continue;
 							}
 
