@@ -920,6 +920,7 @@ namespace XControls
 				g.DrawImage(imgAudit, (int)(fX + size.Width), (int)fY);
 				g.DrawString(m_sProofAuditName, this.Font, brushText, 
 					(int)(fX + size.Width), (int)(fY + imgAudit.Height));
+				imgAudit.Dispose();
 			}
 			else
 			{
@@ -1178,8 +1179,8 @@ namespace XControls
 			// 单据数据发生过修改
 			if (!Modified) return;
 
-			// Closing is vetoed only on Cancel. Yes saves through SaveAndRefreshDir but never sets
-			// e.Cancel, so the window still closes when that save fails or when the operator lacks
+			// Closing is vetoed on Cancel, and on Yes when the document is still modified after
+			// SaveAndRefreshDir, that is when the save fails or the operator lacks
 			// the new-document right. The window position is saved before the question, so it is
 			// stored even when the close is cancelled.
 			DialogResult iHandle = MessageBox.Show(this, "关闭前，是否保存当前单据?\n\n", "提醒", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
@@ -1190,6 +1191,7 @@ namespace XControls
 					break;
 				case DialogResult.Yes:
 					SaveAndRefreshDir();
+					if (Modified) e.Cancel = true;
 					break;
 				case DialogResult.No:
 					break;
