@@ -250,9 +250,9 @@ namespace XControls
 
 		private void XFormQuery_Load(object sender, System.EventArgs e)
 		{
-			// The query XML must hold at least one element child, since the first item is read
+			// The query XML must hold at least one element child, since the selected item is read
 			// unconditionally.
-			Item item = (Item)查询类型.Items[0];
+			Item item = (Item)查询类型.SelectedItem;
 			QueryDir(item);
 		}
 
