@@ -375,6 +375,8 @@ namespace XControls
 		{
 			int w = labelContent.Width;
 			IXControl ctrl = CreateValueType(sValueType);
+			if(ctrl == null)
+				return;
 			ctrl.Control.Location = new Point(labelContent.Left,y);
 			ctrl.Control.Size = new Size(w/2-10,21);
 			ctrl.Control.TabIndex = m_nTabIndex;

@@ -433,8 +433,10 @@ namespace XControls
         void CreateRangeValue(string sParamName, string sTitle, string sValueType, int x, int y)
 		{
 			int nWidth = this.labelContent.Width;
-			// A range needs a known type; an unknown one returns null and the next line throws.
+			// A range needs a known type; an unknown one returns null and is skipped.
 			IXControl ctrl = CreateValueType(sValueType);
+			if(ctrl == null)
+				return;
 			ctrl.Control.Location = new Point(labelContent.Left,y);
 			// Each half is half the content width minus 10. With a width of 272, each box is 126
 			// pixels, at offsets 0 and 146, and the 20-pixel dash fills offsets 126 to 146.
