@@ -424,6 +424,8 @@ namespace XControls
 		{
 			int nWidth = labelContent.Width;
 			IXControl ctrl = CreateValueType(sValueType);
+			if(ctrl == null)
+				return;
 			ctrl.Control.Location = new Point(labelContent.Left, y);
 			// Two inputs and a 20-pixel dash share the content column. With a width of 272, each
 			// input is 126 wide, the dash sits at Left+126, and the second input starts at
@@ -459,6 +461,8 @@ namespace XControls
 		private void CreateDiscrete(string sParamName, string sValueType, int x, int y)
 		{
 			IXControl ctrl = CreateValueType(sValueType);
+			if(ctrl == null)
+				return;
 			ctrl.Control.Location = new Point(labelContent.Left, y);
 			ctrl.Control.Size = new Size(labelContent.Width, 21);
 			ctrl.Control.TabIndex = m_nTabIndex;
