@@ -323,9 +323,20 @@ namespace XControls
             }
             else
             {
-                Global.LogDate = DateTime.Parse(logDate);
+                try
+                {
+                    Global.LogDate = DateTime.Parse(logDate);
 
-                SetSettleDate();
+                    SetSettleDate();
+                }
+                catch (Exception ee)
+                {
+                    MessageBox.Show(
+                        FindForm(),
+                        ee.Message,
+                        "错误", 
+                        MessageBoxButtons.OK, MessageBoxIcon.Error);
+                }
             }
         }
 
