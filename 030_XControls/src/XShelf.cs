@@ -251,6 +251,7 @@ namespace XControls
 				return false;
 
 			DataRow row = ds.Tables[0].Rows[0];
+			m_vShelfRow = ds.Tables[0].DefaultView[0];
 
 			m_dQuantity = decimal.Parse(row["数量"].ToString());
 
