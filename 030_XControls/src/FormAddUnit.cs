@@ -328,7 +328,7 @@ namespace XControls
             // row's table.
             bool bFlag = this.UnitName == this.BaseName;
             foreach (DataRow r in m_DataRow.Table.Rows)
-                if (r["名称"].ToString() == this.UnitName)
+                if (r.RowState != DataRowState.Deleted && r["名称"].ToString() == this.UnitName)
                 {
                     bFlag = true;
                     break;

@@ -110,7 +110,7 @@ namespace XControls
 				row["名称"] = sName;
 				row["换算率"] = dRate;
 				row["整换算率"] = dIntRate;
-				row["换算公式"] = Formula(sName, dRate, sBaseName);
+				row["换算公式"] = Formula(sName, dIntRate, sBaseName);
 
 				m_MultiUnit.Rows.Add(row);
 			}
@@ -152,6 +152,9 @@ namespace XControls
 			// 如果有几个单位
 			foreach(DataRow row in m_MultiUnit.Rows)
 			{
+				if (row.RowState == DataRowState.Deleted)
+					continue;
+
 				newEl = el.OwnerDocument.CreateElement("项");
 				nodeUnit.AppendChild(newEl);
 
