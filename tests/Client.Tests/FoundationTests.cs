@@ -18,6 +18,9 @@ namespace Client.Tests
 			string sError;
 			string sNo = "9" + DateTime.Now.ToString("HHmmss");
 			Assert.True(Global.Request.ClassAdd("货架", "<级别组><项 编号='" + sNo + "' 父编号='' 名称='甲' 备注=''/></级别组>", out sError), sError);
+			// a deleted class's number is taken again by a new class (the deleted row is reused)
+			Assert.True(Global.Request.ClassDelete("货架", "<级别组><项 编号='" + sNo + "'/></级别组>", out sError), sError);
+			Assert.True(Global.Request.ClassAdd("货架", "<级别组><项 编号='" + sNo + "' 父编号='' 名称='甲' 备注=''/></级别组>", out sError), sError);
 
 			// Downloaded from the server: a top class has a NULL parent, as NodeFoundation selects it.
 			DataTable tree = Foundation.GetTreeTable("货架");

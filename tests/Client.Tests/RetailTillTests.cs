@@ -132,6 +132,44 @@ namespace Client.Tests
 			Assert.Equal(1m, Sum("select coalesce(sum(Z.数量), 0) from 零售未出商品 Z join 基本信息 B on B.ID = Z.商品ID where B.编号 = 'LS2'"));
 		}
 
+		[Fact]
+		public void 零售收款台和零售退货台KeepTheItemBeingEnteredInTheTotalWhenARowIsDeleted()
+		{
+			Ready();
+			零售收款台.SalesDataProcess sale = new 零售收款台.SalesDataProcess();
+			sale.NewProof();
+			零售退货台.SalesDataProcess back = new 零售退货台.SalesDataProcess();
+			back.NewProof();
+			sale.ArticleNo = back.ArticleNo = "LS1";
+			sale.Price = back.Price = 10m; sale.Quantity = back.Quantity = 1;
+			sale.DataAddRow(); back.DataAddRow();
+			// the next item is being entered when the first row is deleted
+			sale.Price = back.Price = 20m; sale.Quantity = back.Quantity = 1;
+			sale.DataDeleteRow(0); back.DataDeleteRow(0);
+			sale.Quantity = back.Quantity = 2;
+			Assert.Equal(40m, sale.TotalAmount);
+			Assert.Equal(40m, back.TotalAmount);
+		}
+
+		[Fact]
+		public void 零售收款台SavedAgainSendsTheSameLines()
+		{
+			Ready();
+			零售收款台.SalesDataProcess sale = new 零售收款台.SalesDataProcess();
+			sale.NewProof();
+			sale.ArticleNo = "LS1"; sale.ArticleName = "零售LS1"; sale.ArticleUnit = "盒";
+			sale.Price = 12.8m; sale.Quantity = 1;
+			sale.DataAddRow();
+			sale.SaleQty = 2; sale.EraseZero = -0.1m;
+			// SaveProof builds the saved lines each time it is called: after a failed save the
+			// cashier saves the same sale again
+			XmlElement line = (XmlElement)sale.GetXml(true).SelectSingleNode("项/明细/行");
+			Assert.Equal("25.5", line.GetAttribute("金额"));
+			line = (XmlElement)sale.GetXml(true).SelectSingleNode("项/明细/行");
+			Assert.Equal("2", line.GetAttribute("数量"));
+			Assert.Equal("25.5", line.GetAttribute("金额"));
+		}
+
 		static string ReadSetting(string name)
 		{
 			XmlDocument doc = new XmlDocument();
