@@ -3,4 +3,4 @@
 # dialog asks for the server URL: the local server is $ERP_SERVER_URL from settings.sh.
 . "$(dirname "${BASH_SOURCE[0]}")/settings.sh"
 echo "server URL: $ERP_SERVER_URL"
-cd "$ROOT/024_DalnoTro/bin/Debug" && MONO_IOMAP=all exec mono DalnoTro.exe "$@"
+cd "$ROOT/DalnoTro/bin/Debug" && MONO_IOMAP=all exec mono DalnoTro.exe "$@"

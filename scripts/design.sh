@@ -1,7 +1,7 @@
 #!/usr/bin/env bash
 # Starts Design.exe, the print-template designer (build first: dotnet build ERP.sln; start the server
 # with scripts/server-start.sh: it logs in as the client does). The print templates it opens are in
-# 017_Design/bin/Debug/Data/ProofPrint/ (copies of 023_Jalrerix/Data/ProofPrint/).
+# Design/bin/Debug/Data/ProofPrint/ (copies of Jalrerix/Data/ProofPrint/).
 . "$(dirname "${BASH_SOURCE[0]}")/settings.sh"
 echo "server URL: $ERP_SERVER_URL"
-cd "$ROOT/017_Design/bin/Debug" && MONO_IOMAP=all exec mono Design.exe "$@"
+cd "$ROOT/Design/bin/Debug" && MONO_IOMAP=all exec mono Design.exe "$@"

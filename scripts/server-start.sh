@@ -5,7 +5,7 @@
 set -e
 . "$(dirname "${BASH_SOURCE[0]}")/settings.sh"
 
-SRC="$ROOT/018_ERPWebService"
+SRC="$ROOT/ERPWebService"
 WWW="$ERP_RUN/www"
 SITE="$WWW/$ERP_SITE"
 DB="$ERP_RUN/mysql"
@@ -18,7 +18,7 @@ running() { [ -f "$1" ] && kill -0 "$(cat "$1")" 2>/dev/null; }
 [ -f "$SRC/bin/Debug/ERPWebService.dll" ] || { echo "ERPWebService.dll not built: run dotnet build ERP.sln" >&2; exit 1; }
 cp -f "$SRC"/site/* "$SITE/"
 cp -f "$SRC"/bin/Debug/*.dll "$SITE/bin/"
-for p in 022_IntegralRefresh/bin/Debug/IntegralRefresh.dll 027_RetailCollect/bin/Debug/RetailCollect.dll; do
+for p in IntegralRefresh/bin/Debug/IntegralRefresh.dll RetailCollect/bin/Debug/RetailCollect.dll; do
 	if [ -f "$ROOT/$p" ]; then cp -f "$ROOT/$p" "$SITE/BIN/"; fi
 done
 

@@ -54,7 +54,7 @@ namespace Client.Tests
 			if (shop.FoundationLoad("门店", "001", out sError) == null)
 			{
 				XmlDocument doc = new XmlDocument();
-				doc.Load(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../024_DalnoTro/Data/Sys/UserInfo.Xml"));
+				doc.Load(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../DalnoTro/Data/Sys/UserInfo.Xml"));
 				Assert.True(shop.FoundationAdd("门店", "", "<单据组>" + doc.OuterXml + "</单据组>", out sError), sError);
 			}
 			Program.LogIn(Shop, Admin, Password);

@@ -86,7 +86,7 @@ public class TemplateDesignerTests
 	public void ShippedTemplatePassesItsChecks()
 	{
 		XmlDocument doc = new XmlDocument();
-		doc.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../018_ERPWebService/Template/Cyclostyle.xml"));
+		doc.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../ERPWebService/Template/Cyclostyle.xml"));
 		XmlElement root = doc.DocumentElement;
 		ArrayList messages = new ArrayList();
 		Timer timer = new Timer();
