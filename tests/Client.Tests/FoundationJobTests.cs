@@ -8,7 +8,7 @@ using Xunit;
 
 namespace Client.Tests
 {
-	// C2: the 基础信息 nodes of the main window, logged in as the account set's 管理员; the record
+	// The 基础信息 nodes of the main window, logged in as the account set's 管理员; the record
 	// forms come from the list templates' DLL/Class (基础信息.dll, AccountTools.dll).
 	[Collection(Program.Collection)]
 	public class FoundationJobTests
@@ -123,7 +123,7 @@ namespace Client.Tests
 		[InlineData("药理", "FormMedType")]
 		[InlineData("货架", "FromStore")]
 		[InlineData("岗位", "FormPostEdit")]
-		public void C2_级别和记录的增改删及列表(string type, string form)
+		public void 级别和记录的增改删及列表(string type, string form)
 		{
 			LogInAdmin();
 			string run = DateTime.Now.ToString("HHmmss");

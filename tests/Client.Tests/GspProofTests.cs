@@ -9,7 +9,7 @@ using static Client.Tests.ProofDriver;
 
 namespace Client.Tests
 {
-	// Job C3 for the records of 004 台帐人事其它管理记录, 011 设备养护质量投诉管理记录 and 021 GSP, each
+	// The records of 台帐人事其它管理记录, 设备养护质量投诉管理记录 and GSP, each
 	// from its desktop node through XDirProof and the form of its template's DLL/Class to the server
 	// (account set i13test).
 	[Collection(Program.Collection)]

@@ -8,7 +8,7 @@ using static Client.Tests.ProofDriver;
 
 namespace Client.Tests
 {
-	// Job C3 for 003_part 会员管理: 添加会员 issues a card and its audit writes the member, a card
+	// 会员管理: 添加会员 issues a card and its audit writes the member, a card
 	// number that exists is refused, F11 puts a lost card's data on a new card; 修改会员信息 loads a
 	// member by card number, changes it and saves (account set i10test, as RecordProofTests).
 	[Collection(Program.Collection)]

@@ -8,7 +8,7 @@ using Xunit;
 
 namespace Client.Tests
 {
-	// C7: 打印 to the default printer (scripts/printer.sh: cups-pdf), read back from the PDF it makes:
+	// 打印 to the default printer (scripts/printer.sh: cups-pdf), read back from the PDF it makes:
 	// a document (F4 on the form, 打印单据 on the list) and a foundation record (F4) with the 打印 lists
 	// of their templates (print templates in Data/ProofPrint), a query result and a report page.
 	[Collection(Program.Collection)]
@@ -46,7 +46,7 @@ namespace Client.Tests
 		// A document of 员工个人培训教育档案, saved (F3) and printed (F4); 打印单据 from the list prints it
 		// again. The PDF holds the number, the row and the totals.
 		[Fact]
-		public void C7_单据保存后F4打印和目录的打印单据()
+		public void 单据保存后F4打印和目录的打印单据()
 		{
 			D.Select("单据", "人员培训", "员工个人培训教育档案");
 			string sForm = D.Form.GetType().Name, sRow = ProofDriver.Grid(D.Form).RowForm.GetType().Name;
@@ -87,7 +87,7 @@ namespace Client.Tests
 		// Every template of Data/Template (proofs and foundation lists) has its 打印 list, and each
 		// print template it names is in Data/ProofPrint and loads (F4 and 打印单据 print with them).
 		[Fact]
-		public void C7_每个模板的打印列表指向存在的打印模板()
+		public void 每个模板的打印列表指向存在的打印模板()
 		{
 			ClientFolder.Use();
 			foreach (string file in System.IO.Directory.GetFiles(Path.Template, "*.xml"))
@@ -102,7 +102,7 @@ namespace Client.Tests
 		}
 
 		[Fact]
-		public void C7_基础信息记录按列表模板的打印列表打印()
+		public void 基础信息记录按列表模板的打印列表打印()
 		{
 			_ = D; // the account set, its posts, employees and operator
 			LogInAdmin();
@@ -165,7 +165,7 @@ namespace Client.Tests
 		const string From = "[基本信息] B inner join [职员信息] S on S.[ID] = B.[ID]";
 
 		[Fact]
-		public void C7_查询结果打印()
+		public void 查询结果打印()
 		{
 			string text = PrintResult("QuerysList", "查询", "<级别 名称='打印'><项 名称='职员打印查询' 标题='职员打印查询' 查询表='职员信息' 合计字段='' 查询条件='order by B.[编号]'>"
 				+ "<参数集/><sql>select B.[编号], B.[名称] from " + From + "</sql></项></级别>", "FormQueryResult", "全部查询", "打印", "职员打印查询");
@@ -173,7 +173,7 @@ namespace Client.Tests
 		}
 
 		[Fact]
-		public void C7_报表页打印()
+		public void 报表页打印()
 		{
 			string text = PrintResult("报表列表", "报表", "<项 名称='职员打印报表' 标题='职员打印报表' 查询表='职员信息'><参数集/><分页查询 页大小='50'>"
 				+ "<SELECT>B.[编号] as 编号, B.[名称] as 名称</SELECT><FROM>" + From + "</FROM><ORDER><参数>编号</参数></ORDER></分页查询>"

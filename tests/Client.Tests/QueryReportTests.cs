@@ -15,7 +15,7 @@ using Xunit;
 
 namespace Client.Tests
 {
-	// C4, C5 and the lists of the desktop's 其它 nodes: 查询设计管理器, 报表设计管理器, 报表列表 and
+	// The query and report jobs and the lists of the desktop's 其它 nodes: 查询设计管理器, 报表设计管理器, 报表列表 and
 	// 工具列表 as the 管理员 uses them; the 查询 and 报表 nodes as an operator with the rights sees them.
 	[Collection(Program.Collection)]
 	public class QueryReportTests
@@ -125,7 +125,7 @@ namespace Client.Tests
 		const string QueryTitle = "商品零售价查询";
 
 		[Fact]
-		public void C4_查询设计管理器做的查询由有权限的操作员运行()
+		public void 查询设计管理器做的查询由有权限的操作员运行()
 		{
 			LogInAdmin();
 			Control manager = Program.Select(Program.Node("其它", "查询设计管理器"));
@@ -242,7 +242,7 @@ namespace Client.Tests
 		const string ReportTitle = "商品零售价报表";
 
 		[Fact]
-		public void C5_报表设计管理器做的报表由操作员分页查看()
+		public void 报表设计管理器做的报表由操作员分页查看()
 		{
 			LogInAdmin();
 			Control manager = Program.Select(Program.Node("其它", "报表设计管理器"));

@@ -8,7 +8,7 @@ using static Client.Tests.ProofDriver;
 
 namespace Client.Tests
 {
-	// Job C3 for the proof types of 007_part 文件管理 and 009_part 管理职责, each from its desktop
+	// The proof types of 文件管理 and 管理职责, each from its desktop
 	// node through XDirProof and the form of its template's DLL/Class to the server (account set
 	// i10test, shared with 003's tests).
 	[Collection(Program.Collection)]
@@ -119,7 +119,7 @@ namespace Client.Tests
 				"名称=当归", "规格=10片", "查询人名称=张三");
 		}
 
-		// The remark box on the row form is saved as the 备注 column (census parts.md §6.1).
+		// The remark box on the row form is saved as the 备注 column.
 		[Fact]
 		public void 养护设备检修维护记录()
 		{
@@ -138,7 +138,7 @@ namespace Client.Tests
 				"名称=当归");
 		}
 
-		// C7 for 007 and 009 (the same mechanism for every type): F4 on a saved document prints it to the
+		// Printing for 文件管理 and 管理职责 (the same mechanism for every type): F4 on a saved document prints it to the
 		// default printer with its template's 打印 list; the PDF holds the number, the rows and the total.
 		[Fact]
 		public void 中药材饮片在库养护记录的打印()

@@ -11,7 +11,7 @@ using Xunit;
 
 namespace Client.Tests
 {
-	// Job C1 against the running server (tests/run.sh starts it; ERP_SERVER_URL from scripts/settings.sh).
+	// Against the running server (tests/run.sh starts it; ERP_SERVER_URL from scripts/settings.sh).
 	[Collection(Program.Collection)]
 	public class StartupTests
 	{
@@ -40,7 +40,7 @@ namespace Client.Tests
 		}
 
 		[Fact]
-		public void C1_登录后主窗口显示桌面树和状态栏()
+		public void 登录后主窗口显示桌面树和状态栏()
 		{
 			ClientFolder.Use();
 			CreateAccount();

@@ -9,7 +9,7 @@ using static Client.Tests.ProofDriver;
 
 namespace Client.Tests
 {
-	// Job C3 for 库存单据 (006), 汇总单, 商品单位变换单 and 价格管理 (002), each from its desktop node
+	// 库存单据, 汇总单, 商品单位变换单 and 价格管理, each from its desktop node
 	// through XDirProof and the form of its template's DLL/Class to the server and the 台账 库存
 	// (account set proof006). Each test puts its stock on shelves of its own.
 	[Collection(Program.Collection)]

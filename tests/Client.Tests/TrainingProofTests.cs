@@ -8,7 +8,7 @@ using static Client.Tests.ProofDriver;
 
 namespace Client.Tests
 {
-	// Job C3 for the six proof types of 001_part 人员培训, each from its desktop node through XDirProof
+	// The six proof types of 人员培训, each from its desktop node through XDirProof
 	// and the form of its template's DLL/Class to the server (account set proof001).
 	[Collection(Program.Collection)]
 	public class TrainingProofTests

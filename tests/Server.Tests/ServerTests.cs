@@ -3,11 +3,11 @@ using System.Data;
 using System.Xml;
 using Xunit;
 
-// S1 and the DataMaintenance jobs (the account-set manager's calls).
+// The server's first start and the DataMaintenance jobs (the account-set manager's calls).
 public class DataMaintenanceTests
 {
 	[Fact]
-	public void S1_ErpNetIsCreatedAtFirstStartAndFoundAfterRestart()
+	public void ErpNetIsCreatedAtFirstStartAndFoundAfterRestart()
 	{
 		string name = Host.NewAccountName("重启");
 		Host.CreateAccount(name, "管理员", "");
