@@ -123,8 +123,7 @@ namespace XControls
 				if (dataGrid.CurrentRowIndex < 0) return null;
 				DataTable dataTable = dataGrid.DataTable;
 				if (dataTable.Rows.Count <= 0) return null;
-				CurrencyManager cm = (CurrencyManager)dataGrid.BindingContext[dataGrid.DataSource, dataGrid.DataMember];
-				return ((DataRowView)cm.List[dataGrid.CurrentRowIndex]).Row;
+				return dataGrid.DataView[dataGrid.CurrentRowIndex].Row;
 			}
 		}
 	}

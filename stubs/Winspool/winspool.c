@@ -3,7 +3,8 @@
  * MoneyBox.dll.config maps "winspool.drv" to this library (libwinspool.so). It hands the raw
  * bytes a program writes between StartDocPrinter and EndDocPrinter to the CUPS printer it opened
  * (the default printer here) as one raw job. Only the calls MoneyBox makes are here; handles are
- * small integers held in the pointer-sized handles MoneyBox declares (IntPtr). Built by MoneyBox/MoneyBox.csproj:
+ * small integers held in the pointer-sized handles MoneyBox declares (IntPtr). Built by
+ * MoneyBox/MoneyBox.csproj:
  *   gcc -shared -fPIC -o libwinspool.so winspool.c -l:libcups.so.2
  */
 #include <stdlib.h>
