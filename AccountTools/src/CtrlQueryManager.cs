@@ -267,7 +267,7 @@ namespace AccountTools
 			this.treeView.ImageList = this.imageList;
 			this.treeView.Location = new System.Drawing.Point(0, 24);
 			this.treeView.Name = "treeView";
-			this.treeView.PathSeparator = "/";
+			this.treeView.PathSeparator = "\u0001";
 			this.treeView.SelectedImageIndex = 1;
 			this.treeView.ShowRootLines = false;
 			this.treeView.Size = new System.Drawing.Size(208, 335);
@@ -451,18 +451,18 @@ namespace AccountTools
 			XmlNode node = m_XmlDir;
 			while( true )
 			{
-				// The separator is the tree's own PathSeparator ("/"), so FullPath from any node
-				// can be split here.
-				int iNextLastPath = sFullPath.IndexOf(sPathSep, iNextPath);
+				// The separator is the tree's own PathSeparator (U+0001, which no XML name can
+				// hold), so FullPath from any node can be split here.
+				int iNextLastPath = sFullPath.IndexOf(sPathSep, iNextPath, StringComparison.Ordinal);
 				string sClassName;
 				if (iNextLastPath < 0)
 					sClassName = sFullPath.Substring(iNextPath);
 				else sClassName = sFullPath.Substring(iNextPath, iNextLastPath-iNextPath);
 				// Each path segment is matched against the 名称 attribute of a child 级别, starting
 				// from the document itself, so the first segment matches the root. For example,
-				// "全部查询/A/B" takes three lookups. Null is returned as soon as any segment has no
-				// match.
-				node = node.SelectSingleNode("级别[@名称='"+sClassName+"']");
+				// "全部查询/A/B" (joined by the separator) takes three lookups. Null is returned as
+				// soon as any segment has no match.
+				node = CtrlReportManager.SelectByName(node, "级别", sClassName);
 				if (node == null)	return null;
 				if (iNextLastPath < 0)	break;
 				iNextPath = iNextLastPath+1;
@@ -555,7 +555,7 @@ namespace AccountTools
 			// 装入现有设置进行编辑
 			ListViewItem item = listView.SelectedItems[0];
 			// The query is matched by 名称 among the selected category's own queries.
-			XmlElement elQuery = (XmlElement)elClass.SelectSingleNode("项[@名称='"+item.Text+"']");
+			XmlElement elQuery = CtrlReportManager.SelectByName(elClass, "项", item.Text);
 			if (elQuery == null)	return;
 
 			FormQueryDesigner dlgQueryDesigner = new FormQueryDesigner(m_XmlDir, elQuery.OuterXml);
@@ -584,8 +584,7 @@ namespace AccountTools
 
 			XmlNode nodeClass = FindXmlNode(treeView.SelectedNode.FullPath);
 			if (nodeClass == null)	return;
-			XmlElement elQuery = (XmlElement)
-				nodeClass.SelectSingleNode("项[@名称='"+item.Text+"']");
+			XmlElement elQuery = CtrlReportManager.SelectByName(nodeClass, "项", item.Text);
 			if (elQuery == null)	return;
 			elQuery.ParentNode.RemoveChild(elQuery);
 			listView.Items.Remove(item);
@@ -714,7 +713,12 @@ namespace AccountTools
 			// A missing or empty server file starts a new set containing only the default root
 			// category.
 			if( sXmlContent == null || sXmlContent == "")
+			{
+				// A failed load is shown unless bHideError asks otherwise.
+				if (!bHideError && sError != null && sError != "")
+					MessageBox.Show( FindForm(), sError, "错误", MessageBoxButtons.OK, MessageBoxIcon.Error );
 				InitQueryListXml();
+			}
 			else 
 			{
 				m_XmlDir.LoadXml(sXmlContent);
@@ -749,9 +753,14 @@ namespace AccountTools
 				return;
 			string szFileName = openFileDialog.FileName;
 			if (szFileName=="")	return;
-			m_sFileName = szFileName;
-			try	{ m_XmlDir.Load(szFileName); }
+			// Loaded into a new document, so a file that does not parse leaves the open set and
+			// its file name as they were.
+			XmlDocument xmlDir = new XmlDocument();
+			xmlDir.XmlResolver = null;
+			try	{ xmlDir.Load(szFileName); }
 			catch( Exception ) { MessageBox.Show(this.FindForm(),"装入文件"+szFileName+"时出现错误."); return; }
+			m_XmlDir = xmlDir;
+			m_sFileName = szFileName;
 			RefreshView();
 		}
 

@@ -245,7 +245,7 @@ namespace AccountTools
 			this.treeView.ImageList = this.imageList;
 			this.treeView.Location = new System.Drawing.Point(0, 24);
 			this.treeView.Name = "treeView";
-			this.treeView.PathSeparator = "/";
+			this.treeView.PathSeparator = "\u0001";
 			this.treeView.SelectedImageIndex = 1;
 			this.treeView.ShowRootLines = false;
 			this.treeView.Size = new System.Drawing.Size(208, 335);
@@ -447,7 +447,7 @@ namespace AccountTools
 		/// Returns the first element under sPath whose "名称" equals sName. With duplicate names,
 		/// later ones are never returned.
 		/// </summary>
-		private static System.Xml.XmlElement SelectByName(System.Xml.XmlNode parent, string sPath, string sName)
+		internal static System.Xml.XmlElement SelectByName(System.Xml.XmlNode parent, string sPath, string sName)
 		{
 			foreach (System.Xml.XmlNode child in parent.SelectNodes(sPath))
 			{
@@ -460,8 +460,9 @@ namespace AccountTools
 
 		/// <summary>
 		/// Walks the tree path one segment at a time, starting at the document. The first segment
-		/// matches the root "级别" element itself. For example, "全部报表/A/B" resolves root, then child
-		/// A, then grandchild B. Returns null as soon as any segment has no match.
+		/// matches the root "级别" element itself. For example, "全部报表/A/B" (joined by the
+		/// separator) resolves root, then child A, then grandchild B. Returns null as soon as any
+		/// segment has no match.
 		/// </summary>
 		private System.Xml.XmlNode FindXmlNode(string sFullPath)
 		{
@@ -470,7 +471,8 @@ namespace AccountTools
 			XmlNode node = m_XmlDir;
 			for (;;)
 			{
-				int iSep = sFullPath.IndexOf(sSep, iPos);
+				// The tree's PathSeparator is U+0001, which no XML name can hold.
+				int iSep = sFullPath.IndexOf(sSep, iPos, StringComparison.Ordinal);
 				string sName;
 				if (iSep < 0)
 					sName = sFullPath.Substring(iPos);
@@ -878,7 +880,12 @@ namespace AccountTools
 			string sError;
 			string sText = Common.Global.Request.LoadXmlFromServer("报表列表", out sError);
 			if (sText == null || sText == "")
+			{
+				// A failed load is shown unless bHideError asks otherwise.
+				if (!bHideError && sError != null && sError != "")
+					MessageBox.Show(FindForm(), sError, "错误", MessageBoxButtons.OK, MessageBoxIcon.Error);
 				InitQueryListXml();
+			}
 			else
 			{
 				m_XmlDir.LoadXml(sText);
@@ -921,18 +928,20 @@ namespace AccountTools
 			if (sFilename == "")
 				return;
 
-			// The file name is recorded before loading, so later saves and the leave prompt target
-			// this file.
-			m_sFileName = sFilename;
+			// Loaded into a new document, so a file that does not parse leaves the open set and its
+			// file name as they were; once loaded, later saves and the leave prompt target this file.
+			System.Xml.XmlDocument xmlDir = new System.Xml.XmlDocument();
 			try
 			{
-				m_XmlDir.Load(sFilename);
+				xmlDir.Load(sFilename);
 			}
 			catch
 			{
 				MessageBox.Show(FindForm(), "装入文件" + sFilename + "时出现错误.");
 				return;
 			}
+			m_XmlDir = xmlDir;
+			m_sFileName = sFilename;
 
 			RefreshView();
 		}

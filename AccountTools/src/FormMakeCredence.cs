@@ -220,9 +220,12 @@ namespace AccountTools
 			// sent as an empty string.
 			string sPostNo = (m_sPostNo == null) ? "" : m_sPostNo.Replace("'", "''");
 			seSet = Common.Global.Request.ExecuteSQLQuery(sQuery + " Where 编号='" + sPostNo + "'",out sErr);
-			// A failed query leaves the rows as loaded, with every right cleared.
+			// A failed query is shown once, and saving is turned off: the rows, left with every
+			// right cleared, would overwrite the post's rights.
 			if (seSet == null)
 			{
+				if (buttonOK.Enabled) MessageBox.Show(this,sErr,"错误");
+				buttonOK.Enabled = false;
 			}
 			else
 			{
@@ -332,6 +335,7 @@ namespace AccountTools
 					seRow["审核权限"] = m_sSelectStr;
 				if (seItem.GetAttribute("红冲") == "Y")
 					seRow["红冲权限"] = m_sSelectStr;
+				seRow["级别"] = seItem.GetAttribute("编号");
 				seRow["备注"] = seItem.GetAttribute("备注");
 				break;				
 			}
@@ -444,10 +448,15 @@ namespace AccountTools
                 }
 			}
 			
-			Common.Global.Request.SavePostFoundCredence(m_sPostNo,seDocument1.DocumentElement,out sErr);
-			Common.Global.Request.SavePostProofCredence(m_sPostNo,seDocument2.DocumentElement,out sErr);
-			Common.Global.Request.SavePostQueryCredence(m_sPostNo,seDocument4.DocumentElement,out sErr);
-			Common.Global.Request.SavePostReportCredence(m_sPostNo,seDocument3.DocumentElement,out sErr);
+			// A failed save is shown and the dialog stays open.
+			if (!Common.Global.Request.SavePostFoundCredence(m_sPostNo,seDocument1.DocumentElement,out sErr)
+				|| !Common.Global.Request.SavePostProofCredence(m_sPostNo,seDocument2.DocumentElement,out sErr)
+				|| !Common.Global.Request.SavePostQueryCredence(m_sPostNo,seDocument4.DocumentElement,out sErr)
+				|| !Common.Global.Request.SavePostReportCredence(m_sPostNo,seDocument3.DocumentElement,out sErr))
+			{
+				MessageBox.Show(this,sErr,"错误");
+				this.DialogResult = DialogResult.None;
+			}
 		}
 
 		private void dataGridCredence_DoubleClick(object sender, System.EventArgs e)

@@ -1532,7 +1532,7 @@ namespace Common
 					pd.PrintPage += new PrintPageEventHandler( print.PrintDocument_PrintPage ) ;
 					pd.DocumentName = print.PageCount.ToString() ;
 
-					if ( frmPrintDlg.SetPrint ) print.SetPrintDialog( pd ) ;
+					if ( frmPrintDlg.SetPrint && !print.SetPrintDialog( pd ) ) continue ;
 
 					// Uses the dialog's page range when one was chosen, otherwise the printer's
 					// full minimum-to-maximum range.
@@ -1572,8 +1572,8 @@ namespace Common
 
 		}
 
-		// 设置打印标准对话框
-		private void SetPrintDialog( PrintDocument pd )
+		// 设置打印标准对话框; false when the user cancels it
+		private bool SetPrintDialog( PrintDocument pd )
 		{
 			PrintDialog printDialog = new PrintDialog();
 			printDialog.AllowSelection = true;
@@ -1582,7 +1582,8 @@ namespace Common
 			printDialog.Document = pd;
 			printDialog.PrinterSettings = pd.PrinterSettings;
 			printDialog.PrinterSettings.DefaultPageSettings.PaperSize = pd.DefaultPageSettings.PaperSize;
-			if ( printDialog.ShowDialog() != DialogResult.OK ) return;
+			if ( printDialog.ShowDialog() != DialogResult.OK ) return false;
+			return true;
 		}
 
 		// 打印文档
@@ -1600,7 +1601,7 @@ namespace Common
 				pd.PrintPage += new PrintPageEventHandler( print.PrintDocument_PrintPage ) ;
 				pd.DocumentName = print.PageCount.ToString() ;
 
-				print.SetPrintDialog( pd ) ;
+				if ( !print.SetPrintDialog( pd ) ) return ;
 
 				if ( pd.PrinterSettings.PrintRange != PrintRange.AllPages )
 				{

@@ -40,8 +40,8 @@ namespace Design
 		}
 
 		/// <summary>
-		/// Handle 1 moves the start and handle 2 the end; handle 3 changes nothing. Either way the
-		/// bounds are rebuilt from the points so hit tests follow the line.
+		/// Handle 1 moves the start and handle 3 the end; handle 2, the midpoint, changes nothing.
+		/// Either way the bounds are rebuilt from the points so hit tests follow the line.
 		/// </summary>
 		public override void MoveHandleTo(int handle, Point ptLast, Point ptCurrent, DrawView view)
 		{
@@ -51,11 +51,11 @@ namespace Design
 					m_start.X += ptCurrent.X - ptLast.X;
 					m_start.Y += ptCurrent.Y - ptLast.Y;
 					break;
-				case 2:
+				case 3:
 					m_end.X += ptCurrent.X - ptLast.X;
 					m_end.Y += ptCurrent.Y - ptLast.Y;
 					break;
-				case 3:
+				case 2:
 					break;
 			}
 			MoveTo(new Rectangle(m_start.X - m_end.X > 0 ? m_end.X : m_start.X,

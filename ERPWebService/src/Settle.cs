@@ -395,10 +395,11 @@ namespace ERPWebService
 			// 月差
 			string strMon	= node.GetAttribute("月差");
 			// The "月差" attribute moves the first parameter back by that many months. For example,
-			// a close day of 2010-05-31 with 月差 3 gives 2010-02-28. This overwrites the caller's
-			// array element.
+			// a close day of 2010-05-31 with 月差 3 gives 2010-02-28. It is moved in a copy, so the
+			// later steps of the section keep the caller's dates.
 			if(strMon != "")
 			{
+				strParams		= (string[])strParams.Clone();
 				DateTime dtMon	= DateTime.Parse(strParams[0]);
 				int iMon		= -Convert.ToInt32(strMon);
 				dtMon			= dtMon.AddMonths(iMon);

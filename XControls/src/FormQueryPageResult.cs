@@ -638,7 +638,7 @@ namespace XControls
 		private void SetSumString(DataTable dt)
 		{
 			// Only the first row of the total query is used. Every column must parse as a decimal,
-			// or decimal.Parse throws.
+			// or decimal.Parse throws; a null total (a sum over no rows) counts as 0.
 			if(dt.Rows.Count == 0)
 				return;
 			m_sSum = " 【合计】 ";
@@ -646,7 +646,7 @@ namespace XControls
 			decimal dValue;
 			foreach(DataColumn dc in dt.Columns)
 			{
-				dValue = decimal.Parse(dr[dc].ToString());
+				dValue = dr[dc] == DBNull.Value ? 0 : decimal.Parse(dr[dc].ToString());
 				m_sSum += dc.ColumnName + "：" + dValue.ToString("0.00") + "　　";
 			}
 		}

@@ -222,10 +222,10 @@ namespace XControls
 		{
 			// Guards against re-entry when a node handler changes the selection.
 			if (m_bNodeSelecting) return;
-			m_bNodeSelecting = true;
 			object tag = e.Node.Tag;
 			if (tag == null) return;
 			if (tag.GetType().GetInterface("IXNode") == null) return;
+			m_bNodeSelecting = true;
 			try
 			{
 				IXNode iNode = (IXNode)tag;

@@ -541,11 +541,14 @@ namespace XControls
 			xmlProofs.LoadXml( "<信息组/>" );
 			XmlElement xmlProof = null;
 			ArrayList rowsToDelete = new ArrayList();
+			bool bNoneSelected = true;
+			for( int i=0; i < m_DirView.Count; i++ )
+				if( dataGrid.IsSelected( i ) ) bNoneSelected = false;
 			for( int i=0; i < m_DirView.Count; i++ )
 			{
-				// The current row counts as selected even when it is not highlighted, so Del with
-				// nothing highlighted deletes the row under the cursor.
-				if( !dataGrid.IsSelected( i ) && i != dataGrid.CurrentRowIndex )
+				// With nothing highlighted the current row counts as selected, so Del deletes the
+				// row under the cursor; otherwise only the highlighted rows go.
+				if( !dataGrid.IsSelected( i ) && !( bNoneSelected && i == dataGrid.CurrentRowIndex ) )
 				{
 					//没有被选定的行的
 					continue;

@@ -1168,11 +1168,14 @@ namespace XControls
 			DataView dv=(DataView)dataGrid.DataSource;
 			if (dv == null)
 				return;
+			bool bNoneSelected=true;
+			for (int i=0;i<dv.Count;i++)
+				if (dataGrid.IsSelected(i)) bNoneSelected=false;
 			for (int i=0;i<dv.Count;i++)
 			{
-				// The current row is printed even when it is not selected, so a single row can be
-				// printed without selecting it.
-				if ((!dataGrid.IsSelected(i))&&(i!=dataGrid.CurrentRowIndex))
+				// With nothing selected the current row is printed, so a single row can be printed
+				// without selecting it; otherwise only the selected rows are.
+				if ((!dataGrid.IsSelected(i))&&!(bNoneSelected&&i==dataGrid.CurrentRowIndex))
 					continue;
 				DataRow dr=dv[i].Row;
 				PrintProof(dr,elTemplate);

@@ -189,20 +189,26 @@ namespace Client.Tests
 			Assert.DoesNotContain("改" + run, Names(dir));
 		}
 
+		// Two records (编号 01 and 02) made in the form of the list's class: 是 after the first goes on
+		// with a new one.
+		static void TwoRecords(XDirFoundation dir, string type, string form, string first, string second)
+		{
+			using (Dialogs d = new Dialogs()
+				.On(form, f => { FillRecord(type, f, "01", first); Save(f); }).Answer(DialogResult.Yes)
+				.On(form, f => { FillRecord(type, f, "02", second); Save(f); }).Answer(DialogResult.No))
+			{
+				Program.Call(dir, "NewFoundation");
+				d.Done();
+			}
+		}
+
 		[Fact]
 		public void 商品改成另一个商品已有的条形码时提示已经存在()
 		{
 			LogInAdmin();
 			string run = DateTime.Now.ToString("HHmmss");
 			XDirFoundation dir = (XDirFoundation)Program.Select(NewClass("商品", "B" + run, "条码" + run));
-			// two articles: 是 after the first goes on with a new one
-			using (Dialogs d = new Dialogs()
-				.On("FormArticle", f => { FillRecord("商品", f, "01", "A" + run); Save(f); }).Answer(DialogResult.Yes)
-				.On("FormArticle", f => { FillRecord("商品", f, "02", "B" + run); Save(f); }).Answer(DialogResult.No))
-			{
-				Program.Call(dir, "NewFoundation");
-				d.Done();
-			}
+			TwoRecords(dir, "商品", "FormArticle", "A" + run, "B" + run);
 			// B's barcode changed to A's: the box says so when it is left; the form is closed unsaved
 			Grid(dir).CurrentRowIndex = Row(dir, "B" + run);
 			using (Dialogs d = new Dialogs()
@@ -214,6 +220,33 @@ namespace Client.Tests
 				Assert.Equal("此条形码 A" + run + " 已经存在!", d.Messages[0]);
 			}
 			Assert.Equal("B" + run, Foundation.Property("商品", "B" + run + "02", "条形码"));
+			// a new article given A's barcode: the same
+			using (Dialogs d = new Dialogs()
+				.On("FormArticle", f => { Fill(f, "条形码", "A" + run); Program.Call(f, "条形码_Leave", null, EventArgs.Empty); }).Answer(DialogResult.OK)
+				.On("FormArticle", f => f.Close()).Answer(DialogResult.No))
+			{
+				Program.Call(dir, "NewFoundation");
+				d.Done();
+				Assert.Equal("此条形码 A" + run + " 已经存在!", d.Messages[0]);
+			}
+		}
+
+		[Fact]
+		public void 删除只删高亮的行()
+		{
+			LogInAdmin();
+			string run = DateTime.Now.ToString("HHmmss");
+			XDirFoundation dir = (XDirFoundation)Program.Select(NewClass("药理", "D" + run, "删" + run));
+			TwoRecords(dir, "药理", "FormMedType", "甲" + run, "乙" + run);
+			// 乙 highlighted, the cursor on 甲: only 乙 goes
+			Grid(dir).CurrentRowIndex = Row(dir, "甲" + run);
+			Grid(dir).Select(Row(dir, "乙" + run));
+			using (Dialogs d = new Dialogs().Answer(DialogResult.Yes))
+			{
+				Program.Call(dir, "DeleteSelectedRows");
+				d.Done();
+			}
+			Assert.Equal(new[] { "甲" + run }, Names(dir));
 		}
 
 		[Fact]

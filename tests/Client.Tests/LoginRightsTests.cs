@@ -145,6 +145,14 @@ namespace Client.Tests
 			Assert.Equal("bp", ds.Tables[0].Rows[0][0]);
 		}
 
+		// FormFoundCredence: 查看权限 with the level typed in
+		static void Level(Form f, string level)
+		{
+			((CheckBox)Program.Field(f, "checkBoxSee")).Checked = true;
+			((IXControl)Program.Field(f, "xFoundationClass")).ChangeValue(level);
+			((Button)Program.Field(f, "buttonOK")).PerformClick();
+		}
+
 		static int RowOf(DataTable t, string type, string name)
 		{
 			return t.Rows.IndexOf(t.Select("类型='" + type + "' and 名称='" + name + "'")[0]);
@@ -156,8 +164,11 @@ namespace Client.Tests
 			FoundationJobTests.LogInAdmin();
 			string run = DateTime.Now.ToString("HHmmss");
 			string post = "P" + run + "01";
+			FoundationJobTests.NewClass("商品", "G" + run, "权" + run);
 			XDirFoundation dir = (XDirFoundation)Program.Select(FoundationJobTests.NewClass("岗位", "P" + run, "部门" + run));
 			// FormPostEdit, its 权限管理: a proof's 编辑 (with 查看) toggled in the grid, 商品 through FormFoundCredence
+			// with a level; a level that is no class is refused when saved, and the dialog stays
+			bool bStayed = false;
 			using (Dialogs d = new Dialogs()
 				.On("FormPostEdit", f => { FoundationJobTests.FillRecord("岗位", f, "01", "岗" + run); Program.Call(f, "ToolBarClicked", "权限管理"); f.Close(); })
 				.On("FormMakeCredence", f =>
@@ -169,16 +180,19 @@ namespace Client.Tests
 					grid.CurrentCell = new DataGridCell(RowOf(t, "基础信息", "商品"), 1);
 					Program.Call(f, "ChangeDataGridValue");
 					((Button)Program.Field(f, "buttonOK")).PerformClick();
-				})
-				.On("FormFoundCredence", f =>
-				{
-					((CheckBox)Program.Field(f, "checkBoxSee")).Checked = true;
+					bStayed = f.DialogResult == DialogResult.None;
+					Program.Call(f, "ChangeDataGridValue");
 					((Button)Program.Field(f, "buttonOK")).PerformClick();
-				}))
+				})
+				.On("FormFoundCredence", f => Level(f, "无" + run))
+				.Answer(DialogResult.OK)
+				.On("FormFoundCredence", f => Level(f, "G" + run)))
 			{
 				Program.Call(dir, "NewFoundation");
 				d.Done();
+				Assert.Contains("找不到编号:无" + run, d.Messages[0]);
 			}
+			Assert.True(bStayed);
 			// Saved (Purview.SavePost*Credence): the screen shows them when opened again
 			FormMakeCredence again = new FormMakeCredence();
 			again.PostNo = post;
@@ -188,6 +202,7 @@ namespace Client.Tests
 			Assert.Equal("√√ⅩⅩ", proof["查看权限"].ToString() + proof["编辑权限"] + proof["审核权限"] + proof["红冲权限"]);
 			DataRow article = rights.Rows[RowOf(rights, "基础信息", "商品")];
 			Assert.Equal("√Ⅹ", article["查看权限"].ToString() + article["编辑权限"]);
+			Assert.Equal("G" + run, article["级别"]);
 			Assert.Equal("Ⅹ", rights.Rows[RowOf(rights, "基础信息", "门店")]["查看权限"]);
 			again.Dispose();
 

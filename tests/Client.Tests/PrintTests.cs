@@ -162,6 +162,23 @@ namespace Client.Tests
 			}
 		}
 
+		// 取消 in the printer dialog (Common.Print.ShowPrintDialog, as a result window's 打印 calls it): no
+		// preview, nothing printed.
+		[Fact]
+		public void 打印机对话框取消时不打印()
+		{
+			_ = D;
+			XmlDocument template = new XmlDocument();
+			template.Load(Common.Path.ProofPrint + "print员工培训记录表.xml");
+			XmlDocument data = new XmlDocument();
+			data.LoadXml("<查询结果/>");
+			bool bPreview = false;
+			using (new Dialogs().On("DialogForm", f => Click(Program.Field(f, "owner"), "cancel_button"))
+				.On("PrintPreviewDialog", f => { bPreview = true; f.Close(); }))
+				Common.Print.ShowPrintDialog(template, data);
+			Assert.False(bPreview);
+		}
+
 		const string From = "[基本信息] B inner join [职员信息] S on S.[ID] = B.[ID]";
 
 		[Fact]

@@ -218,6 +218,66 @@ namespace Client.Tests
 			File.Delete(sFile);
 		}
 
+		// A class and a query named with a quote and the tree's "/" are found; a file that does not
+		// parse leaves the open list and its file as they were.
+		[Fact]
+		public void 查询设计管理器的名称带引号和斜杠_打不开的文件不换掉列表()
+		{
+			LogInAdmin();
+			Control manager = Program.Select(Program.Node("其它", "查询设计管理器"));
+			TreeView tree = (TreeView)Program.Field(manager, "treeView");
+			string sList = System.IO.Path.GetTempFileName();
+			File.WriteAllText(sList, "<级别 名称='全部查询'><级别 名称=\"O'K/甲\"><项 名称=\"旧'三\" 标题=\"旧'三\"/><项 名称='旧四' 标题='旧四'/></级别></级别>");
+			using (Dialogs d = new Dialogs().On("DialogForm", f => FileName(manager, "openFileDialog", sList)))
+			{
+				Click(manager, "menuItemOpenLocalFile_Click");
+				d.Done();
+			}
+			tree.SelectedNode = ClassNode(manager, "O'K/甲");
+			Assert.Equal(new[] { "旧'三", "旧四" }, Items(manager));
+			SelectItem(manager, "旧'三");
+			using (Dialogs d = new Dialogs().Answer(DialogResult.Yes))
+			{
+				Program.Call(manager, "DeleteQuery");
+				d.Done();
+			}
+			Assert.Equal(new[] { "旧四" }, Items(manager));
+
+			string sBad = System.IO.Path.GetTempFileName();
+			File.WriteAllText(sBad, "<级别 名称='全部查询'><级别");
+			using (Dialogs d = new Dialogs().On("DialogForm", f => FileName(manager, "openFileDialog", sBad)).Answer(DialogResult.OK))
+			{
+				Click(manager, "menuItemOpenLocalFile_Click");
+				d.Done();
+				Assert.Equal(new[] { "装入文件" + sBad + "时出现错误." }, d.Messages);
+			}
+			tree.SelectedNode = tree.Nodes[0];
+			tree.SelectedNode = ClassNode(manager, "O'K/甲");
+			Assert.Equal(new[] { "旧四" }, Items(manager));
+			Click(manager, "menuItemSaveLocalFile_Click");
+			XmlDocument saved = new XmlDocument();
+			saved.Load(sList);
+			Assert.Equal("<级别 名称=\"全部查询\"><级别 名称=\"O'K/甲\"><项 名称=\"旧四\" 标题=\"旧四\" /></级别></级别>", saved.DocumentElement.OuterXml);
+			Assert.Equal("<级别 名称='全部查询'><级别", File.ReadAllText(sBad));
+			File.Delete(sList);
+			File.Delete(sBad);
+		}
+
+		// Common.Customer.SaleInfo made with an article, a unit and a shelf (no row form) opens on that
+		// article and unit.
+		[Fact]
+		public void 销售信息对话框用所给的商品和单位()
+		{
+			LogInAdmin();
+			using (Common.Customer.SaleInfo info = new Common.Customer.SaleInfo("QR02", "箱", ""))
+			{
+				info.Show();
+				Application.DoEvents();
+				Assert.Equal("查询乙", ((Control)Program.Field(info, "名称")).Text);
+				Assert.Equal("箱", ((Control)Program.Field(info, "单位")).Text);
+			}
+		}
+
 		static Form FindResult()
 		{
 			return Application.OpenForms.Cast<Form>().Last(f => f is FormQueryResult || f is FormQueryPageResult);
@@ -310,6 +370,16 @@ namespace Client.Tests
 			saved.Load(sFile);
 			Assert.Equal("QR03", saved.SelectSingleNode("/查询结果/明细/行/@编号").Value);
 			File.Delete(sFile);
+
+			// No goods match: the totals over no rows are 0 (the window made as 显示 makes it; Mono's
+			// DataGrid cannot show an empty page).
+			Param(panel, "名称", "无此%");
+			Program.Call(panel, "ParamValuePage");
+			FormQueryPageResult empty = new FormQueryPageResult();
+			empty.QueryTemplate = ((XmlDocument)Program.Field(panel, "m_xmlQuery")).OuterXml;
+			Assert.True(empty.ReturnFlag, empty.ReturnStr);
+			Assert.Contains(" 【合计】 品种：0.00　　零售价：0.00　　.", ((Label)Program.Field(empty, "labelSum")).Text);
+			empty.Dispose();
 		}
 
 		// 分页查询 of 2 rows ordered by 编号, an optional condition on the text parameter, 合计查询.

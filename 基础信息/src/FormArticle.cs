@@ -1242,11 +1242,13 @@ namespace 基础信息
 			// literal.
 			DataSet objDataSet = Global.Request.ExecuteSQLQuery("select 条形码 from 商品信息 where 条形码='"+条形码.Text.ToString().Replace("'","''")+"'",out strResult);
 			// A missing result or zero matching rows means the barcode is free; it is remembered
-			// in 原条形码 so the next Leave with the same text returns early.
+			// in 原条形码 so the next Leave with the same text returns early. A record being edited
+			// that has no 原条形码 yet may find its own barcode, which is taken as its own; a new
+			// article has none, so a barcode found for it is another article's.
 			if (objDataSet==null || objDataSet.Tables[0].Rows.Count==0)
 				原条形码.Text = 条形码.Text.Trim();
 			else
-				if (原条形码.Text.Trim()=="")
+				if (原条形码.Text.Trim()=="" && Editting)
 				原条形码.Text = 条形码.Text.Trim();
 			else
 			{

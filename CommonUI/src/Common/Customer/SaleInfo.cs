@@ -732,9 +732,9 @@ namespace Common.Customer
             }
             try
             {
-                // Without a form row, or a row lacking a unit, this throws and falls back to the
+                // The unit given, or the row's; without one this throws and falls back to the
                 // article's default unit.
-                this.单位.Text = m_fFormRow.GetValue("单位").ToString();
+                this.单位.Text = m_sArticleUnit.ToString();
             }
             catch
             {
@@ -747,7 +747,7 @@ namespace Common.Customer
             库存上限.Text = "0.00";
             库存下限.Text = "0.00";
             string sError;
-            DataSet ds = Global.Request.QueryList("商品库存上下限", out sError, m_fFormRow.GetValue("编号").ToString(), Customer.Invoke.GetArticleStoreUnit(m_fFormRow.GetValue("编号").ToString()));
+            DataSet ds = Global.Request.QueryList("商品库存上下限", out sError, m_sArticleNo, Customer.Invoke.GetArticleStoreUnit(m_sArticleNo));
             if (ds == null)
                 return;
             DataTable dt = ds.Tables[0];
@@ -774,7 +774,7 @@ namespace Common.Customer
             // without hiding the others.
             try
             {
-                库存均价.Text = Customer.Invoke.GetStorePrice(m_fFormRow.GetValue("编号").ToString(), m_fFormRow.GetValue("单位").ToString()).ToString("0.0000");
+                库存均价.Text = Customer.Invoke.GetStorePrice(m_sArticleNo, m_sArticleUnit).ToString("0.0000");
             }
             catch
             {
@@ -790,7 +790,7 @@ namespace Common.Customer
             }
             try
             {
-                零售价.Text = Customer.Invoke.GetRetailPrice(m_fFormRow.GetValue("编号").ToString(), m_fFormRow.GetValue("单位").ToString()).ToString("0.0000");
+                零售价.Text = Customer.Invoke.GetRetailPrice(m_sArticleNo, m_sArticleUnit).ToString("0.0000");
             }
             catch
             {
@@ -799,7 +799,7 @@ namespace Common.Customer
             string sError;
             try
             {
-                DataSet ds = Global.Request.QueryList("最新进货价", out sError, m_fFormRow.GetValue("编号").ToString());
+                DataSet ds = Global.Request.QueryList("最新进货价", out sError, m_sArticleNo);
                 // An empty result is thrown so that it falls into the same catch as a failed
                 // query.
                 if (ds == null) throw new System.Exception();
@@ -816,14 +816,14 @@ namespace Common.Customer
             }
             try
             {
-                DataSet ds = Global.Request.QueryList("最低进货价", out sError, m_fFormRow.GetValue("编号").ToString());
+                DataSet ds = Global.Request.QueryList("最低进货价", out sError, m_sArticleNo);
                 if (ds == null) throw new System.Exception();
                 if (ds.Tables[0].Rows.Count <= 0) throw new System.Exception();
                 DataRow dr = ds.Tables[0].Rows[0];
                 // Starts from the first row and keeps whichever row is cheapest per default unit.
                 foreach (DataRow dr2 in ds.Tables[0].Rows)
                 {
-                    if (isLt(m_fFormRow.GetValue("编号").ToString(), dr, dr2)) dr = dr2;
+                    if (isLt(m_sArticleNo, dr, dr2)) dr = dr2;
                 }
                 basePrice = (decimal)dr["进货价"];
                 最低进货价.Text = basePrice.ToString("0.0000");
@@ -837,7 +837,7 @@ namespace Common.Customer
             {
                 // This price is tied to the merchant taken from the form header, unlike the two
                 // prices above.
-                DataSet ds = Global.Request.QueryList("最近进货价", out sError, m_fFormRow.GetMainValue("商户").ToString(), m_fFormRow.GetValue("编号").ToString());
+                DataSet ds = Global.Request.QueryList("最近进货价", out sError, m_fFormRow.GetMainValue("商户").ToString(), m_sArticleNo);
                 if (ds == null) throw new System.Exception();
                 if (ds.Tables[0].Rows.Count <= 0) throw new System.Exception();
                 DataRow dr = ds.Tables[0].Rows[0];
@@ -869,9 +869,9 @@ namespace Common.Customer
         }
         private decimal GetTaxStorePrice()
         {
-            decimal amt = Customer.Invoke.GetStorePrice(m_fFormRow.GetValue("编号").ToString(), m_fFormRow.GetValue("单位").ToString());
+            decimal amt = Customer.Invoke.GetStorePrice(m_sArticleNo, m_sArticleUnit);
             string sError;
-            decimal taxRate = Global.Request.QueryDecimal("商品税率", m_fFormRow.GetValue("编号").ToString(), out sError);
+            decimal taxRate = Global.Request.QueryDecimal("商品税率", m_sArticleNo, out sError);
             // A tax rate of -1 is treated as no tax. The rate is a percentage, e.g. a cost of 100
             // at rate 13 gives 100 * (1 + 13/100) = 113.
             if (taxRate == -1) taxRate = 0;
