@@ -226,7 +226,11 @@ namespace Client.Tests
 			LogInAdmin();
 			Control manager = Program.Select(Program.Node("其它", "查询设计管理器"));
 			TreeView tree = (TreeView)Program.Field(manager, "treeView");
-			string sList = System.IO.Path.GetTempFileName();
+			// in a folder of their own: the open dialog lists the last file's folder, and Mono's dialog
+			// hangs on a named pipe, which the temporary folder may hold
+			string sDir = System.IO.Path.Combine(System.IO.Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+			Directory.CreateDirectory(sDir);
+			string sList = System.IO.Path.Combine(sDir, "list.xml");
 			File.WriteAllText(sList, "<级别 名称='全部查询'><级别 名称=\"O'K/甲\"><项 名称=\"旧'三\" 标题=\"旧'三\"/><项 名称='旧四' 标题='旧四'/></级别></级别>");
 			using (Dialogs d = new Dialogs().On("DialogForm", f => FileName(manager, "openFileDialog", sList)))
 			{
@@ -243,7 +247,7 @@ namespace Client.Tests
 			}
 			Assert.Equal(new[] { "旧四" }, Items(manager));
 
-			string sBad = System.IO.Path.GetTempFileName();
+			string sBad = System.IO.Path.Combine(sDir, "bad.xml");
 			File.WriteAllText(sBad, "<级别 名称='全部查询'><级别");
 			using (Dialogs d = new Dialogs().On("DialogForm", f => FileName(manager, "openFileDialog", sBad)).Answer(DialogResult.OK))
 			{
@@ -259,8 +263,7 @@ namespace Client.Tests
 			saved.Load(sList);
 			Assert.Equal("<级别 名称=\"全部查询\"><级别 名称=\"O'K/甲\"><项 名称=\"旧四\" 标题=\"旧四\" /></级别></级别>", saved.DocumentElement.OuterXml);
 			Assert.Equal("<级别 名称='全部查询'><级别", File.ReadAllText(sBad));
-			File.Delete(sList);
-			File.Delete(sBad);
+			Directory.Delete(sDir, true);
 		}
 
 		// Common.Customer.SaleInfo made with an article, a unit and a shelf (no row form) opens on that
