@@ -1582,8 +1582,7 @@ namespace Common
 			printDialog.Document = pd;
 			printDialog.PrinterSettings = pd.PrinterSettings;
 			printDialog.PrinterSettings.DefaultPageSettings.PaperSize = pd.DefaultPageSettings.PaperSize;
-			if ( printDialog.ShowDialog() != DialogResult.OK ) return false;
-			return true;
+			return printDialog.ShowDialog() == DialogResult.OK;
 		}
 
 		// 打印文档

@@ -541,9 +541,7 @@ namespace XControls
 			xmlProofs.LoadXml( "<信息组/>" );
 			XmlElement xmlProof = null;
 			ArrayList rowsToDelete = new ArrayList();
-			bool bNoneSelected = true;
-			for( int i=0; i < m_DirView.Count; i++ )
-				if( dataGrid.IsSelected( i ) ) bNoneSelected = false;
+			bool bNoneSelected = SelectItemNos == null;
 			for( int i=0; i < m_DirView.Count; i++ )
 			{
 				// With nothing highlighted the current row counts as selected, so Del deletes the
